@@ -1,0 +1,42 @@
+namespace QuaveRa.Api.Gateway.V2.Clients
+{
+#pragma warning disable // Disable all warnings
+
+    using System = global::System;
+
+    /// <summary>
+    /// Simplified API for accessing Buddies for a member
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCode("NSwag", "12.0.13.0 (NJsonSchema v9.13.17.0 (Newtonsoft.Json v13.0.0.0))")]
+    public interface IBuddiesV2Client
+    {
+        /// <param name="cancellationToken">A cancellation token that can be used by other objects or threads to receive notice of cancellation.</param>
+        /// <returns>OK</returns>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
+        System.Threading.Tasks.Task<System.Collections.Generic.List<global::QuaveRa.Api.Contracts.V2.BuddyData>> GetMemberBuddiesAsync();
+        
+        /// <returns>OK</returns>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
+        System.Threading.Tasks.Task<System.Collections.Generic.List<global::QuaveRa.Api.Contracts.V2.BuddyData>> GetMemberBuddiesAsync(System.Threading.CancellationToken cancellationToken);
+
+        /// <param name="cancellationToken">A cancellation token that can be used by other objects or threads to receive notice of cancellation.</param>
+        /// <returns>OK</returns>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
+        System.Threading.Tasks.Task<global::QuaveRa.Api.Contracts.V2.DeleteBuddyActionResult> DeleteBuddyAsync(string buddyId);
+        
+        /// <returns>OK</returns>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
+        System.Threading.Tasks.Task<global::QuaveRa.Api.Contracts.V2.DeleteBuddyActionResult> DeleteBuddyAsync(string buddyId, System.Threading.CancellationToken cancellationToken);
+
+        /// <param name="cancellationToken">A cancellation token that can be used by other objects or threads to receive notice of cancellation.</param>
+        /// <returns>OK</returns>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
+        System.Threading.Tasks.Task<global::QuaveRa.Api.Contracts.V2.TranslatedUrlData> GetBuddyShareLinkAsync();
+        
+        /// <returns>OK</returns>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
+        System.Threading.Tasks.Task<global::QuaveRa.Api.Contracts.V2.TranslatedUrlData> GetBuddyShareLinkAsync(System.Threading.CancellationToken cancellationToken);
+    }
+
+#pragma warning restore  // Enable all warnings
+}

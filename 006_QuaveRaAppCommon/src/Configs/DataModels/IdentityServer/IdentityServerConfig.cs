@@ -1,0 +1,10 @@
+namespace QuaveRa.App.Common.Configs.DataModels.IdentityServer
+{
+    /// <summary>
+    /// Brands has no initialiser, so it is null until assigned.
+    /// </summary>
+    public class IdentityServerConfig : IIdentityServerConfig
+    {
+        public BrandsSubConfig Brands { get; set; }
+    }
+}

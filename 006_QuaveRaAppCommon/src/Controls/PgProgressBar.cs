@@ -1,0 +1,10 @@
+using System.ComponentModel;
+using Xamarin.Forms;
+
+namespace QuaveRa.App.Common.Controls
+{
+    [DesignTimeVisible(true)]
+    public class PgProgressBar : ProgressBar
+    {
+    }
+}

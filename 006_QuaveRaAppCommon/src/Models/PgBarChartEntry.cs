@@ -1,0 +1,8 @@
+namespace QuaveRa.App.Common.Models
+{
+    public class PgBarChartEntry
+    {
+        public double YValue { get; set; }
+        public string XLabel { get; set; }
+    }
+}

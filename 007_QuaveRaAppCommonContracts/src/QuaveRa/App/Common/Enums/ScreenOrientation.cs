@@ -1,0 +1,11 @@
+namespace QuaveRa.App.Common.Enums
+{
+	/// <summary>
+	/// Lists the two screen orientations, portrait and landscape.
+	/// </summary>
+	public enum ScreenOrientation
+	{
+		Portrait,
+		Landscape
+	}
+}

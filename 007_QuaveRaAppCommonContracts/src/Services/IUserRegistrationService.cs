@@ -1,0 +1,12 @@
+using QuaveRa.App.Common.Contracts.DataTransfer;
+
+namespace QuaveRa.App.Common.Contracts.Services
+{
+	/// <summary>
+	/// Registers the user from the given registration data.
+	/// </summary>
+	public interface IUserRegistrationService
+	{
+		void RegisterUser(UserRegistrationData userRegistrationData);
+	}
+}

@@ -1,0 +1,10 @@
+namespace QuaveRa.App.Member.Contracts.Providers
+{
+    /// <summary>
+    /// Campaign tags for the workout page.
+    /// </summary>
+    public interface IWorkoutPageUtmCampaignProvider
+    {
+        string PersonalTrainer { get; }
+    }
+}

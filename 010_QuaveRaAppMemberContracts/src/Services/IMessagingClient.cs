@@ -1,0 +1,14 @@
+using QuaveRa.App.Common.Contracts.Contracts;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace QuaveRa.App.Member.Contracts.Services
+{
+    /// <summary>
+    /// Client that returns every content card as a list.
+    /// </summary>
+    public interface IMessagingClient
+    {
+        Task<List<IContentCard>> GetAllContentCardsAsync();
+    }
+}

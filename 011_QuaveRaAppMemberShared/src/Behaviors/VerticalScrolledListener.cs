@@ -1,0 +1,76 @@
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using Xamarin.Forms;
+
+namespace QuaveRa.App.Member.Shared.Behaviors
+{
+    /// <summary>
+    /// Holds the scroll state shared by the scroll notification behaviours. An inactivity timer
+    /// resets the scrolling flag once Timeout milliseconds pass with no restart.
+    /// </summary>
+    public class VerticalScrolledListener<T> where T : VisualElement
+    {
+        private T _element;
+
+        private bool _isScrolling = false;
+        private double _firstScrollY = 0;
+
+        private CancellationTokenSource _cancellationTokenSource;
+
+        public double Distance { get; set; }
+        public int Timeout { get; set; }
+
+        public ICommand ScrolledCommand { get; set; }
+        public ICommand ScrolledToTopCommand { get; set; }
+
+        public void OnAttachedTo(T element)
+        {
+            _element = element;
+            _isScrolling = false;
+        }
+
+        public void OnDetachingFrom(T element)
+        {
+            CancelInactivityTimer();
+            _element = default(T);
+        }
+
+        public void StartInactivityTimer()
+        {
+            // Only one timer runs at a time. A later call while a timer is pending does not
+            // restart it.
+            if (_cancellationTokenSource == null)
+            {
+                _cancellationTokenSource = new CancellationTokenSource();
+                Task.Run(() => InactivityTimer(_cancellationTokenSource.Token));
+            }
+        }
+
+        private void CancelInactivityTimer()
+        {
+            // Setting the source to null lets the next StartInactivityTimer create a fresh timer.
+            _cancellationTokenSource?.Cancel();
+            _cancellationTokenSource = null;
+        }
+
+        async Task InactivityTimer(CancellationToken cancellationToken)
+        {
+            try
+            {
+                // Timeout is in milliseconds. A value of 0 completes at once and -1 waits forever.
+                await Task.Delay(Timeout, cancellationToken);
+            }
+            catch (TaskCanceledException)
+            {
+            }
+
+            // After a cancellation the flag is kept, so a detach or restart does not clear
+            // scrolling state.
+            if (!cancellationToken.IsCancellationRequested)
+            {
+                _isScrolling = false;
+            }
+        }
+    }
+}

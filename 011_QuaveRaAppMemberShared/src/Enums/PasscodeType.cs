@@ -1,0 +1,11 @@
+namespace QuaveRa.App.Member.Shared.Enums
+{
+    /// <summary>
+    /// Passcode entry style.
+    /// </summary>
+    public enum PasscodeType
+    {
+        Pin,
+        Password
+    }
+}

@@ -1,0 +1,13 @@
+using QuaveRa.App.Member.Shared.Enums;
+using QuaveRa.App.Member.Shared.Services.Launch.ThirdParty;
+
+namespace QuaveRa.App.Member.Shared.Factories
+{
+    /// <summary>
+    /// Returns the launch service for one of the known third parties.
+    /// </summary>
+    public interface IThirdPartyLaunchServiceFactory
+    {
+        IThirdPartyLaunchService GetThirdPartyLaunchService(WellKnownThirdParty thirdParty);
+    }
+}

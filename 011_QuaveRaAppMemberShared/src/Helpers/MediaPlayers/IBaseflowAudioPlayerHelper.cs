@@ -1,0 +1,9 @@
+namespace QuaveRa.App.Member.Shared.Helpers.MediaPlayers
+{
+    public interface IBaseflowAudioPlayerHelper
+    {
+        void AlwaysShowPlaybackControls();
+
+        void DismissNotification();
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using QuaveRa.Api.Contracts.V1;
+
+namespace QuaveRa.App.Member.Shared.Models.Guest
+{
+    public class GuestJoinResult
+    {
+        public bool Success { get; set; }
+        public bool Exists { get; set; }
+        /// <summary>
+        /// Errors holds per-field validation failures from the guest sign-up; Exists marks an
+        /// already-registered guest.
+        /// </summary>
+        public List<FieldValidationError> Errors { get; set; }
+        public string Pin { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using QuaveRa.App.Member.Shared.Providers.FeatureSwitches;
+
+namespace QuaveRa.App.Member.Shared.PersonalTraining.FeatureSwitches
+{
+    public interface IPersonalTrainingFeatureSwitches : IGroupedFeatureSwitches
+    {
+        bool ShowTile { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace QuaveRa.App.Member.Shared.Providers.FeatureSwitches.Activity
+{
+    public interface IActivityFeatureSwitches : IGroupedFeatureSwitches
+    {
+        bool ShowTile { get; }
+    }
+}

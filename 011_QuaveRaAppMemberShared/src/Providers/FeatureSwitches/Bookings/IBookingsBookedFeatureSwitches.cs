@@ -1,0 +1,7 @@
+namespace QuaveRa.App.Member.Shared.Providers.FeatureSwitches.Bookings
+{
+    public interface IBookingsBookedFeatureSwitches : IGroupedFeatureSwitches
+    {
+        bool ShowTile { get; }
+    }
+}

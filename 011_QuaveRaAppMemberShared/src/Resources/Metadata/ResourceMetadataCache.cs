@@ -1,0 +1,12 @@
+using QuaveRa.Training.Api.Gateway;
+
+namespace QuaveRa.App.Member.Shared.Resources.Metadata
+{
+    /// <summary>
+    /// Holds the resource metadata in memory; it stays null until something assigns it.
+    /// </summary>
+    public class ResourceMetadataCache : IResourceMetadataCache
+    {
+        public ResourceMetadataData Metadata { get; set; }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using QuaveRa.App.Common.Configs;
+using QuaveRa.App.Member.Shared.Enums;
+
+namespace QuaveRa.App.Member.Shared.Services.Launch.ThirdParty
+{
+  /// <summary>
+  /// Opens the Facebook app by its configured Android package name and app URL.
+  /// </summary>
+  public class FacebookAppService : ThirdPartyLaunchServiceBase
+  {
+    public FacebookAppService(IAppLaunchService launchService, IAppConfiguration configuration) : base(launchService)
+    {
+      // new Uri throws at construction if the configured app URL is null or not absolute.
+      Config = new ThirdPartyLaunchConfig
+      {
+        AndroidPackageName = configuration.SocialMedia.Facebook.AndroidPackageName,
+        TargetUri = new Uri(configuration.SocialMedia.Facebook.AppUrl),
+        ThirdParty = WellKnownThirdParty.FacebookApp
+      };
+    }
+  }
+}

@@ -1,0 +1,22 @@
+using System;
+using QuaveRa.App.Common.Configs;
+using QuaveRa.App.Member.Shared.Enums;
+
+namespace QuaveRa.App.Member.Shared.Services.Launch.ThirdParty
+{
+  /// <summary>
+  /// Opens the Instagram website in the browser; no package name is needed.
+  /// </summary>
+  public class InstagramWebService : ThirdPartyLaunchServiceBase
+  {
+    public InstagramWebService(IWebLaunchService launchService, IAppConfiguration configuration) : base(launchService)
+    {
+      // An invalid configured website URL fails at construction.
+      Config = new ThirdPartyLaunchConfig
+      {
+        TargetUri = new Uri(configuration.SocialMedia.Instagram.WebsiteUrl),
+        ThirdParty = WellKnownThirdParty.InstagramWebsite
+      };
+    }
+  }
+}

@@ -1,0 +1,22 @@
+using System;
+using QuaveRa.App.Common.Configs;
+using QuaveRa.App.Member.Shared.Enums;
+
+namespace QuaveRa.App.Member.Shared.Services.Launch.ThirdParty
+{
+  /// <summary>
+  /// Opens the Twitter website in the browser; no package name is needed.
+  /// </summary>
+  public class TwitterWebService : ThirdPartyLaunchServiceBase
+  {
+    public TwitterWebService(IWebLaunchService launchService, IAppConfiguration configuration) : base(launchService)
+    {
+      // An invalid configured website URL fails at construction.
+      Config = new ThirdPartyLaunchConfig
+      {
+        TargetUri = new Uri(configuration.SocialMedia.Twitter.WebsiteUrl),
+        ThirdParty = WellKnownThirdParty.TwitterWebsite
+      };
+    }
+  }
+}

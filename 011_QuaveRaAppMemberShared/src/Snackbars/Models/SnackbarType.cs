@@ -1,0 +1,14 @@
+namespace QuaveRa.App.Member.Shared.Snackbars.Models
+{
+    /// <summary>
+    /// Tone of a snackbar message.
+    /// </summary>
+    public enum SnackbarType
+    {
+        Neutral,
+
+        Positive,
+
+        Negative,
+    }
+}

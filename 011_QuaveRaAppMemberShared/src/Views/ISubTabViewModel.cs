@@ -1,0 +1,10 @@
+namespace QuaveRa.App.Member.Shared.Views
+{
+    /// <summary>
+    /// Feature switch value that controls this sub tab.
+    /// </summary>
+    public interface ISubTabViewModel
+    {
+        bool FeatureSwitchValue { get; }
+    }
+}

@@ -1,0 +1,17 @@
+using Xamarin.Forms.Xaml;
+
+namespace QuaveRa.App.Member.Shared.Views.IndividualWorkouts.ContentViews;
+
+[XamlFilePath("Views/IndividualWorkouts/ContentViews/IndividualWorkoutShimmerView.xaml")]
+public partial class IndividualWorkoutShimmerView
+{
+    /// <summary>
+    /// Base type SfShimmer comes from the XAML root; this partial only builds the placeholder
+    /// layout.
+    /// </summary>
+    public IndividualWorkoutShimmerView()
+    {
+        // Builds the CustomView of grey blocks declared in the XAML.
+        InitializeComponent();
+    }
+}

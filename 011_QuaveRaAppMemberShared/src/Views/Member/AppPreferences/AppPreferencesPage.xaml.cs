@@ -1,0 +1,16 @@
+using QuaveRa.App.Member.Shared.Views.ContentViews;
+using Xamarin.Forms.Xaml;
+
+namespace QuaveRa.App.Member.Shared.Views.Member.AppPreferences
+{
+    [XamlFilePath("Views/Member/AppPreferences/AppPreferencesPage.xaml")]
+    public partial class AppPreferencesPage : PgContentPage
+    {
+        public AppPreferencesPage() : base()
+        {
+            // Builds the XAML, including the ScrollingView and TitleBarView references to named
+            // views.
+            InitializeComponent();
+        }
+    }
+}

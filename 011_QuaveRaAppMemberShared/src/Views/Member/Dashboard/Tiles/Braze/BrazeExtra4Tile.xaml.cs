@@ -1,0 +1,43 @@
+using QuaveRa.App.Member.Shared.Models.Messaging;
+using QuaveRa.App.Member.Shared.Providers.DashboardTiles;
+using QuaveRa.App.Member.Shared.Services.Messaging;
+using QuaveRa.App.Member.Shared.Services.Tracking.UserEvents;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+using Xamarin.Forms.Xaml;
+
+namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.Braze
+{
+    [XamlFilePath("Views/Member/Dashboard/Tiles/Braze/BrazeExtra4Tile.xaml")]
+    public partial class BrazeExtra4Tile
+    {
+        public BrazeExtra4Tile ()
+        {
+            // Loads the markup, which sets TrackingId to "BrazeExtra4Tile". Analytics for this
+            // tile are reported under that id.
+            InitializeComponent ();
+        }
+    }
+
+    /// <summary>
+    /// Differs from the other slot view models only in the flag checked below. The markup's
+    /// x:DataType names this type for compiled bindings.
+    /// </summary>
+    public class BrazeExtra4TileViewModel : BrazeTileViewModelBase
+    {
+        public BrazeExtra4TileViewModel(
+            IViewModelBaseServices baseViewModelServices,
+            IMessagingService messagingService,
+            IUserEventService userEventService,
+            IDashboardConfigProvider dashboardConfigProvider)
+            : base(baseViewModelServices, messagingService, userEventService, dashboardConfigProvider)
+        {
+        }
+
+        protected override bool IsValidContentCard(IContentCard card)
+        {
+            // Only cards flagged for the extra-4 slot are kept.
+            return card.IsBrazeExtra4Tile;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.BrazeNotification;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.BrazeNotification
+{
+    [XamlFilePath("Views/Member/Dashboard/Tiles/BrazeNotification/BrazeNotificationTile.xaml")]
+    public partial class BrazeNotificationTile : ContentView
+    {
+        public BrazeNotificationTile()
+        {
+            // Builds the XAML; its bindings expect a BrazeNotificationTileViewModel set as
+            // BindingContext by the caller.
+            InitializeComponent();
+        }
+    }
+}

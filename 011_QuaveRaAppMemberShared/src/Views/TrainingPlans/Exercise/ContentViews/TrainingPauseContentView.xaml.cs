@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace QuaveRa.App.Member.Shared.Views.TrainingPlans.Exercise.ContentViews
+{
+    [XamlFilePath("Views/TrainingPlans/Exercise/ContentViews/TrainingPauseContentView.xaml")]
+    public partial class TrainingPauseContentView : ContentView
+    {
+        /// <summary>
+        /// The resume button reads ResumeCommand once, so later replacements are ignored.
+        /// </summary>
+        public TrainingPauseContentView() => InitializeComponent();
+    }
+}

@@ -1,0 +1,16 @@
+using QuaveRa.App.Member.Shared.Views.ContentViews;
+using Xamarin.Forms.Xaml;
+
+namespace QuaveRa.App.Member.Shared.Views.Welcome.GuestJoin
+{
+	[XamlFilePath("Views/Welcome/GuestJoin/GuestEmailInUsePage.xaml")]
+	public partial class GuestEmailInUsePage : PgContentPage
+	{
+		public GuestEmailInUsePage()
+		{
+			// Builds the XAML tree; x:Reference targets MainScrollView and TitleBar exist only
+			// after this.
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace QuaveRa.App.Member.Shared.Brand.Resources.XamlResources
+{
+    [XamlFilePath("Resources/XamlResources/Colors.xaml")]
+    public partial class Colors : ResourceDictionary
+    {
+        public Colors()
+        {
+            // Loads the entries from Colors.xaml, so other dictionaries can find these keys.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace QuaveRa.App.Member.Shared.Brand.Resources.XamlResources
+{
+    [XamlFilePath("Resources/XamlResources/ConfigValues.xaml")]
+    public partial class ConfigValues : ResourceDictionary
+    {
+        public ConfigValues()
+        {
+            // Reads the values declared in ConfigValues.xaml into this dictionary at construction.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace QuaveRa.App.Member.Shared.Brand.Resources.XamlResources
+{
+    [XamlFilePath("Resources/XamlResources/Editors.xaml")]
+    public partial class Editors : ResourceDictionary
+    {
+        public Editors()
+        {
+            // Fills this dictionary from Editors.xaml before anything can look up its keys.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace QuaveRa.App.Member.Shared.Brand.Resources.XamlResources
+{
+    [XamlFilePath("Resources/XamlResources/Labels.xaml")]
+    public partial class Labels : ResourceDictionary
+    {
+        public Labels()
+        {
+            // Fills this dictionary from Labels.xaml; skipping it leaves every key unresolved.
+            InitializeComponent();
+        }
+    }
+}

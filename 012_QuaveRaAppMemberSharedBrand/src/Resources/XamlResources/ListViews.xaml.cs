@@ -1,0 +1,15 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace QuaveRa.App.Member.Shared.Brand.Resources.XamlResources
+{
+    [XamlFilePath("Resources/XamlResources/ListViews.xaml")]
+    public partial class ListViews : ResourceDictionary
+    {
+        public ListViews()
+        {
+            // Loads the entries from ListViews.xaml; without this call the dictionary stays empty.
+            InitializeComponent();
+        }
+    }
+}
