@@ -1,0 +1,6 @@
+namespace QuaveRa.Common.Contracts
+{
+    public interface IMD5HashProvider : IHashProvider
+    {
+    }
+}
