@@ -1,0 +1,19 @@
+// Stand-in for SkiaSharp.Views.Forms.SKPaintSurfaceEventArgs: the surface and its size handed to a PaintSurface handler.
+using System;
+using SkiaSharp;
+
+namespace SkiaSharp.Views.Forms
+{
+    public class SKPaintSurfaceEventArgs : EventArgs
+    {
+        public SKPaintSurfaceEventArgs(SKSurface surface, SKImageInfo info)
+        {
+            Surface = surface;
+            Info = info;
+        }
+
+        public SKSurface Surface { get; }
+
+        public SKImageInfo Info { get; }
+    }
+}
