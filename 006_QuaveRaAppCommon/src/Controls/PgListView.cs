@@ -3,6 +3,7 @@ using Xamarin.Forms;
 using System.Windows.Input;
 using System.ComponentModel;
 using System.Reactive.PlatformServices;
+using QuaveRa.App.Common.Services;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using ListView = Xamarin.Forms.ListView;
 

@@ -7,7 +7,6 @@ namespace QuaveRa.App.Common.Controls
     using Xamarin.Forms.Xaml;
 
     [DesignTimeVisible(true)]
-    [XamlFilePath("Controls/PgRatingControl.xaml")]
     public partial class PgRatingControl : ContentView
     {
         public PgRatingControl()

@@ -7,7 +7,6 @@ namespace QuaveRa.App.Common.Controls
     using Xamarin.Forms.Xaml;
 
     [DesignTimeVisible(true)]
-    [XamlFilePath("Controls/PgSearchBar.xaml")]
     public partial class PgSearchBar : ContentView
     {
         /// <summary>

@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices.ComTypes;
 using QuaveRa.App.Common.Contracts.Providers;
-using QuaveRa.App.Common.Contracts.Services;
+using QuaveRa.App.Common.Services;
 using QuaveRa.App.Common.Ioc;
 using Prism.Ioc;
 using System;

@@ -400,15 +400,4 @@ namespace QuaveRa.App.Common.Services
             Analytics.TrackEvent(eventName, properties);
         }
     }
-
-    /// <summary>
-    /// Sent with every event once set: ExternalId and CompoundMemberId as "ExternalId" and
-    /// "UserId".
-    /// </summary>
-    public sealed class UserRegistrationData
-    {
-        public string CompoundMemberId { get; set; }
-        public int ExternalId { get; set; }
-        public string HomeGymName { get; set; }
-    }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Resources;
 using QuaveRa.App.Common.Contracts.Providers;
+using QuaveRa.App.Common.Providers;
 using QuaveRa.App.Common.Contracts.Services;
 using QuaveRa.App.Common.Attributes;
 using QuaveRa.App.Common.Contracts.Models;

@@ -3,6 +3,7 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using QuaveRa.App.Common.Contracts.Dialog;
+using QuaveRa.App.Member.Shared.Services.Dialog;
 
 namespace QuaveRa.App.Common.Contracts.Services
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using QuaveRa.App.Common.Services;
 
 namespace QuaveRa.App.Common.Contracts.Services
 {

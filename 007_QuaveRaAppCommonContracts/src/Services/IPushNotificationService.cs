@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using QuaveRa.App.Member.Shared.Services.PushNotifications;
 
 namespace QuaveRa.App.Common.Contracts.Services
 {

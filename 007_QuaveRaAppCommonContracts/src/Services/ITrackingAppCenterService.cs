@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using QuaveRa.App.Common.Contracts.DataTransfer;
+using QuaveRa.App.Common.Services;
 
 namespace QuaveRa.App.Common.Contracts.Services
 {

@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using QuaveRa.App.Common.Services;
 
 namespace QuaveRa.App.Common.Contracts.Services
 {

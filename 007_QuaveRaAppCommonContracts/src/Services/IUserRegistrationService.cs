@@ -1,4 +1,5 @@
 using QuaveRa.App.Common.Contracts.DataTransfer;
+using QuaveRa.App.Common.Services;
 
 namespace QuaveRa.App.Common.Contracts.Services
 {

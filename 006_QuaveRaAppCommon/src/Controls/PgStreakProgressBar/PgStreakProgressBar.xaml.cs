@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using QuaveRa.App.Common.Controls.PgGrid;
 using SkiaSharp;
 using SkiaSharp.Views.Forms;
 using Xamarin.Forms;
@@ -10,7 +9,7 @@ using Extensions = SkiaSharp.Views.Forms.Extensions;
 namespace QuaveRa.App.Common.Controls.PgStreakProgressBar
 {
     [System.ComponentModel.DesignTimeVisible(true)]
-    public partial class PgStreakProgressBar : PgGrid.PgGrid
+    public partial class PgStreakProgressBar : PgGrid
     {
         #region Members
 
