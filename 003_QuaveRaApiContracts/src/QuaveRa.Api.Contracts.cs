@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using NodaTime;
 using NodaTime.Text;
+using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
@@ -84,7 +85,7 @@ namespace QuaveRa.Api.Contracts.V2
         public List<DayTimeRestrictionData> StandardOpeningTimes { get; set; }
     
         [JsonProperty("reopenDate", Required = Required.Default, NullValueHandling = NullValueHandling.Include)]
-        public ZonedDateTime ReopenDate { get; set; }
+        public ZonedDateTime? ReopenDate { get; set; }
     
     
         public string ToJson() 
@@ -155,6 +156,9 @@ namespace QuaveRa.Api.Contracts.V2
     
         [JsonProperty("endTime", Required = Required.Default, NullValueHandling = NullValueHandling.Include)]
         public Duration EndTime { get; set; }
+
+        [JsonProperty("isHoliday", Required = Required.Default, NullValueHandling = NullValueHandling.Include)]
+        public bool IsHoliday { get; set; }
     
     
         public string ToJson() 
@@ -297,6 +301,12 @@ namespace QuaveRa.Api.Contracts.V2
     
         [JsonProperty("allowedGymSlots", Required = Required.Default, NullValueHandling = NullValueHandling.Include)]
         public int? AllowedGymSlots { get; set; }
+
+        [JsonProperty("allBookings", Required = Required.Default, NullValueHandling = NullValueHandling.Include)]
+        public List<MemberScheduledActivityData> AllBookings { get; set; }
+
+        [JsonProperty("usedBookingAllowance", Required = Required.Default, NullValueHandling = NullValueHandling.Include)]
+        public int? UsedBookingAllowance { get; set; }
     
     
         public string ToJson() 
@@ -547,6 +557,12 @@ namespace QuaveRa.Api.Contracts
         [EnumMember(Value = "Unavailable")]
         Unavailable = 7,
         
+        Book = 8,
+        
+        BookWaitingList = 9,
+        
+        None = 10,
+        
     }
 
     [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "9.13.17.0 (Newtonsoft.Json v10.0.0.0)")]
@@ -564,6 +580,8 @@ namespace QuaveRa.Api.Contracts
         
         [EnumMember(Value = "GymAccessSlot")]
         GymAccessSlot = 3,
+        
+        GymAccess = 4,
         
     }
 
@@ -636,6 +654,12 @@ namespace QuaveRa.Api.Contracts
         
         [EnumMember(Value = "GymAccessSlotNotBooked")]
         GymAccessSlotNotBooked = 14,
+        
+        Bookable = 15,
+        
+        Full = 16,
+        
+        None = 17,
         
     }
 

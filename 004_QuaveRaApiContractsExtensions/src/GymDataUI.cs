@@ -1,3 +1,5 @@
+using QuaveRa.Api.Contracts.V2;
+
 namespace QuaveRa.Api.Contracts.Extensions
 {
     public class GymDataUI : GymData

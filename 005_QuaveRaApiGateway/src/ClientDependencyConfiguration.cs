@@ -6,6 +6,9 @@ namespace QuaveRa.Api.Gateway
     using QuaveRa.Api.Gateway.Providers;
     using QuaveRa.Common.Contracts;
     using QuaveRa.Common.Contracts.Clients;
+    using QuaveRa.Api.Gateway.V1.Clients;
+    using IRegisterDependencies = QuaveRa.Common.Contracts.IRegisterDependencies;
+    using IResponseProcessor = QuaveRa.Common.Contracts.Clients.IResponseProcessor;
 
     /// <summary>
     /// Registers the service clients and the shared request and response handlers with the

@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
+using QuaveRa.Training.Api.Client.Contracts;
 using QuaveRa.Training.Api.Contracts.Contracts;
 using QuaveRa.Training.Api.Gateway.Exceptions;
 

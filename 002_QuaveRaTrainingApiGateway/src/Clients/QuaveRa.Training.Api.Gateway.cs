@@ -1,3 +1,5 @@
+using QuaveRa.Training.Api.Client.Contracts;
+
 namespace QuaveRa.Training.Api.Gateway.Clients
 {
     #pragma warning disable 1591

@@ -48,6 +48,9 @@ namespace QuaveRa.Api.Contracts.V2
 
         [System.Runtime.Serialization.EnumMember(Value = @"GymSlot")]
         GymSlot = 3,
+        Gym = 4,
+        DigitalClass = 5,
+        Recipe = 6,
     }
 
     /// <summary>
@@ -126,6 +129,10 @@ namespace QuaveRa.Api.Contracts.V2
 
         [System.Runtime.Serialization.EnumMember(Value = @"SocialDistancing")]
         SocialDistancing = 7,
+        DigitalClass = 8,
+        TallyCard = 9,
+        TrainingPlan = 10,
+        Workouts = 11,
     }
 
     /// <summary>
@@ -149,6 +156,11 @@ namespace QuaveRa.Api.Contracts.V2
 
         [System.Runtime.Serialization.EnumMember(Value = @"Five")]
         Five = 4,
+        OneStar = 5,
+        TwoStar = 6,
+        ThreeStar = 7,
+        FourStar = 8,
+        FiveStar = 9,
     }
 
     /// <summary>
@@ -163,6 +175,7 @@ namespace QuaveRa.Api.Contracts.V2
 
         [System.Runtime.Serialization.EnumMember(Value = @"Month")]
         Month = 1,
+        Occurrences = 2,
     }
 
     /// <summary>
@@ -179,6 +192,7 @@ namespace QuaveRa.Api.Contracts.V2
 
         [System.Runtime.Serialization.EnumMember(Value = @"Pending")]
         Pending = 2,
+        NotFrozen = 3,
     }
 
     public interface IRequestPreprocessorV2
@@ -227,6 +241,11 @@ namespace QuaveRa.Api.Contracts.V2
 
         [System.Runtime.Serialization.EnumMember(Value = @"Guest")]
         Guest = 9,
+        Blacklisted = 10,
+        DebtOnAccount = 11,
+        Expired = 12,
+        NonRenewing = 13,
+        Unknown = 14,
     }
 
     /// <summary>
@@ -274,6 +293,9 @@ namespace QuaveRa.Api.Contracts.V2
 
         [System.Runtime.Serialization.EnumMember(Value = @"QuaveRaTogether")]
         QuaveRaTogether = 12,
+        Standard = 13,
+        Premium = 14,
+        BusySeason = 15,
     }
 
     /// <summary>
@@ -407,6 +429,21 @@ namespace QuaveRa.Api.Contracts.V2
 
         [System.Runtime.Serialization.EnumMember(Value = @"RejoinerMemberOnboarding")]
         RejoinerMemberOnboarding = 22,
+        BuddyCan = 23,
+        BuddyCanCreate = 24,
+        DirectDebitRestart = 25,
+        GuestCheckin = 26,
+        MemberRejoin = 27,
+        PayAsYouGoMember = 28,
+        PayAsYouGoRejoiner = 29,
+        PlusUpgrade = 30,
+        Restart = 31,
+        RestartMember = 32,
+        StandardUpgrade = 33,
+        SuspendSubscriptionMembership = 34,
+        TerminateMembership = 35,
+        UpgradeToPremium = 36,
+        UpgradeToStandard = 37,
     }
 
     [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "9.13.17.0 (Newtonsoft.Json v13.0.0.0)")]
@@ -427,6 +464,11 @@ namespace QuaveRa.Api.Contracts.V2
 
         [System.Runtime.Serialization.EnumMember(Value = @"NegativeHigh")]
         NegativeHigh = 4,
+        Info = 5,
+        Negative = 6,
+        Neutral = 7,
+        Positive = 8,
+        Promotional = 9,
     }
 
     /// <summary>
@@ -459,6 +501,7 @@ namespace QuaveRa.Api.Contracts.V2
 
         [System.Runtime.Serialization.EnumMember(Value = @"Unknown")]
         Unknown = 7,
+        Ios = 8,
     }
 
     /// <summary>
@@ -485,5 +528,10 @@ namespace QuaveRa.Api.Contracts.V2
 
         [System.Runtime.Serialization.EnumMember(Value = @"GuardianConsentRequired")]
         GuardianConsentRequired = 5,
+        NotSuspended = 6,
+        HealthDeclaration = 7,
+        DisabledInduction = 8,
+        Blacklisted = 9,
+        MemberRequested = 10,
     }
 }

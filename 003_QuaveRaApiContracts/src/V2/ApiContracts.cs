@@ -1,7 +1,7 @@
-using System = global::System;
-
 namespace QuaveRa.Api.Contracts.V2
 {
+    using System = global::System;
+
     [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "9.13.17.0 (Newtonsoft.Json v10.0.0.0)")]
     public enum BookingAction
     {
@@ -22,7 +22,19 @@ namespace QuaveRa.Api.Contracts.V2
         [System.Runtime.Serialization.EnumMember(Value = @"Unavailable")]
         Unavailable = 7,
         [System.Runtime.Serialization.EnumMember(Value = @"BookGymSlot")]
-        BookGymSlot = 8
+        BookGymSlot = 8,
+        Cancel = 9,
+        None = 10,
+        JoinWaitingList = 11,
+        LeaveWaitingList = 12,
+        UpgradeMembership = 13,
+        ManageBooking = 14,
+        FindAvailableGymSlots = 15,
+        BookAccessSlot = 16,
+        CancelAccessSlot = 17,
+        AccessSlotUnavailable = 18,
+        ClassNotAvailable = 19,
+        BookingSlotDependantTimeCapReached = 20,
     }
 
     [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "9.13.17.0 (Newtonsoft.Json v10.0.0.0)")]
@@ -55,7 +67,11 @@ namespace QuaveRa.Api.Contracts.V2
         [System.Runtime.Serialization.EnumMember(Value = @"NonBookable")]
         NonBookable = 12,
         [System.Runtime.Serialization.EnumMember(Value = @"GymSlotNotBooked")]
-        GymSlotNotBooked = 13
+        GymSlotNotBooked = 13,
+        Cancelled = 14,
+        GymSlotOption = 15,
+        Unknown = 16,
+        Waitlisted = 17,
     }
 
     [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "9.13.17.0 (Newtonsoft.Json v10.0.0.0)")]
@@ -70,6 +86,7 @@ namespace QuaveRa.Api.Contracts.V2
         [System.Runtime.Serialization.EnumMember(Value = @"Paused")]
         Paused = 3,
         [System.Runtime.Serialization.EnumMember(Value = @"PreJoin")]
-        PreJoin = 4
+        PreJoin = 4,
+        Preopen = 5,
     }
 }

@@ -9,6 +9,9 @@ using System.Threading.Tasks;
 using QuaveRa.Api.Contracts;
 using QuaveRa.Api.Gateway.Clients;
 using QuaveRa.Api.Gateway.Clients.V2;
+using MembershipData = QuaveRa.Api.Contracts.V2.MembershipData;
+using MembershipOptionData = QuaveRa.Api.Contracts.V2.MembershipOptionData;
+using QuestionnaireAnswersData = QuaveRa.Api.Contracts.V2.QuestionnaireAnswersData;
 
 namespace QuaveRa.Api.Gateway.Clients
 {

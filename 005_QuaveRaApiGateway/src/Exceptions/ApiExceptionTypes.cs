@@ -1,6 +1,7 @@
 namespace QuaveRa.Api.Gateway.Exceptions
 {
     using QuaveRa.Api.Contracts;
+    using FieldValidationErrorResponse = QuaveRa.Api.Contracts.V2.FieldValidationErrorResponse;
 
     #region ApiExceptions ------------------------------------------------------
     

@@ -7,6 +7,8 @@ namespace QuaveRa.Api.Gateway.Processors
     using QuaveRa.Api.Contracts.Interfaces;
     using QuaveRa.Api.Gateway.Exceptions;
     using QuaveRa.Common.Contracts.Clients;
+    using IAuthTokenProvider = QuaveRa.Api.Contracts.Interfaces.IAuthTokenProvider;
+    using IConnectionService = QuaveRa.Api.Contracts.Interfaces.IConnectionService;
 
     public class ApiRequestPreprocessor : IRequestPreprocessor
     {

@@ -7,6 +7,7 @@ namespace QuaveRa.Api.Gateway.Processors
     using System.Threading.Tasks;
     using Newtonsoft.Json;
     using QuaveRa.Api.Contracts;
+    using FieldValidationErrorResponse = QuaveRa.Api.Contracts.V2.FieldValidationErrorResponse;
     using QuaveRa.Api.Gateway.Exceptions;
     using QuaveRa.Common.Contracts.Clients;
 

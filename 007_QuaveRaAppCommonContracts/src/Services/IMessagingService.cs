@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 
 using QuaveRa.App.Common.Contracts.Contracts;
+using QuaveRa.App.Member.Shared.Models.Messaging;
 
 namespace QuaveRa.App.Common.Contracts.Services
 {

@@ -1,4 +1,5 @@
 using QuaveRa.Api.Contracts;
+using FieldValidationError = QuaveRa.Api.Contracts.V2.FieldValidationErrorResponse;
 using System.Collections.Generic;
 
 namespace QuaveRa.App.Member.Contracts.Models

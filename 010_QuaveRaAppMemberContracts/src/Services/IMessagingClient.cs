@@ -1,4 +1,5 @@
 using QuaveRa.App.Common.Contracts.Contracts;
+using QuaveRa.App.Member.Shared.Models.Messaging;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

@@ -4,7 +4,7 @@ namespace QuaveRa.Api.Gateway.V2.Clients
     using System = global::System;
 
     [System.CodeDom.Compiler.GeneratedCode("NSwag", "12.0.13.0 (NJsonSchema v9.13.17.0 (Newtonsoft.Json v13.0.0.0))")]
-    public class BuddiesV2Client : QuaveRa.Api.Contracts.V2.IBuddiesV2Client
+    public class BuddiesV2Client : IBuddiesV2Client
     {
         private readonly QuaveRa.Api.Contracts.V2.IRequestPreprocessorV2 _requestPreprocessor;
         private readonly QuaveRa.Api.Contracts.V2.IResponseProcessorV2 _responseProcessor;

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
+using QuaveRa.App.Common.Contracts.Helpers;
+using QuaveRa.App.Common.Contracts.Models;
 
 namespace QuaveRa.App.Member.Shared.Helpers.Navigation
 {
@@ -82,9 +84,5 @@ namespace QuaveRa.App.Member.Shared.Helpers.Navigation
 
             return false;
         }
-    }
-
-    public class QueryParameters : Dictionary<string, string>
-    {
     }
 }

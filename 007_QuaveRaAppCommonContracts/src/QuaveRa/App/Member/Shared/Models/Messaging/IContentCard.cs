@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using NodaTime;
 
-namespace QuaveRa.App.Common.Contracts.Contracts
+namespace QuaveRa.App.Member.Shared.Models.Messaging
 {
     /// <summary>
     /// A Braze content card. The Is* flags sort it into inbox, dashboard, tip or tile slots.
