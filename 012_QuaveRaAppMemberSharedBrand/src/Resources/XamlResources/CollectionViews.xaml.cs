@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Brand.Resources.XamlResources
 {
-    [XamlFilePath("Resources/XamlResources/CollectionViews.xaml")]
     public partial class CollectionViews : ResourceDictionary
     {
         public CollectionViews()

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Brand.Resources.XamlResources
 {
-    [XamlFilePath("Resources/XamlResources/Colors.xaml")]
     public partial class Colors : ResourceDictionary
     {
         public Colors()

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Brand.Resources.XamlResources
 {
-    [XamlFilePath("Resources/XamlResources/FontNames_AR.xaml")]
     public partial class FontNames_AR : ResourceDictionary
     {
         public FontNames_AR()

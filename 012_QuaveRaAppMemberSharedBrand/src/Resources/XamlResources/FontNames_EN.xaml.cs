@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Brand.Resources.XamlResources
 {
-    [XamlFilePath("Resources/XamlResources/FontNames_EN.xaml")]
     public partial class FontNames_EN : ResourceDictionary
     {
         public FontNames_EN()

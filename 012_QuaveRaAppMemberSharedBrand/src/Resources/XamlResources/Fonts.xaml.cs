@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Brand.Resources.XamlResources
 {
-    [XamlFilePath("Resources/XamlResources/Fonts.xaml")]
     public partial class Fonts : ResourceDictionary
     {
         public Fonts()
