@@ -53,6 +53,16 @@ namespace QuaveRa.App.Common.Controls
         }
 
         /// <summary>
+        /// Sets the height from a width and WidthAspectRatio (height = width x ratio); does nothing
+        /// without a ratio or a finite width.
+        /// </summary>
+        public void SetImageAspectHeightFromWidth(double width)
+        {
+            if (WidthAspectRatio.HasValue && width > 0 && !double.IsInfinity(width))
+                HeightRequest = width * WidthAspectRatio.Value;
+        }
+
+        /// <summary>
         /// Raised on every accepted tap, even when Command is null or CanExecute returns false.
         /// </summary>
         public event EventHandler Clicked;

@@ -7,6 +7,7 @@ namespace QuaveRa.App.Common.Services
     {
         Unhandled,
         Handled,
-        LogoutRedirect
+        LogoutRedirect,
+        True = Handled
     }
 }
