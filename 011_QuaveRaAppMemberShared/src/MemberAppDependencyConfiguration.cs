@@ -276,7 +276,26 @@ using QuaveRa.App.Member.Shared.Views.Welcome.LoginOrGuest;
 using QuaveRa.App.Member.Shared.Views.Welcome.TryFreeOrDayPass;
 using QuaveRa.App.Member.Shared.Views.Welcome.WelcomePage;
 using QuaveRa.App.Member.Shared.Views.WorkoutVideo;
+using QuaveRa.Api.Gateway.Providers;
+using QuaveRa.App.Common.Contracts.Helpers;
+using QuaveRa.App.Common.Contracts.Providers;
 using ContentView = Xamarin.Forms.ContentView;
+using IAppConfiguration = QuaveRa.App.Common.Configs.IAppConfiguration;
+using IMD5HashProvider = QuaveRa.Common.Contracts.IMD5HashProvider;
+using IUrlWithCampaignBuilder = QuaveRa.App.Member.Shared.Builders.IUrlWithCampaignBuilder;
+using TranslationService = QuaveRa.App.Member.Shared.Corporate.Culture.Services.TranslationService;
+using ErrorTagKeyProvider = QuaveRa.App.Member.Shared.Providers.Errors.ErrorTagKeyProvider;
+using IUrlProvider = QuaveRa.App.Member.Shared.Providers.Urls.IUrlProvider;
+using ICachesResetService = QuaveRa.App.Member.Shared.Services.Cache.ICachesResetService;
+using IFeedbackService = QuaveRa.App.Member.Shared.Services.Feedback.IFeedbackService;
+using ISocialMediaFeedbackService = QuaveRa.App.Member.Shared.Services.Feedback.ISocialMediaFeedbackService;
+using ThirdPartyLauncherService = QuaveRa.App.Member.Shared.Services.Launch.ThirdPartyLauncherService;
+using ILoginService = QuaveRa.App.Member.Shared.Services.Login.ILoginService;
+using ILogoutService = QuaveRa.App.Member.Shared.Services.Login.ILogoutService;
+using IQrCodeService = QuaveRa.App.Member.Shared.Services.Member.IQrCodeService;
+using IRestartMembershipService = QuaveRa.App.Member.Shared.Services.Membership.IRestartMembershipService;
+using ITabNavigationService = QuaveRa.App.Member.Shared.Services.Navigation.ITabNavigationService;
+using IViewModelBaseServices = QuaveRa.App.Member.Shared.Views.IViewModelBaseServices;
 namespace QuaveRa.App.Member.Shared
 {
     public class MemberAppDependencyConfiguration

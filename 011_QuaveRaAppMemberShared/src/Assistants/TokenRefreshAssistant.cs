@@ -3,6 +3,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using QuaveRa.App.Member.Contracts.Services;
 using QuaveRa.App.Member.Shared.Services.Authentication;
+using IAuthTokenStorageService = QuaveRa.App.Member.Shared.Services.Authentication.IAuthTokenStorageService;
 
 namespace QuaveRa.App.Member.Shared.Assistants
 {

@@ -36,6 +36,40 @@ namespace QuaveRa.App.Member.Shared.Behaviors
             _element = default(T);
         }
 
+        /// <summary>
+        /// Takes the vertical offset of each scroll event. The first event of a gesture (one not
+        /// followed by a pause of Timeout ms) sets the starting point; once the offset has moved
+        /// Distance from it, ScrolledCommand gets the move as an int (positive down, negative up)
+        /// and the point moves on. ScrolledToTopCommand runs whenever the top is reached.
+        /// </summary>
+        public void OnScrolled(double scrollY)
+        {
+            if (!_isScrolling)
+            {
+                _isScrolling = true;
+                _firstScrollY = scrollY;
+            }
+
+            CancelInactivityTimer();
+            StartInactivityTimer();
+
+            if (scrollY <= 0 && ScrolledToTopCommand?.CanExecute(null) == true)
+            {
+                ScrolledToTopCommand.Execute(null);
+            }
+
+            var moved = scrollY - _firstScrollY;
+            if (System.Math.Abs(moved) >= Distance && moved != 0)
+            {
+                _firstScrollY = scrollY;
+                var offset = (int)moved;
+                if (ScrolledCommand?.CanExecute(offset) == true)
+                {
+                    ScrolledCommand.Execute(offset);
+                }
+            }
+        }
+
         public void StartInactivityTimer()
         {
             // Only one timer runs at a time. A later call while a timer is pending does not

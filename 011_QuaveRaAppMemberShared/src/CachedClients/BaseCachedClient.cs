@@ -4,6 +4,7 @@ using AutoMapper;
 using QuaveRa.App.Member.Shared.Cache.Old.Assistants;
 using QuaveRa.App.Member.Shared.Cache.Old.Models;
 using QuaveRa.App.Member.Shared.Enums;
+using QuaveRa.App.Common.Contracts.Caching;
 
 namespace QuaveRa.App.Member.Shared.CachedClients
 {

@@ -52,7 +52,7 @@ namespace QuaveRa.App.Member.Shared.CachedClients
         {
             // Takes no parameters, so the key has a trailing "-" from GetCacheKey.
             var cacheKey = GetCacheKey(nameof(GetBodyPartCategoriesAsync));
-            return _offlineCacheAssistant.GetFromCacheConnectionSafe(ApiName, cacheKey, Enums.CacheProfile.Week, async () => await _bodyPartsClient.GetBodyPartCategoriesAsync(cancellationToken));
+            return _offlineCacheAssistant.GetFromCacheConnectionSafe(ApiName, cacheKey, QuaveRa.App.Common.Contracts.Caching.CacheProfile.Week, async () => await _bodyPartsClient.GetBodyPartCategoriesAsync(cancellationToken));
         }
 
         public Task<BodyPartWorkoutsData> GetWorkoutsByBodyPartAsync(string bodyPartId)
@@ -64,7 +64,7 @@ namespace QuaveRa.App.Member.Shared.CachedClients
         public Task<BodyPartWorkoutsData> GetWorkoutsByBodyPartAsync(string bodyPartId, CancellationToken cancellationToken)
         {
             var cacheKey = GetCacheKey(nameof(GetWorkoutsByBodyPartAsync), bodyPartId);
-            return _offlineCacheAssistant.GetFromCacheConnectionSafe(ApiName, cacheKey, Enums.CacheProfile.Week, async () => await _bodyPartsClient.GetWorkoutsByBodyPartAsync(bodyPartId, cancellationToken));
+            return _offlineCacheAssistant.GetFromCacheConnectionSafe(ApiName, cacheKey, QuaveRa.App.Common.Contracts.Caching.CacheProfile.Week, async () => await _bodyPartsClient.GetWorkoutsByBodyPartAsync(bodyPartId, cancellationToken));
         }
 
         public Task<List<MemberCompletedIndividualWorkoutData>> GetMemberCompletedIndividualWorkoutsAsync(DateTime? fromDate, DateTime? toDate)
@@ -78,7 +78,7 @@ namespace QuaveRa.App.Member.Shared.CachedClients
             // "GetMemberCompletedIndividualWorkoutsAsync--". Dates use the current culture's
             // ToString, so the key for a given date can change with the device culture.
             var cacheKey = GetCacheKey(nameof(GetMemberCompletedIndividualWorkoutsAsync), fromDate?.ToString(), toDate?.ToString());
-            return _offlineCacheAssistant.GetFromCacheConnectionSafe(ApiName, cacheKey, Enums.CacheProfile.Day, async () => await _bodyPartsClient.GetMemberCompletedIndividualWorkoutsAsync(fromDate, toDate, cancellationToken));
+            return _offlineCacheAssistant.GetFromCacheConnectionSafe(ApiName, cacheKey, QuaveRa.App.Common.Contracts.Caching.CacheProfile.Day, async () => await _bodyPartsClient.GetMemberCompletedIndividualWorkoutsAsync(fromDate, toDate, cancellationToken));
         }
 
         public Task SubmitMemberCompletedIndividualWorkoutAsync(MemberCompletedIndividualWorkoutData workout)

@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Linq;
+using QuaveRa.App.Common.Contracts.Helpers;
 
 namespace QuaveRa.App.Member.Shared.CachedClients
 {

@@ -8,6 +8,7 @@ using QuaveRa.Api.Gateway.V1.Clients;
 using QuaveRa.App.Member.Shared.Cache.Old.Assistants;
 using QuaveRa.App.Member.Shared.Enums;
 using QuaveRa.App.Member.Shared.WellKnown;
+using QuaveRa.App.Common.Contracts.Caching;
 
 namespace QuaveRa.App.Member.Shared.CachedClients
 {

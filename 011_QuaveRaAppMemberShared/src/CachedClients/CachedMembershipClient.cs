@@ -10,9 +10,7 @@ using QuaveRa.App.Member.Shared.Cache.Old.Models;
 using QuaveRa.App.Member.Shared.CachedClients.Contracts;
 using QuaveRa.App.Member.Shared.Providers.Dates;
 using QuaveRa.App.Member.Shared.Services.Caching;
-using QuaveRa.App.Member.Shared.Services.Caching.Extensions;
 using QuaveRa.App.Member.Shared.WellKnown;
-using Extensions = QuaveRa.App.Member.Shared.Cache.Old.Extensions.CacheEnvelopeExtensions;
 using QuaveRa.App.Member.Shared.Assistants;
 using QuaveRa.Api.Gateway.V2.Clients;
 

@@ -6,7 +6,6 @@ using QuaveRa.App.Member.Shared.AppModels.Messages;
 using QuaveRa.App.Member.Shared.Cache.Old.Assistants;
 using QuaveRa.App.Member.Shared.CachedClients.Contracts;
 using QuaveRa.App.Member.Shared.Services.Caching;
-using QuaveRa.App.Member.Shared.Services.Caching.Extensions;
 using QuaveRa.App.Member.Shared.WellKnown;
 using QuaveRa.App.Member.Shared.Assistants;
 using QuaveRa.Api.Gateway.V2.Clients;

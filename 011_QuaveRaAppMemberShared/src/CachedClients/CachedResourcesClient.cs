@@ -4,9 +4,10 @@ using AutoMapper;
 using QuaveRa.App.Member.Shared.Cache.Old.Assistants;
 using QuaveRa.App.Member.Shared.Enums;
 using QuaveRa.App.Member.Shared.Services.Caching;
-using QuaveRa.App.Member.Shared.Services.Caching.Extensions;
 using QuaveRa.Training.Api.Gateway;
 using QuaveRa.Training.Api.Gateway.Clients;
+using QuaveRa.Training.Api.Client.Contracts;
+using QuaveRa.App.Common.Contracts.Caching;
 
 namespace QuaveRa.App.Member.Shared.CachedClients
 {

@@ -13,6 +13,8 @@ using AutoMapper;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
+using QuaveRa.App.Common.Contracts.Caching;
+using QuaveRa.Training.Api.Client.Contracts;
 
 namespace QuaveRa.App.Member.Shared.CachedClients
 {

@@ -1,5 +1,4 @@
 using QuaveRa.App.Member.Shared.EquipmentGuides.Models;
-using QuaveRa.App.Member.Shared.Phrases.Models;
 using QuaveRa.Training.Api.Gateway.Clients;
 using System.Threading.Tasks;
 

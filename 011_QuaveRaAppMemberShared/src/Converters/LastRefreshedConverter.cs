@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using QuaveRa.App.Common.Attributes;
 using QuaveRa.App.Common.Services;
-using QuaveRa.App.Common.Services.Metadata;
 using QuaveRa.App.Member.Shared.Extensions;
 using QuaveRa.App.Member.Shared.Providers.Dates;
 using Xamarin.Forms;

@@ -1,7 +1,6 @@
 using System.Collections.Immutable;
 using QuaveRa.App.Member.Shared.Corporate.Culture.DataModels;
 using QuaveRa.App.Member.Shared.Corporate.Exceptions;
-using QuaveRa.App.Member.Shared.Helpers.Extensions;
 using QuaveRa.App.Member.Shared.Helpers.Util.Collections;
 
 namespace QuaveRa.App.Member.Shared.Corporate;
@@ -64,8 +63,8 @@ public sealed record Brand
                 CultureOverrides = new[]
                 {
                     new CultureOverride(
-                        original: new System.Globalization.CultureInfo("ar"),
-                        @override: new System.Globalization.CultureInfo("ar-SA"))
+                        ReferenceCulture: new System.Globalization.CultureInfo("ar"),
+                        OverrideCulture: new System.Globalization.CultureInfo("ar-SA"))
                 }.ToImmutableValueArray()
             },
             PGUAE => new Brand
@@ -75,8 +74,8 @@ public sealed record Brand
                 CultureOverrides = new[]
                 {
                     new CultureOverride(
-                        original: new System.Globalization.CultureInfo("ar"),
-                        @override: new System.Globalization.CultureInfo("ar-AE"))
+                        ReferenceCulture: new System.Globalization.CultureInfo("ar"),
+                        OverrideCulture: new System.Globalization.CultureInfo("ar-AE"))
                 }.ToImmutableValueArray()
             },
             _ => throw new BrandUndefinedException()

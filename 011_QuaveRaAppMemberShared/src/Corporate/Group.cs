@@ -1,6 +1,5 @@
 using System.Collections.Immutable;
 using System.Linq;
-using QuaveRa.App.Member.Shared.Corporate.DataModels;
 using QuaveRa.App.Member.Shared.Corporate.Exceptions;
 using QuaveRa.App.Member.Shared.Helpers.Util.Collections;
 

@@ -9,6 +9,7 @@ namespace QuaveRa.App.Member.Shared.Enums
         Beginner,
         Intermediate,
         Advanced,
-        AbsoluteBeginner
+        AbsoluteBeginner,
+        Unknown
     }
 }

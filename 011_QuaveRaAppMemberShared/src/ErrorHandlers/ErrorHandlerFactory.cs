@@ -41,7 +41,7 @@ namespace QuaveRa.App.Member.Shared.ErrorHandlers
 
         public async Task<ErrorResult> HandleExceptionAsync(Exception ex)
         {
-            var result = ErrorResult.UnHandled;
+            var result = ErrorResult.Unhandled;
 
             // A null exception or no handlers returns UnHandled without logging.
             if (ex != null && _errorHandlers != null && _errorHandlers.Any())
@@ -57,7 +57,7 @@ namespace QuaveRa.App.Member.Shared.ErrorHandlers
                             result = await handler.HandleExceptionAsync(ex);
                             // A handler returning UnHandled passes the exception on to the next
                             // matching handler.
-                            if (result != ErrorResult.UnHandled)
+                            if (result != ErrorResult.Unhandled)
                                 break;
                         }
                     }

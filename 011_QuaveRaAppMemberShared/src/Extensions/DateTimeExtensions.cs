@@ -5,7 +5,7 @@ namespace QuaveRa.App.Member.Shared.Extensions
 {
     public static class DateTimeExtensions
     {
-        public static ZonedDateTime ToZonedDateTime(this DateTime source, string timeZoneId)
+        public static ZonedDateTime ToZonedDateTime(this DateTime source, string timeZoneId = null)
         {
             // Instant.FromDateTimeUtc throws unless source has Kind Utc.
             var instant = Instant.FromDateTimeUtc(source);

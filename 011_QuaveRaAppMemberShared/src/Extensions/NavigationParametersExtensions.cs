@@ -4,6 +4,7 @@ using QuaveRa.App.Member.Shared.Helpers.Navigation;
 using QuaveRa.App.Member.Shared.Services.Navigation;
 using Prism.Navigation;
 using Xamarin.Forms.Internals;
+using QuaveRa.App.Common.Contracts.Models;
 
 namespace QuaveRa.App.Member.Shared.Extensions
 {

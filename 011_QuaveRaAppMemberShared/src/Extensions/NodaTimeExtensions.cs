@@ -104,7 +104,7 @@ namespace QuaveRa.App.Member.Shared.Extensions
         /// The source must be in the general instant pattern, such as 2021-07-19T10:00:00Z. Value
         /// throws when parsing fails. An unknown or null zone id falls back to the device zone.
         /// </summary>
-        public static LocalDateTime UtcToLocalDateTime(this string source, string timeZoneId)
+        public static LocalDateTime UtcToLocalDateTime(this string source, string timeZoneId = null)
         {
             var instant = InstantPattern.General.Parse(source).Value;
             return new ZonedDateTime(instant, timeZoneId.GetValidTimeZone()).LocalDateTime;

@@ -62,7 +62,7 @@ namespace QuaveRa.App.Member.Shared.Extensions
         /// <summary>
         /// Throws when the array itself is null.
         /// </summary>
-        public static bool IsAnyStringNullOrEmpty(params string[] values)
+        public static bool IsAnyStringNullOrEmpty(this string[] values)
         {
             return values.Any(string.IsNullOrEmpty);
         }

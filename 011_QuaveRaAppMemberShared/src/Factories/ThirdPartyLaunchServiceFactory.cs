@@ -1,6 +1,7 @@
 using System.Linq;
 using QuaveRa.App.Member.Shared.Enums;
 using QuaveRa.App.Member.Shared.Services.Launch.ThirdParty;
+using QuaveRa.App.Common.Contracts.Enums;
 
 namespace QuaveRa.App.Member.Shared.Factories
 {

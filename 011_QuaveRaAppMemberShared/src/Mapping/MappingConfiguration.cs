@@ -2,7 +2,6 @@ using AutoMapper;
 using AutoMapper.Configuration;
 using NodaTime;
 using QuaveRa.App.Common.Services;
-using QuaveRa.App.Member.Shared.AppModels.Api;
 using QuaveRa.App.Member.Shared.AppModels.Gyms;
 using QuaveRa.App.Member.Shared.AppModels.Member;
 using QuaveRa.App.Member.Shared.Enums;
@@ -10,7 +9,8 @@ using QuaveRa.App.Member.Shared.Models.Gym;
 using QuaveRa.App.Member.Shared.Models.Training;
 using QuaveRa.App.Member.Shared.Models.Video;
 using QuaveRa.Training.Api.Gateway;
-using StepData = QuaveRa.Training.Api.Gateway.StepData;
+using QuaveRa.Training.Api.Client.Contracts;
+using StepData = QuaveRa.Training.Api.Client.Contracts.StepData;
 
 namespace QuaveRa.App.Member.Shared.Mapping
 {
@@ -165,9 +165,8 @@ namespace QuaveRa.App.Member.Shared.Mapping
                     return WorkoutDifficulty.Intermediate;
                 case VideoDifficulty.Advanced:
                     return WorkoutDifficulty.Advanced;
-                // "All" means the video suits every level, so it has no single difficulty and
-                // shares None with a missing value.
-                case VideoDifficulty.All:
+                // A video marked None has no single difficulty, like a missing value.
+                case VideoDifficulty.None:
                     return WorkoutDifficulty.None;
             }
 

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.PopupDialog
 {
-    [XamlFilePath("PopupDialog/PopupDialogPage.xaml")]
     public partial class PopupDialogPage : PgPopupPage
     {
         /// <summary>

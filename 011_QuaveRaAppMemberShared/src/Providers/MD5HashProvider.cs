@@ -1,4 +1,5 @@
 using System.Security.Cryptography;
+using QuaveRa.Common.Contracts;
 using System.Text;
 
 namespace QuaveRa.App.Member.Shared.Providers

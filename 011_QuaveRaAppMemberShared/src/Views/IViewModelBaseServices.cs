@@ -1,6 +1,7 @@
 using QuaveRa.Api.Contracts.Interfaces;
 using Prism.Events;
 using Prism.Navigation;
+using QuaveRa.App.Common.Contracts.Helpers;
 using QuaveRa.App.Common.Services;
 using QuaveRa.App.Member.Contracts.Providers;
 using QuaveRa.App.Member.Shared.ErrorHandlers.Common;

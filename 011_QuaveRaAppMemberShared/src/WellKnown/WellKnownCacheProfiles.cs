@@ -1,4 +1,5 @@
 using QuaveRa.App.Member.Shared.Enums;
+using QuaveRa.App.Common.Contracts.Caching;
 
 namespace QuaveRa.App.Member.Shared.WellKnown
 {

@@ -9,6 +9,7 @@ using QuaveRa.App.Member.Shared.Helpers.Urls;
 using QuaveRa.App.Member.Shared.Providers.FeatureSwitches;
 using QuaveRa.App.Member.Shared.Providers.Urls;
 using QuaveRa.Api.Contracts.V2;
+using QuaveRa.App.Common.Contracts.Helpers;
 
 namespace QuaveRa.App.Member.Shared.Actions.MemberBlocked
 {

@@ -1,5 +1,7 @@
 using AutoMapper.Configuration;
 using QuaveRa.Api.Contracts.V2;
+using QuaveRa.App.Member.Shared.AppModels.Member;
+using QuaveRa.App.Member.Shared.AppModels.Shared;
 
 namespace QuaveRa.App.Member.Shared.AppModels.Guest
 {
@@ -43,6 +45,17 @@ namespace QuaveRa.App.Member.Shared.AppModels.Guest
                 .ForMember(dest => dest.HasSubscribedToMarketingMessages, opt => opt.MapFrom(src => src.IsHappyToReceiveMarketingMessages ?? false));
 
             CreateMap<GymDistanceData, GymDistance>();
+
+            // Requests and results of the guest client.
+            CreateMap<Guest, CreateGuestRequestData>()
+                .IncludeBase<Guest, GuestData>();
+            CreateMap<Address, AddressData>();
+            CreateMap<Contact, ContactData>();
+            CreateMap<Person, ValidateGuestRequestData>();
+            CreateMap<FieldValidationErrorResponse, ValidationError>();
+            CreateMap<ValidateGuestActionResult, ValidateGuestResult>();
+            CreateMap<CreateGuestActionResult, CreateGuestResult>();
+            CreateMap<DeleteGuestRequestActionResult, DeleteGuestResult>();
         }
     }
 }

@@ -5,6 +5,7 @@ using QuaveRa.App.Member.Shared.AppModels.Messages;
 using QuaveRa.App.Member.Shared.CachedClients.Contracts;
 using QuaveRa.App.Member.Shared.Helpers.AppVersion;
 using QuaveRa.App.Member.Shared.Services.Platform;
+using QuaveRa.App.Common.Contracts.Helpers;
 
 namespace QuaveRa.App.Member.Shared.AppUpgrade.Services
 {

@@ -1,5 +1,4 @@
 using Prism.Events;
-using QuaveRa.App.Member.Shared.Corporate.DataModels;
 
 namespace QuaveRa.App.Member.Shared.Corporate.Events
 {

@@ -3,7 +3,6 @@ using QuaveRa.App.Common.Providers;
 using QuaveRa.App.Common.Providers.AppWideSettings;
 using QuaveRa.App.Common.Services;
 using QuaveRa.App.Member.Shared.Configs.Builders;
-using QuaveRa.App.Member.Shared.Corporate.DataModels;
 using QuaveRa.App.Member.Shared.Corporate.Events;
 using QuaveRa.App.Member.Shared.FeatureSwitchDefaults.Builders;
 using QuaveRa.App.Member.Shared.Providers.FeatureSwitches;

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Developer.Config
 {
-    [XamlFilePath("Developer/Config/FeatureSwitchTestPage.xaml")]
     public partial class FeatureSwitchTestPage : PgContentPage
     {
         /// <summary>

@@ -1,4 +1,5 @@
-using QuaveRa.App.Common.Extensions;
+using IAuthTokenStorageService = QuaveRa.App.Member.Shared.Services.Authentication.IAuthTokenStorageService;
+using IViewModelBaseServices = QuaveRa.App.Member.Shared.Views.IViewModelBaseServices;
 using QuaveRa.App.Member.Contracts.Services;
 using QuaveRa.App.Member.Shared.Cache.Old.Assistants;
 using QuaveRa.App.Member.Shared.Extensions;

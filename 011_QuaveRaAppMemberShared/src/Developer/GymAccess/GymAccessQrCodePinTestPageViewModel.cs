@@ -1,13 +1,13 @@
 using NodaTime;
 using QuaveRa.App.Common.Configs;
 using QuaveRa.App.Member.Shared.CachedClients.Contracts;
-using QuaveRa.App.Member.Shared.Extensions.System;
 using QuaveRa.App.Member.Shared.Providers.Dates;
 using QuaveRa.App.Member.Shared.Services.Member;
 using QuaveRa.App.Member.Shared.Services.Platform;
 using QuaveRa.App.Member.Shared.Views;
 using QuaveRa.App.Member.Shared.Views.Member.GymEntry;
 using QuaveRa.Api.Contracts.Interfaces;
+using QuaveRa.App.Common.Contracts.Models;
 
 namespace QuaveRa.App.Member.Shared.Developer.GymAccess
 {

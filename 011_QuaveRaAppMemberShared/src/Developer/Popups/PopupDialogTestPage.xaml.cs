@@ -8,13 +8,11 @@ using QuaveRa.App.Member.Shared.Google;
 using QuaveRa.App.Member.Shared.PopupDialog.Models;
 using QuaveRa.App.Member.Shared.Views;
 using QuaveRa.App.Member.Shared.Views.ContentViews;
-using QuaveRa.Member.Dto;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Developer.Popups
 {
-    [XamlFilePath("Developer/Popups/PopupDialogTestPage.xaml")]
     public partial class PopupDialogTestPage: PgContentPage
     {
         public PopupDialogTestPage()

@@ -7,6 +7,7 @@ using QuaveRa.App.Member.Shared.PopupDialog.Models;
 using QuaveRa.App.Member.Shared.Services.Tracking.UserEvents;
 using QuaveRa.App.Member.Shared.Views;
 using QuaveRa.App.Member.Shared.WellKnown;
+using QuaveRa.App.Common.Contracts.DataTransfer;
 
 namespace QuaveRa.App.Member.Shared.Developer.UserEvents
 {

@@ -1,3 +1,5 @@
+using EquipmentCategory = QuaveRa.App.Member.Shared.EquipmentGuides.Models.EquipmentCategory;
+using EquipmentMachine = QuaveRa.App.Member.Shared.EquipmentGuides.Models.EquipmentMachine;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows.Input;
@@ -7,6 +9,7 @@ using QuaveRa.App.Member.Shared.EquipmentGuides.Models;
 using QuaveRa.App.Member.Shared.Models.Video;
 using QuaveRa.App.Member.Shared.Views;
 using QuaveRa.Training.Api.Gateway;
+using QuaveRa.Training.Api.Client.Contracts;
 
 namespace QuaveRa.App.Member.Shared.EquipmentGuides.CategoryPage
 {

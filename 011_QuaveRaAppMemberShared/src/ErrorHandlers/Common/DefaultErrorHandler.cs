@@ -95,7 +95,7 @@ namespace QuaveRa.App.Member.Shared.ErrorHandlers.Common
             // The group code is derived from the exception, and the code shown to the user is
             // derived from the group code. The same codes are sent in the report so the two can be
             // matched.
-            var oopsGroupCode = _exceptionCodeService.GenerateErrorGroupCode(ex);
+            var oopsGroupCode = _exceptionCodeService.GenerateErrorGroupCode(ex, ex is ErrorHandlers.Api.Exceptions.ApiExceptionBase);
             var oopsCode = _exceptionCodeService.GenerateErrorCode(oopsGroupCode);
 
             // The format must contain {0} for the code.

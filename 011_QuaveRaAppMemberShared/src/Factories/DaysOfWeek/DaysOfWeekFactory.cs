@@ -1,7 +1,6 @@
 using System.Linq;
 using QuaveRa.App.Common.Configs;
 using QuaveRa.App.Common.Services;
-using QuaveRa.App.Member.Shared.Models.Calendar;
 using QuaveRa.App.Member.Shared.Text;
 
 namespace QuaveRa.App.Member.Shared.Factories.DaysOfWeek

@@ -10,7 +10,7 @@ namespace QuaveRa.App.Member.Shared.Factories.Popups
         public string PageName { get; }
         public NavigationParameters NavigationParameters { get; }
 
-        public NavigationPopupRequest(string pageName, NavigationParameters navigationParameters)
+        public NavigationPopupRequest(string pageName, NavigationParameters navigationParameters = null)
         {
             PageName = pageName;
             NavigationParameters = navigationParameters;

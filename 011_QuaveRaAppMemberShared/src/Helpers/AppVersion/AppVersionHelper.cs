@@ -1,4 +1,5 @@
 using System.Text.RegularExpressions;
+using QuaveRa.App.Common.Contracts.Helpers;
 
 namespace QuaveRa.App.Member.Shared.Helpers.AppVersion
 {
@@ -24,7 +25,7 @@ namespace QuaveRa.App.Member.Shared.Helpers.AppVersion
 
         public string GetVersionNumber(string versionNumber, string versionName)
         {
-            Match result = Regex.Match(versionNumber, @"^(\d+)");
+            Match result = global::System.Text.RegularExpressions.Regex.Match(versionNumber, @"^(\d+)");
 
             if (result.Success)
             {
@@ -37,7 +38,7 @@ namespace QuaveRa.App.Member.Shared.Helpers.AppVersion
                     // To work around this, we use a regex to take the build number from versionName.
                     if (version >= AzurePipelineDeployVersionMin)
                     {
-                        var resultName = Regex.Match(versionName, @"^(\d+)\.(\d+)\.(\d+)");
+                        var resultName = global::System.Text.RegularExpressions.Regex.Match(versionName, @"^(\d+)\.(\d+)\.(\d+)");
 
                         if (resultName.Success)
                         {

@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using NodaTime;
+using QuaveRa.App.Common.Contracts.Helpers;
 
 namespace QuaveRa.App.Member.Shared.Helpers.FireAndForget
 {

@@ -4,6 +4,8 @@ using QuaveRa.App.Member.Shared.Services.Navigation;
 using QuaveRa.App.Member.Shared.Services.Platform;
 using QuaveRa.App.Member.Shared.Services.Tracking.UserEvents;
 using QuaveRa.App.Member.Shared.Services.UI;
+using QuaveRa.App.Common.Contracts.DataTransfer;
+using QuaveRa.App.Common.Contracts.Helpers;
 
 namespace QuaveRa.App.Member.Shared.Helpers.Navigation
 {

@@ -16,6 +16,9 @@ using Prism.Navigation;
 using Prism.Navigation.TabbedPages;
 using QuaveRa.App.Member.Shared.Views.Bookings.Tab;
 using QuaveRa.App.Member.Shared.Views.Training;
+using QuaveRa.App.Common.Contracts.DataTransfer;
+using QuaveRa.App.Common.Contracts.Helpers;
+using QuaveRa.App.Common.Contracts.Models;
 
 
 namespace QuaveRa.App.Member.Shared.Helpers.Navigation
@@ -76,7 +79,7 @@ namespace QuaveRa.App.Member.Shared.Helpers.Navigation
         /// auto-navigation first, then auto-back, then the next step of a deep-link navigation
         /// stack.
         /// </summary>
-        public async System.Threading.Tasks.Task OnNavigatedTo(string pageTitle, INavigationParameters parameters)
+        public async global::System.Threading.Tasks.Task OnNavigatedTo(string pageTitle, INavigationParameters parameters)
         {
             if (parameters == null)
             {
@@ -144,7 +147,7 @@ namespace QuaveRa.App.Member.Shared.Helpers.Navigation
         /// A navigationStack already in navParams takes priority over the path, so a deep link in
         /// progress is not rebuilt. A null or empty path returns without navigating.
         /// </summary>
-        public async System.Threading.Tasks.Task OnNavigateRequest(string path, string pageTitle, NavigationParameters navParams = null)
+        public async global::System.Threading.Tasks.Task OnNavigateRequest(string path, string pageTitle, NavigationParameters navParams = null)
         {
             PageNavigationStack navigationStack = null;
             navParams?.TryGetValue("navigationStack", out navigationStack);
@@ -192,7 +195,7 @@ namespace QuaveRa.App.Member.Shared.Helpers.Navigation
         /// event and the navigation. The nested disable and enable pairs rely on the pop-up service
         /// tolerating repeated calls.
         /// </summary>
-        public async System.Threading.Tasks.Task OnNavigateRequest(string path, string pageTitle, UserEventType userEventType, UserEventProperties eventProperties = null, NavigationParameters navParams = null)
+        public async global::System.Threading.Tasks.Task OnNavigateRequest(string path, string pageTitle, UserEventType userEventType, UserEventProperties eventProperties = null, NavigationParameters navParams = null)
         {
             DisablePopupMessages();
             try
@@ -233,13 +236,13 @@ namespace QuaveRa.App.Member.Shared.Helpers.Navigation
             return new NavigationResult { Success = true };
         }
 
-        public async System.Threading.Tasks.Task OnNavigateExternalRequestAsync(string pageUrl, string pageTitle)
+        public async global::System.Threading.Tasks.Task OnNavigateExternalRequestAsync(string pageUrl, string pageTitle)
         {
             var builder = AppendUtmCodes(pageUrl, pageTitle);
             await ProtectAgainstPopupMessages(_externalBrowserLaunchService.OpenUriAsync(builder.Uri));
         }
 
-        public async System.Threading.Tasks.Task OnNavigateModalRequest(string path, string pageTitle, NavigationParameters navParams = null)
+        public async global::System.Threading.Tasks.Task OnNavigateModalRequest(string path, string pageTitle, NavigationParameters navParams = null)
         {
             navParams = navParams ?? new NavigationParameters();
 
@@ -253,7 +256,7 @@ namespace QuaveRa.App.Member.Shared.Helpers.Navigation
             }
         }
 
-        public async System.Threading.Tasks.Task OnNavigateModalRequest(string path, string pageTitle, UserEventType userEventType, UserEventProperties eventProperties = null, NavigationParameters navParams = null)
+        public async global::System.Threading.Tasks.Task OnNavigateModalRequest(string path, string pageTitle, UserEventType userEventType, UserEventProperties eventProperties = null, NavigationParameters navParams = null)
         {
             DisablePopupMessages();
             try
@@ -281,11 +284,11 @@ namespace QuaveRa.App.Member.Shared.Helpers.Navigation
             navParams?.TryGetValue("utmCampaign", out utmCampaign);
             navParams?.TryGetValue("utmContentOverride", out utmContentOverride);
 
-            var query = System.Web.HttpUtility.ParseQueryString(builder.Query);
+            var query = global::System.Web.HttpUtility.ParseQueryString(builder.Query);
             query["utm_source"] = "QuaveRa_App";
             query["utm_medium"] = "app_redirect";
             // Once _utmTitle is set, it always takes priority over pageTitle.
-            query["utm_content"] = utmContentOverride ?? System.Web.HttpUtility.UrlEncode(_utmTitle) ?? System.Web.HttpUtility.UrlEncode(pageTitle) ?? "Unknown";
+            query["utm_content"] = utmContentOverride ?? global::System.Web.HttpUtility.UrlEncode(_utmTitle) ?? global::System.Web.HttpUtility.UrlEncode(pageTitle) ?? "Unknown";
             query["utm_campaign"] = utmCampaign ?? query["utm_campaign"] ?? builder.Uri.LocalPath.Trim('/').Replace("/", "_").ToLower() + "_cta";
 
             builder.Query = query.ToString();
@@ -435,7 +438,7 @@ namespace QuaveRa.App.Member.Shared.Helpers.Navigation
         /// Adds the UTM codes before opening BrowserPage. The page URL goes in as the absolute URI.
         /// The close button shows only for modal use.
         /// </summary>
-        private async System.Threading.Tasks.Task OnNavigateBrowserEmbeddedInternalAsync(string url, string pageTitle, NavigationParameters parameters = null, bool isModal = true)
+        private async global::System.Threading.Tasks.Task OnNavigateBrowserEmbeddedInternalAsync(string url, string pageTitle, NavigationParameters parameters = null, bool isModal = true)
         {
             var builder = AppendUtmCodes(url, pageTitle, parameters);
 
@@ -526,7 +529,7 @@ namespace QuaveRa.App.Member.Shared.Helpers.Navigation
         /// The task has already started when it is passed in, so pop-ups are disabled only for the
         /// time it is awaited. Pop-ups are re-enabled even if the navigation throws.
         /// </summary>
-        private async System.Threading.Tasks.Task ProtectAgainstPopupMessages(System.Threading.Tasks.Task execute)
+        private async global::System.Threading.Tasks.Task ProtectAgainstPopupMessages(global::System.Threading.Tasks.Task execute)
         {
             DisablePopupMessages();
             try
@@ -539,7 +542,7 @@ namespace QuaveRa.App.Member.Shared.Helpers.Navigation
             }
         }
 
-        private async System.Threading.Tasks.Task<T> ProtectAgainstPopupMessages<T>(System.Threading.Tasks.Task<T> execute)
+        private async global::System.Threading.Tasks.Task<T> ProtectAgainstPopupMessages<T>(global::System.Threading.Tasks.Task<T> execute)
         {
             DisablePopupMessages();
             try

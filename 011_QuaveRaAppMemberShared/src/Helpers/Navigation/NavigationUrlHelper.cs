@@ -44,12 +44,12 @@ namespace QuaveRa.App.Member.Shared.Helpers.Navigation
 
         public IEnumerable<string> SplitPath(string path)
         {
-            return path.Split(new[] { '/' }, System.StringSplitOptions.RemoveEmptyEntries).ToList();
+            return path.Split(new[] { '/' }, global::System.StringSplitOptions.RemoveEmptyEntries).ToList();
         }
 
         public string UrlExtractPathWithoutQueryParameters(string url)
         {
-            var pathComponents = url.Split(new[] { '?' }, System.StringSplitOptions.RemoveEmptyEntries);
+            var pathComponents = url.Split(new[] { '?' }, global::System.StringSplitOptions.RemoveEmptyEntries);
             return pathComponents.FirstOrDefault();
         }
 
@@ -65,7 +65,7 @@ namespace QuaveRa.App.Member.Shared.Helpers.Navigation
 
             if (url != null)
             {
-                var pathComponents = path.Split(new[] {'?', '&'}, System.StringSplitOptions.RemoveEmptyEntries);
+                var pathComponents = path.Split(new[] {'?', '&'}, global::System.StringSplitOptions.RemoveEmptyEntries);
 
                 path = pathComponents.FirstOrDefault();
                 var urlParameters = pathComponents.Skip(1);

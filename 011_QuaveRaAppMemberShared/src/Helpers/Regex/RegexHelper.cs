@@ -13,7 +13,7 @@ namespace QuaveRa.App.Member.Shared.Helpers.Regex
             }
 
             // \d matches any Unicode decimal digit, not only 0 to 9.
-            return System.Text.RegularExpressions.Regex.IsMatch(text, @"\d+");
+            return global::System.Text.RegularExpressions.Regex.IsMatch(text, @"\d+");
         }
     }
 }

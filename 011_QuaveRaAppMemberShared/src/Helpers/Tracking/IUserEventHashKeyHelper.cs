@@ -1,5 +1,6 @@
 using NodaTime;
 using QuaveRa.App.Member.Shared.Services.Tracking.UserEvents;
+using QuaveRa.App.Common.Contracts.DataTransfer;
 
 namespace QuaveRa.App.Member.Shared.Helpers.Tracking
 {

@@ -5,6 +5,7 @@ using QuaveRa.App.Member.Shared.Models.Messaging;
 using QuaveRa.App.Member.Shared.Models.Training;
 using QuaveRa.App.Member.Shared.Models.Video;
 using QuaveRa.App.Member.Shared.Services.Tracking.UserEvents;
+using QuaveRa.App.Common.Contracts.DataTransfer;
 
 namespace QuaveRa.App.Member.Shared.Helpers.Tracking
 {

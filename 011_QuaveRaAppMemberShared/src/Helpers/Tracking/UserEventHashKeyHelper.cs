@@ -4,6 +4,7 @@ using System.Security.Cryptography;
 using System.Text;
 using NodaTime;
 using QuaveRa.App.Member.Shared.Services.Tracking.UserEvents;
+using QuaveRa.App.Common.Contracts.DataTransfer;
 
 namespace QuaveRa.App.Member.Shared.Helpers.Tracking
 {

@@ -8,6 +8,7 @@ using QuaveRa.App.Member.Shared.Models.Video;
 using QuaveRa.App.Member.Shared.Services.Dates;
 using QuaveRa.App.Member.Shared.Services.Tracking.UserEvents;
 using QuaveRa.Training.Api.Gateway;
+using QuaveRa.App.Common.Contracts.DataTransfer;
 
 namespace QuaveRa.App.Member.Shared.Helpers.Tracking
 {

@@ -38,11 +38,11 @@ namespace QuaveRa.App.Member.Shared.Helpers.Urls
 
             // Throws UriFormatException for relative or malformed URLs, and both domains must
             // parse.
-            var currentDomain = new System.Uri(url).GetDomain();
-            var websiteDomain = new System.Uri(_urlProvider.WebsiteUrl).GetDomain();
+            var currentDomain = new global::System.Uri(url).GetDomain();
+            var websiteDomain = new global::System.Uri(_urlProvider.WebsiteUrl).GetDomain();
 
             // Only URLs on the website's own domain require authentication.
-            return websiteDomain.Equals(currentDomain, System.StringComparison.InvariantCultureIgnoreCase);
+            return websiteDomain.Equals(currentDomain, global::System.StringComparison.InvariantCultureIgnoreCase);
         }
     }
 }

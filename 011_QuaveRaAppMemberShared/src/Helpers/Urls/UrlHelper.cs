@@ -4,6 +4,7 @@ using System.Text;
 using System.Web;
 
 using UriTemplate.Core;
+using QuaveRa.App.Common.Contracts.Helpers;
 
 namespace QuaveRa.App.Member.Shared.Helpers.Urls
 {
@@ -32,8 +33,8 @@ namespace QuaveRa.App.Member.Shared.Helpers.Urls
 				otherUrl = otherUrl.ToUpperInvariant();
 			}
 
-			var urlInstance = new System.Uri(url);
-			var otherUrlInstance = new System.Uri(otherUrl);
+			var urlInstance = new global::System.Uri(url);
+			var otherUrlInstance = new global::System.Uri(otherUrl);
 
 			// "/a/" and "/a" are equal when trailing slashes are ignored.
 			var isPathEqual = ignoreTrailingSlashInPath
@@ -49,7 +50,7 @@ namespace QuaveRa.App.Member.Shared.Helpers.Urls
 
 		public bool IsUrlFromTemplate(string url, string urlTemplate)
 		{
-            var urlInstance = new System.Uri(url);
+            var urlInstance = new global::System.Uri(url);
             var queryParameters = HttpUtility.ParseQueryString(urlInstance.Query);
             var templateVariables = new UrlTemplateVariables();
 
@@ -65,11 +66,11 @@ namespace QuaveRa.App.Member.Shared.Helpers.Urls
             char[] delimiterCharacters = { '/', '?' };
 
             // Split on '/' and '?' so path segments and the query are compared positionally.
-            var splitUrl = url.Split(delimiterCharacters, System.StringSplitOptions.RemoveEmptyEntries);
-            var splitUrlTemplateResolved = resolvedUrlTemplate.ToString().Split(delimiterCharacters, System.StringSplitOptions.RemoveEmptyEntries);
+            var splitUrl = url.Split(delimiterCharacters, global::System.StringSplitOptions.RemoveEmptyEntries);
+            var splitUrlTemplateResolved = resolvedUrlTemplate.ToString().Split(delimiterCharacters, global::System.StringSplitOptions.RemoveEmptyEntries);
             // The raw template is split only on '/', so "{id}" segments survive for the wildcard
             // check in IsMatch.
-            var splitUrlTemplate = urlTemplate.Split(new[] { '/' }, System.StringSplitOptions.RemoveEmptyEntries);
+            var splitUrlTemplate = urlTemplate.Split(new[] { '/' }, global::System.StringSplitOptions.RemoveEmptyEntries);
 
             if (IsMatch(splitUrl, splitUrlTemplateResolved) || IsMatch(splitUrl, splitUrlTemplate))
             {
@@ -77,16 +78,16 @@ namespace QuaveRa.App.Member.Shared.Helpers.Urls
             }
 
             // Check case where template ends with a query expansion, e.g. "/refer-a-friend{?Source}"
-            int endOfPathIndex = urlTemplate.IndexOf("{?", System.StringComparison.Ordinal);
+            int endOfPathIndex = urlTemplate.IndexOf("{?", global::System.StringComparison.Ordinal);
 
             if (endOfPathIndex > -1)
             {
                 // Rebuilds the template's path with the resolved query so
                 // "/refer-a-friend?Source=x" matches a path that ends in a query expansion.
-                var endResolvedUrlTemplate = new System.UriBuilder(urlTemplate.Substring(0, endOfPathIndex));
+                var endResolvedUrlTemplate = new global::System.UriBuilder(urlTemplate.Substring(0, endOfPathIndex));
                 endResolvedUrlTemplate.Query = resolvedUrlTemplate.Query;
 
-                var splitEndResolvedUrlTemplate = endResolvedUrlTemplate.Uri.ToString().Split(delimiterCharacters, System.StringSplitOptions.RemoveEmptyEntries);
+                var splitEndResolvedUrlTemplate = endResolvedUrlTemplate.Uri.ToString().Split(delimiterCharacters, global::System.StringSplitOptions.RemoveEmptyEntries);
 
                 return IsMatch(splitUrl, splitEndResolvedUrlTemplate);
             }
@@ -96,7 +97,7 @@ namespace QuaveRa.App.Member.Shared.Helpers.Urls
 
 		public NameValueCollection GetQueryParameters(string url)
 		{
-			var uri = new System.UriBuilder(url);
+			var uri = new global::System.UriBuilder(url);
 			return HttpUtility.ParseQueryString(uri.Query);
 		}
 
@@ -105,7 +106,7 @@ namespace QuaveRa.App.Member.Shared.Helpers.Urls
 			// Trailing slashes are dropped from both sides, so "/a/b/" ends with "b/". The
 			// EndsWith check is ordinal and case-sensitive, and it also matches partial segments.
 			pathEnding = pathEnding.TrimEnd('/');
-			var uri = new System.UriBuilder(url);
+			var uri = new global::System.UriBuilder(url);
 
 			return uri.Path.TrimEnd('/').EndsWith(pathEnding);
 		}
@@ -127,7 +128,7 @@ namespace QuaveRa.App.Member.Shared.Helpers.Urls
             var queryParameters = GetQueryParameters(url);
             // Keys are compared case-insensitively. A null key from a valueless parameter would
             // throw here.
-            var keysToKeep = queryParameters.AllKeys.Where(k => !k.StartsWith(prefix, System.StringComparison.InvariantCultureIgnoreCase));
+            var keysToKeep = queryParameters.AllKeys.Where(k => !k.StartsWith(prefix, global::System.StringComparison.InvariantCultureIgnoreCase));
 
             var builder = new StringBuilder();
             foreach (var key in keysToKeep)
@@ -144,7 +145,7 @@ namespace QuaveRa.App.Member.Shared.Helpers.Urls
                 builder.Remove(builder.Length - 1, 1);
             }
 
-            var uri = new System.UriBuilder(url);
+            var uri = new global::System.UriBuilder(url);
             uri.Query = builder.ToString();
 
             return uri.Uri.ToString();
@@ -174,7 +175,7 @@ namespace QuaveRa.App.Member.Shared.Helpers.Urls
 				var component = urlComponents[i];
 				var templateComponent = urlTemplateComponents[i];
 
-                if (!string.Equals(component, templateComponent, System.StringComparison.InvariantCultureIgnoreCase) && !IsUriTemplatePathParameter(templateComponent)
+                if (!string.Equals(component, templateComponent, global::System.StringComparison.InvariantCultureIgnoreCase) && !IsUriTemplatePathParameter(templateComponent)
                     && HttpUtility.UrlDecode(component) != HttpUtility.UrlDecode(templateComponent))
 				{
 					isRestMatch = false;

@@ -9,6 +9,8 @@ namespace QuaveRa.App.Member.Shared.Models.Authentication
 
         MaintenanceMode,
 
-        WrongCredentials
+        WrongCredentials,
+
+        ServiceUnavailable
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using QuaveRa.App.Member.Contracts.Services.Filters;
 namespace QuaveRa.App.Member.Shared.Models.Filter
 {
     /// <summary>

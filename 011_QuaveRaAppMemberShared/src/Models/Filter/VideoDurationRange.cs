@@ -1,3 +1,4 @@
+using QuaveRa.App.Member.Contracts.Services.Filters;
 namespace QuaveRa.App.Member.Shared.Models.Filter
 {
     /// <summary>

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using QuaveRa.Api.Contracts.V1;
+using QuaveRa.Api.Contracts.V2;
 
 namespace QuaveRa.App.Member.Shared.Models.Guest
 {
@@ -11,7 +11,7 @@ namespace QuaveRa.App.Member.Shared.Models.Guest
         /// Errors holds per-field validation failures from the guest sign-up; Exists marks an
         /// already-registered guest.
         /// </summary>
-        public List<FieldValidationError> Errors { get; set; }
+        public List<FieldValidationErrorResponse> Errors { get; set; }
         public string Pin { get; set; }
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections.ObjectModel;
 using QuaveRa.Api.Contracts.V1;
+using QuaveRa.Api.Contracts;
 
 namespace QuaveRa.App.Member.Shared.Models.Member
 {

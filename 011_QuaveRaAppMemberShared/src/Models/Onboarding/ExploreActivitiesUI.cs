@@ -8,5 +8,6 @@ namespace QuaveRa.App.Member.Shared.Models.Onboarding
         public string Title { get; set; }
         public string Image { get; set; }
         public string Url { get; set; }
+        public Xamarin.Forms.Color Color { get; set; }
     }
 }

@@ -1,4 +1,3 @@
-using QuaveRa.Training.Api.Contracts.Schema;
 
 namespace QuaveRa.App.Member.Shared.Models.Training {
     /// <summary>

@@ -1,9 +1,22 @@
 using System.ComponentModel;
+using QuaveRa.Training.Api.Client.Contracts;
 
 namespace QuaveRa.App.Member.Shared.Models.Training
 {
     public class TrainingWorkoutFrequencyDataUI : INotifyPropertyChanged
     {
+        public TrainingWorkoutFrequencyDataUI()
+        {
+        }
+
+        public TrainingWorkoutFrequencyDataUI(TrainingPlanFrequencyData frequency)
+        {
+            Id = frequency.Id;
+            Frequency = frequency.Frequency ?? 0;
+            Description = frequency.Description;
+            ImageUri = frequency.ImageUri;
+        }
+
         public string Id { get; set; }
 
         public int Frequency { get; set; }

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using PropertyChanged;
 using QuaveRa.App.Common.Models;
-using QuaveRa.Training.Api.Contracts.V1;
 
 namespace QuaveRa.App.Member.Shared.Models.Training
 {

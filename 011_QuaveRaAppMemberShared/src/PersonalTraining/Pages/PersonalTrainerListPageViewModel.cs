@@ -11,7 +11,6 @@ namespace QuaveRa.App.Member.Shared.PersonalTraining.Pages
     using QuaveRa.App.Member.Shared.PersonalTraining.CachedClient;
     using QuaveRa.App.Member.Shared.PersonalTraining.Models;
     using QuaveRa.App.Member.Shared.Providers.MemberSettings;
-    using QuaveRa.App.Member.Shared.Services.TranslationService;
     using QuaveRa.App.Member.Shared.Views;
     using QuaveRa.Training.Api.Gateway;
     using Prism.Navigation;

@@ -19,7 +19,7 @@ namespace QuaveRa.App.Member.Shared.PersonalTraining.PersonalTrainingPromoPage
         private const string UtmContentOverride = "PersonalTraining";
         private readonly ICachedPersonalTrainingClient _cachedPersonalTrainingClient;
         private readonly IUrlProvider _urlProvider;
-        private readonly Urls.IUrlHelper _urlHelper;
+        private readonly global::QuaveRa.App.Common.Contracts.Helpers.IUrlHelper _urlHelper;
         private readonly IGymInfoService _gymInfoService;
         private DelegateCommand _personalTrainerCommand;
         private DelegateCommand<PersonalTrainingPromoMemberStory> _viewMemberStoryCommand;
@@ -28,7 +28,7 @@ namespace QuaveRa.App.Member.Shared.PersonalTraining.PersonalTrainingPromoPage
         public PersonalTrainingPromoPageViewModel(
             ICachedPersonalTrainingClient cachedPersonalTrainingClient,
             IUrlProvider urlProvider,
-            Urls.IUrlHelper urlHelper,
+            global::QuaveRa.App.Common.Contracts.Helpers.IUrlHelper urlHelper,
             IGymInfoService gymInfoService,
             IViewModelBaseServices baseViewModelServices)
             : base(baseViewModelServices)
@@ -111,7 +111,7 @@ namespace QuaveRa.App.Member.Shared.PersonalTraining.PersonalTrainingPromoPage
         {
             AppModels.Gyms.Gym selectedGym = await _gymInfoService.GetCurrentGymOfInterest();
 
-            string url = _urlHelper.ResolveUrlTemplateVariables(_urlProvider.PersonalTrainersUrl, new Urls.UrlTemplateVariables
+            string url = _urlHelper.ResolveUrlTemplateVariables(_urlProvider.PersonalTrainersUrl, new global::QuaveRa.App.Common.Contracts.Helpers.UrlTemplateVariables
             {
                 { "gymId", selectedGym.Id }
             });
@@ -135,9 +135,9 @@ namespace QuaveRa.App.Member.Shared.PersonalTraining.PersonalTrainingPromoPage
                         Url = memberStory.VideoUrl,
                         Id = $"{memberStory?.Order.ToString() ?? "0"}_{string.Format(memberStory?.Title ?? string.Empty, string.Empty)}",
                         Title = string.Format(memberStory.Title, string.Empty),
-                        Tags = new System.Collections.Generic.List<Training.Api.Gateway.TagKeyValue>
+                        Tags = new System.Collections.Generic.List<global::QuaveRa.Training.Api.Client.Contracts.TagKeyValue>
                                 {
-                                    new Training.Api.Gateway.TagKeyValue
+                                    new global::QuaveRa.Training.Api.Client.Contracts.TagKeyValue
                                     {
                                         // Asks the player page to show this video in landscape.
                                         Key = "Orientation",

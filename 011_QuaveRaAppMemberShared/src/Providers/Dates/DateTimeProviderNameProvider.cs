@@ -1,6 +1,5 @@
 using NodaTime;
 using QuaveRa.App.Common;
-using QuaveRa.Training.Api.Contracts.V2;
 
 namespace QuaveRa.App.Member.Shared.Providers.Dates
 {

@@ -156,7 +156,7 @@ namespace QuaveRa.App.Member.Shared.Providers.FeatureSwitches
         /// A key that is missing, because it was never resolved, its parent was off, or the values
         /// were cleared, reads as false.
         /// </summary>
-        protected bool GetSwitchValue(string key)
+        protected bool GetSwitchValue([System.Runtime.CompilerServices.CallerMemberName] string key = null)
         {
             return Switches.TryGetValue(key, out var value) && value;
         }

@@ -5,6 +5,7 @@ using QuaveRa.App.Member.Shared.Achievements.Streaks.Models;
 using QuaveRa.App.Member.Shared.Models.Training;
 using QuaveRa.App.Member.Shared.Models.Video;
 using QuaveRa.App.Member.Shared.Services.Member;
+using QuaveRa.App.Common.Contracts.Models;
 
 namespace QuaveRa.App.Member.Shared.Providers.MemberSettings
 {

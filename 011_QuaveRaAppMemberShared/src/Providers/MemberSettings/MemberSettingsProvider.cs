@@ -7,9 +7,9 @@ using QuaveRa.App.Member.Shared.CachedClients.Contracts;
 using QuaveRa.App.Member.Shared.Cache;
 using QuaveRa.App.Member.Shared.Enums;
 using QuaveRa.App.Member.Shared.Helpers;
-using QuaveRa.App.Member.Shared.Providers.Account;
 using QuaveRa.App.Member.Shared.Services.Caching;
 using Xamarin.Forms.Internals;
+using QuaveRa.App.Common.Contracts.Caching;
 
 namespace QuaveRa.App.Member.Shared.Providers.MemberSettings
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using QuaveRa.App.Common.Contracts.Providers;
 
 namespace QuaveRa.App.Member.Shared.Providers.PushNotifications
 {

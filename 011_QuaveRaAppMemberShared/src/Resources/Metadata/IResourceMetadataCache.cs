@@ -1,4 +1,5 @@
 using QuaveRa.Training.Api.Gateway;
+using QuaveRa.Training.Api.Client.Contracts;
 
 namespace QuaveRa.App.Member.Shared.Resources.Metadata
 {

@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using QuaveRa.Training.Api.Gateway;
+using QuaveRa.Training.Api.Client.Contracts;
 
 namespace QuaveRa.App.Member.Shared.Resources.Metadata
 {

@@ -2,6 +2,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using QuaveRa.App.Member.Shared.CachedClients;
 using QuaveRa.Training.Api.Gateway;
+using QuaveRa.Training.Api.Client.Contracts;
 
 namespace QuaveRa.App.Member.Shared.Resources.Metadata
 {

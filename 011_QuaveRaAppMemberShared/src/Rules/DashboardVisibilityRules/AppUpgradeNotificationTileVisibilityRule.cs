@@ -9,6 +9,7 @@ using QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.AppNotifications;
 using System.Threading.Tasks;
 using QuaveRa.App.Member.Shared.Contracts.Dashboard;
 using QuaveRa.App.Member.Shared.AppModels.Member;
+using QuaveRa.App.Common.Contracts.Helpers;
 
 namespace QuaveRa.App.Member.Shared.Rules.DashboardVisibilityRules
 {

@@ -8,6 +8,7 @@ using QuaveRa.App.Member.Shared.Providers.DashboardTiles;
 using QuaveRa.App.Member.Shared.Providers.FeatureSwitches;
 using QuaveRa.App.Member.Shared.Services.Onboarding;
 using QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.Onboarding;
+using QuaveRa.App.Common.Contracts.Helpers;
 using MemberDetails = QuaveRa.App.Member.Shared.AppModels.Member.MemberDetails;
 
 namespace QuaveRa.App.Member.Shared.Rules.DashboardVisibilityRules

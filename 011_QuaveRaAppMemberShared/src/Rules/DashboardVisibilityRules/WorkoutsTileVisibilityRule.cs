@@ -25,7 +25,7 @@ namespace QuaveRa.App.Member.Shared.Rules.DashboardVisibilityRules
             {
                 View = typeof(WorkoutsTile),
                 Order = dashboardConfigProvider.Config.TileOrder.Workouts,
-                AutomationId = WorkoutsTile
+                AutomationId = QuaveRa.App.Member.Automation.Providers.TileAutomationIdProvider.WorkoutsTile
             };
         }
 

@@ -10,6 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Threading.Tasks;
+using QuaveRa.App.Common.Contracts.Caching;
 
 namespace QuaveRa.App.Member.Shared.Services.ActivityFilters
 {

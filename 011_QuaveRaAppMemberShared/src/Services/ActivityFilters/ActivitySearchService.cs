@@ -12,6 +12,8 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
+using QuaveRa.App.Common.Contracts.Helpers;
+using FilterOption = QuaveRa.App.Member.Shared.Models.Activities.FilterOption;
 
 namespace QuaveRa.App.Member.Shared.Services.ActivityFilters
 {

@@ -8,6 +8,7 @@ using QuaveRa.App.Member.Shared.Services.Caching;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Threading.Tasks;
+using QuaveRa.App.Common.Contracts.Caching;
 
 namespace QuaveRa.App.Member.Shared.Services.ActivityFilters
 {

@@ -10,6 +10,7 @@ using QuaveRa.App.Member.Shared.CachedClients.Contracts;
 using QuaveRa.App.Member.Shared.Models.Activities;
 using QuaveRa.App.Member.Shared.Services.Caching;
 using QuaveRa.App.Member.Shared.Enums;
+using QuaveRa.App.Common.Contracts.Caching;
 
 namespace QuaveRa.App.Member.Shared.Services.ActivityFilters
 {
@@ -54,8 +55,8 @@ namespace QuaveRa.App.Member.Shared.Services.ActivityFilters
             // expiry.
             var items = await _cacheManager.GetOrCreateObjectAsync(
                 key: key,
-                factory: () => _filters ?? new List<SavedActivitySearchFilter>(),
-                slidingExpiration: CacheProfile.Infinite);
+                createFunc: () => _filters ?? new List<SavedActivitySearchFilter>(),
+                cacheDuration: CacheProfile.Infinite);
 
             return items;
         }

@@ -7,6 +7,7 @@ using QuaveRa.App.Member.Shared.CachedClients.Contracts;
 using QuaveRa.App.Member.Shared.Enums;
 using QuaveRa.App.Member.Shared.Models.Activities;
 using QuaveRa.App.Member.Shared.Services.Caching;
+using QuaveRa.App.Common.Contracts.Caching;
 
 namespace QuaveRa.App.Member.Shared.Services.ActivityFilters
 {

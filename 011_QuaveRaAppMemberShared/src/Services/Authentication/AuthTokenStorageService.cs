@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using QuaveRa.App.Member.Shared.Cache;
 using QuaveRa.App.Member.Shared.Enums;
 using QuaveRa.App.Member.Shared.Services.Caching;
+using QuaveRa.App.Common.Contracts.Caching;
 
 namespace QuaveRa.App.Member.Shared.Services.Authentication
 {
@@ -44,12 +45,12 @@ namespace QuaveRa.App.Member.Shared.Services.Authentication
             return token;
         }
 
-        public Task<System.Reactive.Unit> SetAuthTokenAsync(string authToken)
+        public Task<global::System.Reactive.Unit> SetAuthTokenAsync(string authToken)
         {
             return _cacheManager.InsertObjectAsync(WellKnownCacheNames.AuthenticationToken, authToken, CacheProfile.Year);
         }
 
-        public Task<System.Reactive.Unit> ClearAuthTokenAsync()
+        public Task<global::System.Reactive.Unit> ClearAuthTokenAsync()
         {
             return _cacheManager.InvalidateAsync(WellKnownCacheNames.AuthenticationToken);
         }
@@ -60,12 +61,12 @@ namespace QuaveRa.App.Member.Shared.Services.Authentication
             return _cacheManager.GetOrCreateObjectAsync<string>(WellKnownCacheNames.RefreshToken, () => null, CacheProfile.Infinite);
         }
 
-        public Task<System.Reactive.Unit> SetRefreshTokenAsync(string refreshToken)
+        public Task<global::System.Reactive.Unit> SetRefreshTokenAsync(string refreshToken)
         {
             return _cacheManager.InsertObjectAsync(WellKnownCacheNames.RefreshToken, refreshToken, CacheProfile.Week);
         }
 
-        public Task<System.Reactive.Unit> ClearRefreshTokenAsync()
+        public Task<global::System.Reactive.Unit> ClearRefreshTokenAsync()
         {
             return _cacheManager.InvalidateAsync(WellKnownCacheNames.RefreshToken);
         }

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
+using IAppConfiguration = QuaveRa.App.Common.Configs.IAppConfiguration;
 
 namespace QuaveRa.App.Member.Shared.Services.Authentication
 {

@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using QuaveRa.App.Common.Contracts.Helpers;
 
 namespace QuaveRa.App.Member.Shared.Services.Buddies
 {

@@ -3,15 +3,9 @@ using QuaveRa.Api.Contracts.V2;
 using QuaveRa.App.Member.Shared.AppModels.Bookings;
 using QuaveRa.App.Member.Shared.AppModels.Buddies;
 using QuaveRa.App.Member.Shared.CachedClients.Contracts;
-using QuaveRa.App.Member.Shared.Configuration;
-using QuaveRa.App.Member.Shared.Controls.NavigationBar;
-using QuaveRa.App.Member.Shared.Exceptions;
-using QuaveRa.App.Member.Shared.Pages;
 using QuaveRa.App.Member.Shared.Services.Bookings;
 using QuaveRa.App.Member.Shared.Services.Navigation;
 using QuaveRa.App.Member.Shared.Text;
-using QuaveRa.App.Member.Shared.Analytics;
-using QuaveRa.Api.Contracts.Exceptions;
 using Prism.Services;
 using QuaveRa.App.Member.Shared.Services.Dialog;
 

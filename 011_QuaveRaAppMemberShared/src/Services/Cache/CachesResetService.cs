@@ -1,6 +1,5 @@
 using Prism.Events;
 using QuaveRa.App.Common.Configs;
-using QuaveRa.App.Member.Shared.Account.Services;
 using QuaveRa.App.Member.Shared.CachedClients.Contracts;
 using QuaveRa.App.Member.Shared.Cache.Old.Assistants;
 using QuaveRa.App.Member.Shared.Events;
@@ -10,6 +9,7 @@ using QuaveRa.App.Member.Shared.Providers.FeatureSwitches;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using QuaveRa.App.Common.Contracts.Helpers;
 
 namespace QuaveRa.App.Member.Shared.Services.Cache
 {

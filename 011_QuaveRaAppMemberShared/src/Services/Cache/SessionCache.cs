@@ -1,8 +1,6 @@
 using System.Threading.Tasks;
-using QuaveRa.App.Member.Shared.Account;
 using QuaveRa.App.Member.Shared.AppModels.Member;
 using QuaveRa.App.Member.Shared.Enums;
-using QuaveRa.App.Member.Shared.Models.Account;
 
 namespace QuaveRa.App.Member.Shared.Services.Cache
 {

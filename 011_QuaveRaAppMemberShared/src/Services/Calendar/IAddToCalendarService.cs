@@ -1,8 +1,6 @@
 using QuaveRa.Api.Contracts.V2;
 using QuaveRa.App.Member.Shared.CachedClients.Contracts;
-using QuaveRa.App.Member.Shared.Exceptions;
 using QuaveRa.App.Member.Shared.Services.Dialog;
-using QuaveRa.App.Member.Shared.Services.Device;
 using Xamarin.Forms;
 namespace QuaveRa.App.Member.Shared.Services.Calendar
 {

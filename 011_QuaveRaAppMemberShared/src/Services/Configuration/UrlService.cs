@@ -106,7 +106,7 @@ namespace QuaveRa.App.Member.Shared.Services.Configuration
                 }
                 catch (Exception ex) when (ex is NotFoundException || ex is MaintenanceException || ex is ConnectionUnavailableException || ex is UnprocessableEntityException)
                 {
-                    System.Console.WriteLine("Error");
+                    global::System.Console.WriteLine("Error");
                 }
 
                 // Skips the delay once cancellation is requested, so the next loop check exits at

@@ -17,8 +17,10 @@ using QuaveRa.App.Member.Shared.Providers.MemberSettings;
 using QuaveRa.App.Member.Shared.Services.Favourites;
 using QuaveRa.Training.Api.Gateway;
 using Xamarin.Forms.Internals;
-using CategoryData = QuaveRa.Training.Api.Gateway.CategoryData;
-using VideoData = QuaveRa.Training.Api.Gateway.VideoData;
+using QuaveRa.App.Common.Contracts.Helpers;
+using QuaveRa.Training.Api.Client.Contracts;
+using CategoryData = QuaveRa.Training.Api.Client.Contracts.CategoryData;
+using VideoData = QuaveRa.Training.Api.Client.Contracts.VideoData;
 
 namespace QuaveRa.App.Member.Shared.Services.DigitalClasses
 {

@@ -1,6 +1,7 @@
 using System;
 using QuaveRa.App.Member.Shared.Providers;
 using QuaveRa.App.Member.Shared.Providers.Dates;
+using IMD5HashProvider = QuaveRa.Common.Contracts.IMD5HashProvider;
 
 namespace QuaveRa.App.Member.Shared.Services.ErrorLogging
 {

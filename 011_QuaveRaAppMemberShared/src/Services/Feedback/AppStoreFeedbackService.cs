@@ -27,7 +27,7 @@ namespace QuaveRa.App.Member.Shared.Services.Feedback
         private readonly int _appSessionBufferMinutes;
         private readonly SemaphoreSlim _promptLock = new SemaphoreSlim(1, 1);
 
-        private MemberSettings.MemberSettings _memberSettings;
+        private MemberSettings _memberSettings;
 
         public AppStoreFeedbackService(
             IMemberSettingsProvider memberSettingsProvider,

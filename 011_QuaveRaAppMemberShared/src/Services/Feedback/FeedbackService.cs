@@ -4,6 +4,7 @@ using QuaveRa.App.Member.Shared.Clients.Contracts;
 using QuaveRa.App.Member.Shared.Helpers.AppVersion;
 using QuaveRa.App.Member.Shared.Services.Platform;
 using Xamarin.Forms;
+using QuaveRa.App.Common.Contracts.Helpers;
 
 namespace QuaveRa.App.Member.Shared.Services.Feedback
 {

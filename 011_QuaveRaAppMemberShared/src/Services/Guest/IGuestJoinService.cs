@@ -1,4 +1,4 @@
-using QuaveRa.Api.Contracts.V1;
+using QuaveRa.Api.Contracts.V2;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using QuaveRa.App.Member.Shared.Models.Guest;

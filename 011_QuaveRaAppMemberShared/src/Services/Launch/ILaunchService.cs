@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using QuaveRa.App.Common.Contracts.Config;
 
 namespace QuaveRa.App.Member.Shared.Services.Launch
 {

@@ -1,5 +1,6 @@
 using QuaveRa.App.Member.Shared.Enums;
 using System.Threading.Tasks;
+using QuaveRa.App.Common.Contracts.Enums;
 
 namespace QuaveRa.App.Member.Shared.Services.Launch
 {

@@ -1,6 +1,7 @@
 using System.Threading.Tasks;
 using QuaveRa.App.Member.Shared.Enums;
 using QuaveRa.App.Member.Shared.Factories;
+using QuaveRa.App.Common.Contracts.Enums;
 
 namespace QuaveRa.App.Member.Shared.Services.Launch
 {

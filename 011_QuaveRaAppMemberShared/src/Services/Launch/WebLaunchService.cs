@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using QuaveRa.App.Common.Providers;
 using QuaveRa.App.Common.Services;
 using QuaveRa.App.Member.Shared.Services.Platform;
+using QuaveRa.App.Common.Contracts.Config;
 
 namespace QuaveRa.App.Member.Shared.Services.Launch
 {

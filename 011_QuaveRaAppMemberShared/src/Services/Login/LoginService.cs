@@ -11,6 +11,7 @@ using QuaveRa.App.Member.Shared.PopupDialog.Services;
 using QuaveRa.App.Member.Shared.Text;
 using QuaveRa.Api.Contracts.Interfaces;
 using QuaveRa.App.Member.Shared.Helpers.Tracking;
+using IAuthTokenStorageService = QuaveRa.App.Member.Shared.Services.Authentication.IAuthTokenStorageService;
 
 namespace QuaveRa.App.Member.Shared.Services.Login
 {

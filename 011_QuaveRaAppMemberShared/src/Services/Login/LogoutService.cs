@@ -160,7 +160,7 @@ namespace QuaveRa.App.Member.Shared.Services.Login
       }
       catch (Exception e)
       {
-        _errorLoggingService.ReportError(e, new System.Collections.Generic.Dictionary<string, string>
+        _errorLoggingService.ReportError(e, new global::System.Collections.Generic.Dictionary<string, string>
         {
           {_errorTagKeyProvider.Type, _errorTagValueProvider.FlushCache},
           {_errorTagKeyProvider.Handled, _errorTagValueProvider.True}
@@ -181,9 +181,9 @@ namespace QuaveRa.App.Member.Shared.Services.Login
         _recentSavedFilterService.ClearTempFilters();
         _gymSlotsFilterService.ClearTempFilters();
       }
-      catch (System.Exception e)
+      catch (global::System.Exception e)
       {
-        _errorLoggingService.ReportError(e, new System.Collections.Generic.Dictionary<string, string>
+        _errorLoggingService.ReportError(e, new global::System.Collections.Generic.Dictionary<string, string>
         {
           {_errorTagKeyProvider.Type, _errorTagValueProvider.ClearTempActivitySearchFilters},
           {_errorTagKeyProvider.Handled, _errorTagValueProvider.True}

@@ -16,7 +16,7 @@ namespace QuaveRa.App.Member.Shared.Services.MediaPlayers
     /// </summary>
     public void Initialize(HttpMessageHandler clientHandler)
     {
-      ImageService.Instance.Initialize(new Configuration
+      ImageService.Instance.Initialize(new FFImageLoading.Config.Configuration
       {
         HttpClient = new HttpClient(clientHandler),
         FadeAnimationEnabled = true,

@@ -2,6 +2,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using NodaTime;
 using QuaveRa.App.Member.Shared.AppModels.Member;
+using QuaveRa.App.Common.Contracts.Models;
 
 namespace QuaveRa.App.Member.Shared.Services.Member
 {

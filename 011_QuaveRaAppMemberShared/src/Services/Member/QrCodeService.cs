@@ -5,6 +5,7 @@ using QuaveRa.App.Member.Shared.AppModels.Member;
 using QuaveRa.App.Member.Shared.CachedClients.Contracts;
 using QuaveRa.App.Member.Shared.Providers.Dates;
 using QuaveRa.App.Member.Shared.Providers.MemberSettings;
+using QuaveRa.App.Common.Contracts.Models;
 
 namespace QuaveRa.App.Member.Shared.Services.Member
 {

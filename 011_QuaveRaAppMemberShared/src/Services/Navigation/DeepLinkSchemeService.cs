@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using QuaveRa.App.Member.Shared.Providers.PushNotifications;
 using QuaveRa.App.Member.Shared.Enums;
+using QuaveRa.App.Common.Contracts.Providers;
 
 namespace QuaveRa.App.Member.Shared.Services.Navigation
 {

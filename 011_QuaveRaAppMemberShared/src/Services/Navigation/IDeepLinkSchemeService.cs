@@ -1,4 +1,3 @@
-using QuaveRa.App.Member.Shared.DeepLinks;
 using System;
 
 namespace QuaveRa.App.Member.Shared.Services.Navigation

@@ -1,7 +1,7 @@
-using QuaveRa.App.Common.ViewModels;
 using Prism.Navigation;
 using System;
 using System.Threading.Tasks;
+using QuaveRa.App.Common.Contracts.Models;
 
 namespace QuaveRa.App.Member.Shared.Services.Navigation
 {

@@ -17,6 +17,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using QuaveRa.App.Member.Shared.Providers.FeatureSwitches;
 using QuaveRa.App.Common.Services;
+using QuaveRa.App.Common.Contracts.Caching;
 
 
 namespace QuaveRa.App.Member.Shared.Services.Onboarding

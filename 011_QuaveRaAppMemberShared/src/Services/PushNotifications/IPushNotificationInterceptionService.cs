@@ -1,5 +1,6 @@
 using QuaveRa.App.Member.Shared.Providers.PushNotifications;
 using System.Threading.Tasks;
+using QuaveRa.App.Common.Contracts.Providers;
 
 namespace QuaveRa.App.Member.Shared.Services.PushNotifications
 {

@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using QuaveRa.App.Common.Ioc;
 using QuaveRa.App.Member.Shared.Providers.PushNotifications;
+using QuaveRa.App.Common.Contracts.Providers;
 
 namespace QuaveRa.App.Member.Shared.Services.PushNotifications
 {

@@ -16,6 +16,9 @@ using QuaveRa.App.Member.Shared.Providers.FeatureSwitches;
 using QuaveRa.App.Member.Shared.Providers.PushNotifications;
 using QuaveRa.App.Member.Shared.Rules;
 using QuaveRa.App.Member.Shared.Services.Navigation;
+using QuaveRa.App.Common.Contracts.Helpers;
+using QuaveRa.App.Common.Contracts.Providers;
+using QuaveRa.App.Common.Contracts.Models;
 
 namespace QuaveRa.App.Member.Shared.Services.PushNotifications
 {

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using NodaTime;
 using QuaveRa.Api.Contracts.V2;
 using QuaveRa.App.Common.Configs;
-using QuaveRa.App.Common.Helpers.Caching.Old;
 using QuaveRa.App.Common.Services;
 using QuaveRa.App.Member.Shared.AppModels.GymSessions;
 using QuaveRa.App.Member.Shared.CachedClients;
@@ -17,6 +16,8 @@ using QuaveRa.App.Member.Shared.Helpers.FireAndForget;
 using QuaveRa.App.Member.Shared.Models.Sessions;
 using QuaveRa.App.Member.Shared.Providers.Dates;
 using QuaveRa.Training.Api.Gateway;
+using QuaveRa.App.Common.Contracts.Helpers;
+using QuaveRa.Training.Api.Client.Contracts;
 
 namespace QuaveRa.App.Member.Shared.Services.Sessions
 {

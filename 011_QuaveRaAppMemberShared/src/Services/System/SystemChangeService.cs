@@ -6,6 +6,7 @@ using System.Globalization;
 using System.Threading.Tasks;
 using QuaveRa.App.Member.Shared.Extensions;
 using QuaveRa.App.Member.Shared.Helpers.FireAndForget;
+using QuaveRa.App.Common.Contracts.Helpers;
 
 namespace QuaveRa.App.Member.Shared.Services.System
 {

@@ -7,12 +7,13 @@ using QuaveRa.App.Common.Services;
 using QuaveRa.App.Member.Shared.Cache;
 using QuaveRa.App.Member.Shared.Enums;
 using QuaveRa.App.Member.Shared.Helpers.Urls;
-using QuaveRa.App.Member.Shared.Models.LocalConfig;
 using QuaveRa.App.Member.Shared.Models.Tracking;
 using QuaveRa.App.Member.Shared.Providers.Dates;
 using QuaveRa.App.Member.Shared.Providers.FeatureSwitches;
 using QuaveRa.App.Member.Shared.Services.Caching;
 using QuaveRa.App.Member.Shared.Services.Configuration;
+using QuaveRa.App.Common.Contracts.Helpers;
+using QuaveRa.App.Common.Contracts.Caching;
 
 namespace QuaveRa.App.Member.Shared.Services.Tracking
 {

@@ -16,6 +16,7 @@ using QuaveRa.App.Member.Shared.Providers.MemberSettings;
 using QuaveRa.App.Member.Shared.Services.Favourites;
 using QuaveRa.Training.Api.Gateway;
 using Prism.Events;
+using QuaveRa.App.Common.Contracts.Helpers;
 
 namespace QuaveRa.App.Member.Shared.Services.Training
 {
@@ -143,7 +144,7 @@ namespace QuaveRa.App.Member.Shared.Services.Training
 
             // Tracked before the save, so the event is sent even if persisting the favourites
             // fails.
-            _trackingAppCenterService.TrackCustomEvent($"{TrackingCategory.IndividualWorkoutFavourited}", new System.Collections.Generic.Dictionary<string, string>
+            _trackingAppCenterService.TrackCustomEvent($"{TrackingCategory.IndividualWorkoutFavourited}", new global::System.Collections.Generic.Dictionary<string, string>
             {
                 { nameof(workout.BodyPartId), workout.BodyPartId },
                 { nameof(workout.WorkoutId), workout.WorkoutId }
@@ -161,7 +162,7 @@ namespace QuaveRa.App.Member.Shared.Services.Training
             workout.IsFavourite = false;
             workout.FavouriteTimestamp = null;
 
-            _trackingAppCenterService.TrackCustomEvent($"{TrackingCategory.IndividualWorkoutFavouriteCleared}", new System.Collections.Generic.Dictionary<string, string>
+            _trackingAppCenterService.TrackCustomEvent($"{TrackingCategory.IndividualWorkoutFavouriteCleared}", new global::System.Collections.Generic.Dictionary<string, string>
             {
                 { nameof(workout.BodyPartId), workout.BodyPartId },
                 { nameof(workout.WorkoutId), workout.WorkoutId }

@@ -13,6 +13,7 @@ using QuaveRa.App.Member.Shared.Models.Training;
 using QuaveRa.App.Member.Shared.Providers.Dates;
 using QuaveRa.App.Member.Shared.Services.Tracking.UserEvents;
 using QuaveRa.Training.Api.Gateway;
+using QuaveRa.Training.Api.Client.Contracts;
 
 namespace QuaveRa.App.Member.Shared.Services.Training
 {

@@ -9,6 +9,6 @@ namespace QuaveRa.App.Member.Shared.Services.UI
     {
         Task Delay(int milliseconds);
 
-        Task Delay(int milliseconds, System.Threading.CancellationToken token);
+        Task Delay(int milliseconds, global::System.Threading.CancellationToken token);
     }
 }

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Snackbars.ContentViews
 {
-    [XamlFilePath("Snackbars/ContentViews/SnackbarBase.xaml")]
     public partial class SnackbarBase
     {
         #region Members

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Views.ContentViews
 {
-    [XamlFilePath("Views/ContentViews/GroupHeaderListItemContentView.xaml")]
     [DesignTimeVisible(true)]
     public partial class GroupHeaderListItemContentView : ContentView
     {

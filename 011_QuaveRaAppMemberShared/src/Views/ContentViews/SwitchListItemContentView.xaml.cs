@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 namespace QuaveRa.App.Member.Shared.Views.ContentViews
 {
     [DesignTimeVisible(true)]
-    [XamlFilePath("Views/ContentViews/SwitchListItemContentView.xaml")]
     public partial class SwitchListItemContentView
     {
         public static readonly BindableProperty SwitchAutomationIdProperty =

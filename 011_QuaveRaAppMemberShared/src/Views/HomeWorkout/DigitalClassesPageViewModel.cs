@@ -19,6 +19,7 @@ namespace QuaveRa.App.Member.Shared.Views.HomeWorkout
     using Providers.Dates;
     using Resources.Metadata;
     using NodaTime;
+    using QuaveRa.Training.Api.Client.Contracts;
 
     [ResourceClass(Category = "ClassVideosPageText")]
     public class DigitalClassesPageViewModel : ViewModelBase

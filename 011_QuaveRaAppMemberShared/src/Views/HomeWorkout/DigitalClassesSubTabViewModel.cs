@@ -9,6 +9,7 @@ using QuaveRa.App.Member.Shared.Models.Video;
 using QuaveRa.App.Member.Shared.Resources.Metadata;
 using QuaveRa.App.Member.Shared.Services.DigitalClasses;
 using Prism.Navigation;
+using QuaveRa.App.Member.Shared.Views.DigitalClasses;
 
 namespace QuaveRa.App.Member.Shared.Views.HomeWorkout
 {

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Achievements.Streaks.Pages
 {
-    [XamlFilePath("Achievements/Streaks/Pages/PreliminaryFirstVisitStreakPage.xaml")]
     public partial class PreliminaryFirstVisitStreakPage : PgContentPage
     {
         /// <summary>

@@ -41,7 +41,7 @@ namespace QuaveRa.App.Member.Shared.Achievements.Streaks.Services
                 // e.g. length 6 with previous milestone 6.
                 case MaintainedStreak maintainedStreak when maintainedStreak.Length == maintainedStreak.PreviousMilestone:
                     var streakMilestoneReachedEvent = WellKnownUserEvents.StreakMilestoneReached;
-                    var streakMilestoneReachedProperties = _userEventPropertiesHelper.GetStreakProperties(previousMilestone: streak.PreviousMilestone);
+                    var streakMilestoneReachedProperties = _userEventPropertiesHelper.GetStreakProperties(streakMilestone: streak.PreviousMilestone);
                     _userEventService.PostEvent(streakMilestoneReachedEvent, _userEventHashKeyHelper.GetStreakHashKey(streakMilestoneReachedEvent.EventName, streak.LatestConditionMetStartDate, streakMilestoneReachedProperties), streakMilestoneReachedProperties);
                     SetStreakAttributes(streak.Length, streak.PreviousMilestone);
                     break;

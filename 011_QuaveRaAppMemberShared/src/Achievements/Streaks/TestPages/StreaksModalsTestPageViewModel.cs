@@ -1,6 +1,7 @@
 using System.Threading.Tasks;
 using System.Windows.Input;
 using QuaveRa.App.Member.Shared.Achievements.Streaks.Models;
+using QuaveRa.App.Member.Shared.Achievements.Streaks.Pages;
 using QuaveRa.App.Member.Shared.Views;
 
 namespace QuaveRa.App.Member.Shared.Achievements.Streaks.TestPages
@@ -42,7 +43,7 @@ namespace QuaveRa.App.Member.Shared.Achievements.Streaks.TestPages
         {
             // The constructor arguments are fixed sample values, so the milestone page always
             // opens with the same streak.
-            Streak = new MaintainedStreak(3, false, 2, 4, 0, 1);
+            Streak = new MaintainedStreak(3, false, 2, 4, 0, 1, NodaTime.LocalDate.FromDateTime(System.DateTime.Today), null);
             // The milestone page reads the model from the "StreakModel" key, so this key must
             // match what that page expects.
             await OnNavigateModalRequest(nameof(StreaksMilestonePage), new()

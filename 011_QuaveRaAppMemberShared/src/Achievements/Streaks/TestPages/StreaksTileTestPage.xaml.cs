@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Achievements.Streaks.TestPages
 {
-    [XamlFilePath("Achievements/Streaks/TestPages/StreaksTileTestPage.xaml")]
     public partial class StreaksTileTestPage : PgContentPage
     {
         public StreaksTileTestPage()

@@ -270,7 +270,9 @@ namespace QuaveRa.App.Member.Shared.Achievements.Streaks.TestPages
                         lastMilestoneNumber,
                         nextMilestoneNumber,
                         3,
-                        intervalBetweenMilestones
+                        intervalBetweenMilestones,
+                        NodaTime.LocalDate.FromDateTime(System.DateTime.Today),
+                        null
                     );
                     break;
 
@@ -282,7 +284,9 @@ namespace QuaveRa.App.Member.Shared.Achievements.Streaks.TestPages
                         nextMilestoneNumber,
                         daysLeftToFinish,
                         3,
-                        intervalBetweenMilestones
+                        intervalBetweenMilestones,
+                        NodaTime.LocalDate.FromDateTime(System.DateTime.Today),
+                        null
                     );
                     break;
 
@@ -292,7 +296,10 @@ namespace QuaveRa.App.Member.Shared.Achievements.Streaks.TestPages
                     viewmodelToGenerate.Streak = new PreliminaryStreak(
                         streakLength,
                         nextMilestoneNumber,
-                        daysLeftToFinish
+                        daysLeftToFinish,
+                        false,
+                        NodaTime.LocalDate.FromDateTime(System.DateTime.Today),
+                        null
                     );
                     break;
             }

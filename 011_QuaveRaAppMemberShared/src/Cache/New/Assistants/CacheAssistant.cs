@@ -12,6 +12,8 @@ using QuaveRa.App.Member.Shared.Helpers.FireAndForget;
 using QuaveRa.App.Member.Shared.Helpers.ServerMaintenance;
 using QuaveRa.App.Member.Shared.Providers.Dates;
 using QuaveRa.App.Member.Shared.Services.Caching;
+using QuaveRa.App.Common.Contracts.Caching;
+using QuaveRa.App.Common.Contracts.Helpers;
 
 namespace QuaveRa.App.Member.Shared.Cache.New.Assistants
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using QuaveRa.App.Member.Shared.Enums;
+using QuaveRa.App.Common.Contracts.Caching;
 
 namespace QuaveRa.App.Member.Shared.Cache.New.Assistants
 {

@@ -2,6 +2,7 @@ using QuaveRa.App.Member.Shared.Cache.Old.Models;
 using QuaveRa.App.Member.Shared.Enums;
 using System;
 using System.Threading.Tasks;
+using QuaveRa.App.Common.Contracts.Caching;
 
 namespace QuaveRa.App.Member.Shared.Cache.Old.Assistants
 {

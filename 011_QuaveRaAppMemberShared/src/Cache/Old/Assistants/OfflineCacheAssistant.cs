@@ -14,7 +14,7 @@ using System.Threading.Tasks;
 using QuaveRa.App.Member.Shared.Services.Caching;
 using QuaveRa.App.Member.Shared.Services.Tracking;
 using QuaveRa.App.Member.Shared.Services.Tracking.Performance;
-using CacheProfile = QuaveRa.App.Member.Shared.Enums.CacheProfile;
+using CacheProfile = QuaveRa.App.Common.Contracts.Caching.CacheProfile;
 
 namespace QuaveRa.App.Member.Shared.Cache.Old.Assistants
 {
@@ -69,7 +69,7 @@ namespace QuaveRa.App.Member.Shared.Cache.Old.Assistants
                     _trackingService.TrackDataLoading(cacheKey, trackingId);
                     _trackingService.TrackDataLoaded(cacheKey, "Memory", trackingId);
                     
-                    _performanceTracker.RecordApiCallEnd(trackingId, ApiCallDataSource.MemoryCache);
+                    _performanceTracker.RecordApiCallEnd(trackingId, ApiCallDataSource.InMemoryCache);
 
                     return (T) result.CacheObject;
                 }
@@ -157,7 +157,7 @@ namespace QuaveRa.App.Member.Shared.Cache.Old.Assistants
                 // A stale hit reports "Cache" even though a background fetch was started.
                 var source = fromCache ? "Cache" : "API";
                 
-                _performanceTracker.RecordApiCallEnd(trackingId, fromCache ? ApiCallDataSource.Database : ApiCallDataSource.Api);
+                _performanceTracker.RecordApiCallEnd(trackingId, fromCache ? ApiCallDataSource.LocalCache : ApiCallDataSource.Backend);
                 _trackingService.TrackDataLoaded(cacheKey, source, trackingId);
             }
 

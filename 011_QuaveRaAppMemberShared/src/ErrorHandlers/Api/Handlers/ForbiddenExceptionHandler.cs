@@ -37,7 +37,7 @@ namespace QuaveRa.App.Member.Shared.ErrorHandlers.Api.Handlers
             if (ex != null)
             {
                 await _logoutService.LogoutAsync(false);
-                return ErrorResult.LoggedOut;
+                return ErrorResult.LogoutRedirect;
             }
             return ErrorResult.Unhandled;
         }

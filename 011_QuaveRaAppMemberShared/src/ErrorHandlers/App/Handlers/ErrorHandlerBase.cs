@@ -76,13 +76,13 @@ namespace QuaveRa.App.Member.Shared.ErrorHandlers.App.Handlers
             return ErrorResult.Handled;
         }
         /// <summary>
-        /// Passes false to LogoutAsync and reports LoggedOut instead of Handled, so the caller can
+        /// Passes false to LogoutAsync and reports LogoutRedirect instead of Handled, so the caller can
         /// tell that the session has ended.
         /// </summary>
         protected async Task<ErrorResult> Logout()
         {
             await _logoutService.LogoutAsync(false);
-            return ErrorResult.LoggedOut;
+            return ErrorResult.LogoutRedirect;
         }
     }
 }

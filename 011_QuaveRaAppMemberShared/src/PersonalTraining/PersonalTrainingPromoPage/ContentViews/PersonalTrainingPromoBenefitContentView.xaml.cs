@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 using Xamarin.Forms.Xaml.Diagnostics;
 
 namespace QuaveRa.App.Member.Shared.PersonalTraining.PersonalTrainingPromoPage.ContentViews {
-	[XamlFilePath ("PersonalTraining/PersonalTrainingPromoPage/ContentViews/PersonalTrainingPromoBenefitContentView.xaml")]
 	public partial class PersonalTrainingPromoBenefitContentView : ContentView {
 		/// <summary>
 		/// Sets no BindingContext; it must inherit a PersonalTrainingPromoPageViewModel, the type

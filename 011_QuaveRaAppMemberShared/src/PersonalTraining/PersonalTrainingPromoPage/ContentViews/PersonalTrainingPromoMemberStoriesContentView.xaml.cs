@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.PersonalTraining.PersonalTrainingPromoPage.ContentViews
 {
-	[XamlFilePath("PersonalTraining/PersonalTrainingPromoPage/ContentViews/PersonalTrainingPromoMemberStoriesContentView.xaml")]
 	public partial class PersonalTrainingPromoMemberStoriesContentView : ContentView
 	{
 		/// <summary>

@@ -5,7 +5,6 @@ using QuaveRa.App.Common.Attributes;
 using QuaveRa.App.Common.Services;
 using QuaveRa.App.Member.Shared.AppModels.Member;
 using QuaveRa.App.Member.Shared.CachedClients.Contracts;
-using QuaveRa.App.Member.Shared.Rules.EmbeddedBrowser.ViewModelRules;
 using QuaveRa.App.Member.Shared.Services.Dialog;
 using QuaveRa.App.Member.Shared.Services.XamarinEssentialsWrapper;
 using QuaveRa.App.Member.Shared.Views;

@@ -8,6 +8,7 @@ using QuaveRa.App.Member.Shared.Services.Cache;
 using QuaveRa.App.Member.Shared.Models.Navigation;
 using QuaveRa.App.Member.Shared.Views;
 using Prism.Navigation;
+using QuaveRa.App.Common.Contracts.Helpers;
 
 namespace QuaveRa.App.Member.Shared.Rules.EmbeddedBrowser.RedirectRules
 {

@@ -3,6 +3,7 @@ using QuaveRa.App.Common.Services;
 using QuaveRa.App.Member.Shared.Helpers.Urls;
 using QuaveRa.App.Member.Shared.Providers.Urls;
 using QuaveRa.App.Member.Shared.Services.Cache;
+using QuaveRa.App.Common.Contracts.Helpers;
 
 namespace QuaveRa.App.Member.Shared.Rules.EmbeddedBrowser.RedirectRules
 {

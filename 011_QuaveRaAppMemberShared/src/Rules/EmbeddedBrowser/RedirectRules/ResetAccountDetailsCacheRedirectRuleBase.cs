@@ -74,7 +74,7 @@ namespace QuaveRa.App.Member.Shared.Rules.EmbeddedBrowser.RedirectRules
             await viewModel.NavigateBackAsync(navBackParams);
             // Runs after the back navigation so the refresh follows the page change rather than
             // holding up the browser page.
-            await _cachesResetService.ResetMemberAccountDetailsCachesAsync(clearProperties: true);
+            await _cachesResetService.ResetMemberAccountDetailsCachesAsync(shouldPublishMemberAccountDetailsResetEvent: true);
         }
         
         /// <summary>

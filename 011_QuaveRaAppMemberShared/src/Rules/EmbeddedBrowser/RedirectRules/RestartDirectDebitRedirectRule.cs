@@ -1,11 +1,11 @@
 using System;
 using System.Threading.Tasks;
-using QuaveRa.App.Common.Helpers.ErrorLogging;
 using QuaveRa.App.Common.Providers;
 using QuaveRa.App.Common.Services;
 using QuaveRa.App.Member.Shared.Services.Cache;
 using QuaveRa.App.Member.Shared.Views;
 using QuaveRa.App.Member.Shared.Helpers.Urls;
+using QuaveRa.App.Common.Contracts.Helpers;
 
 namespace QuaveRa.App.Member.Shared.Rules.EmbeddedBrowser.RedirectRules
 {
@@ -37,7 +37,7 @@ namespace QuaveRa.App.Member.Shared.Rules.EmbeddedBrowser.RedirectRules
         /// </summary>
         public async Task ExecuteAsync(IBrowserPageViewModel viewModel, string url)
         {
-            await viewModel.NavigateBackAsync();
+            await viewModel.NavigateBackAsync(null);
             await _cachesResetService.ResetMemberAccountDetailsCachesAsync(true);
         }
 

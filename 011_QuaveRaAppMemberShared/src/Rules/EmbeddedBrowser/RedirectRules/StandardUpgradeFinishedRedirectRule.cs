@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using QuaveRa.App.Common.Helpers.ErrorLogging;
 using QuaveRa.App.Common.Providers;
 using QuaveRa.App.Common.Services;
 using QuaveRa.App.Member.Shared.Helpers.Urls;
@@ -9,6 +8,7 @@ using QuaveRa.App.Member.Shared.Providers.FeatureSwitches;
 using QuaveRa.App.Member.Shared.Services.Cache;
 using QuaveRa.App.Member.Shared.Views;
 using Prism.Navigation;
+using QuaveRa.App.Common.Contracts.Helpers;
 
 namespace QuaveRa.App.Member.Shared.Rules.EmbeddedBrowser.RedirectRules
 {

@@ -229,7 +229,7 @@ namespace QuaveRa.App.Member.Shared.Services.Filters.DigitalClasses
             var filteredList = items.ToList();
             ((IEnumerable<IClassVideoSearchFilter>)Filters)
                 .Reverse()
-                .ForEach(filter => filteredList = ((System.Collections.IEnumerable)filter.Apply(filteredList)).Cast<VideoDataUI>().ToList());
+                .ForEach(filter => filteredList = ((global::System.Collections.IEnumerable)filter.Apply(filteredList)).Cast<VideoDataUI>().ToList());
 
             return filteredList;
         }

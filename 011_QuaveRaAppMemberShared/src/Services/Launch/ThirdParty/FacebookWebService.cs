@@ -1,6 +1,8 @@
 using System;
 using QuaveRa.App.Common.Configs;
 using QuaveRa.App.Member.Shared.Enums;
+using QuaveRa.App.Common.Contracts.Config;
+using QuaveRa.App.Common.Contracts.Enums;
 
 namespace QuaveRa.App.Member.Shared.Services.Launch.ThirdParty
 {

@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using QuaveRa.App.Member.Shared.Enums;
+using QuaveRa.App.Common.Contracts.Config;
 
 namespace QuaveRa.App.Member.Shared.Services.Launch.ThirdParty
 {

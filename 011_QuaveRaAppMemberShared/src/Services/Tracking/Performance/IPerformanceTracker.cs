@@ -128,5 +128,17 @@ namespace QuaveRa.App.Member.Shared.Services.Tracking.Performance
         AppInitializeComponent,
         AppSubscribeToNavigateToInitialLoadingPageEvent,
         AppDelegateSetUserAgent,
+
+        // Steps the Android main activity records.
+        AppLaunchEvent,
+        AppLaunchEventMainActivity,
+        BaseOnCreate,
+        CheckFirebase,
+        InitAppShortcut,
+        InitBraze,
+        InitForms,
+        LoadUINextLaunch,
+        PlatformInit,
+        ZxingNetMobileInit,
     }
 }

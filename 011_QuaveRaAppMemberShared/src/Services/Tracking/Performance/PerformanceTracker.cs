@@ -148,19 +148,19 @@ namespace QuaveRa.App.Member.Shared.Services.Tracking.Performance
 
         public Guid RecordEventStartOnUiThread(string eventName)
         {
-            return RecordPageNavigationPartStart<EventPerformanceBase>(eventName, PerformanceItemTypes.AppEventUi);
+            return RecordPageNavigationPartStart<EventPerformanceBase>(eventName, PerformanceItemTypes.UiThreadEvent);
         }
 
         public Guid RecordEventStartOnBgThread(PerformanceTrackingEvents eventName)
         {
             return RecordPageNavigationPartStart<EventPerformanceBase>(eventName.ToString(),
-                PerformanceItemTypes.AppEventBg);
+                PerformanceItemTypes.BgThreadEvent);
         }
 
         public Guid RecordEventStartOnUiThread(PerformanceTrackingEvents eventName)
         {
             return RecordPageNavigationPartStart<EventPerformanceBase>(eventName.ToString(),
-                PerformanceItemTypes.AppEventUi);
+                PerformanceItemTypes.UiThreadEvent);
         }
 
         public void AbortEvent(Guid trackingId)
@@ -373,7 +373,7 @@ namespace QuaveRa.App.Member.Shared.Services.Tracking.Performance
             }
             else
             {
-                TrackingAppCenterService.TrackCustomEventStatic(pageNavigationPart.PerformanceItemType == PerformanceItemTypes.AppEventBg
+                TrackingAppCenterService.TrackCustomEventStatic(pageNavigationPart.PerformanceItemType == PerformanceItemTypes.BgThreadEvent
                     ? $"{TrackingCategory.PerformanceAppBgEvent}"
                     : $"{TrackingCategory.PerformanceAppUiEvent}", dict);
             }

@@ -1,5 +1,4 @@
-using QuaveRa.App.Common.Contracts.ConfigCat.FeatureSwitches;
-using QuaveRa.App.Common.Contracts.Services.Analytics.Braze;
+using QuaveRa.App.Common.Contracts.DataTransfer;
 
 namespace QuaveRa.App.Member.Shared.Services.Tracking.UserEvents
 {

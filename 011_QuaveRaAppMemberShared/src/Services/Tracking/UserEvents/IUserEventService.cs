@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using QuaveRa.App.Common.Contracts.DataTransfer;
 
 namespace QuaveRa.App.Member.Shared.Services.Tracking.UserEvents
 {

@@ -5,6 +5,8 @@ using QuaveRa.App.Member.Shared.Cache.New.Assistants;
 using QuaveRa.App.Member.Shared.Enums;
 using QuaveRa.App.Member.Shared.Providers.FeatureSwitches;
 using QuaveRa.App.Member.Shared.Services.Messaging;
+using QuaveRa.App.Common.Contracts.DataTransfer;
+using QuaveRa.App.Common.Contracts.Caching;
 
 namespace QuaveRa.App.Member.Shared.Services.Tracking.UserEvents
 {

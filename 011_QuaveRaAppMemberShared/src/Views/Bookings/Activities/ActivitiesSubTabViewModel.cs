@@ -17,7 +17,6 @@ using QuaveRa.App.Member.Shared.Enums;
 using QuaveRa.App.Member.Shared.Events;
 using QuaveRa.App.Member.Shared.Models.Activities;
 using QuaveRa.App.Member.Shared.Models.Events;
-using QuaveRa.App.Member.Shared.Prism.Bases;
 using QuaveRa.App.Member.Shared.Services.ActivityFilters;
 using QuaveRa.App.Member.Shared.Services.ActivityShortcut;
 using QuaveRa.App.Member.Shared.WellKnown;

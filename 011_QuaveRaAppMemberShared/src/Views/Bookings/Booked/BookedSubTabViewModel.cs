@@ -9,6 +9,7 @@ using QuaveRa.Api.Contracts.V2;
 using Prism.Navigation;
 using Xamarin.Forms.Internals;
 using QuaveRa.App.Member.Shared.Services.Tracking.UserEvents;
+using QuaveRa.App.Common.Contracts.DataTransfer;
 
 namespace QuaveRa.App.Member.Shared.Views.Bookings.Booked
 {

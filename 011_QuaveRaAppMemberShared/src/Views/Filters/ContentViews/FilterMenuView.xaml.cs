@@ -11,7 +11,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Views.Filters.ContentViews
 {
-    [XamlFilePath("Views/Filters/ContentViews/FilterMenuView.xaml")]
     public partial class FilterMenuView : ContentView
     {
         /// <summary>

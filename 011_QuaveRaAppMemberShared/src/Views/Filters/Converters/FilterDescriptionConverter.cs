@@ -1,3 +1,4 @@
+using FilterOption = QuaveRa.App.Member.Shared.Models.Activities.FilterOption;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -7,6 +7,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Views.Filters.Gyms
 {
+    using DataTemplate = Xamarin.Forms.DataTemplate;
+
     [XamlCompilation(XamlCompilationOptions.Compile)]
     [DesignTimeVisible(true)]
     public partial class GymFilterView

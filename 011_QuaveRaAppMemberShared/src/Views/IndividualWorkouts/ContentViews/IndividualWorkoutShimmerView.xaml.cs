@@ -2,7 +2,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Views.IndividualWorkouts.ContentViews;
 
-[XamlFilePath("Views/IndividualWorkouts/ContentViews/IndividualWorkoutShimmerView.xaml")]
 public partial class IndividualWorkoutShimmerView
 {
     /// <summary>

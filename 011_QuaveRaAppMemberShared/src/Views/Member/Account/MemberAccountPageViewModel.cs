@@ -42,6 +42,15 @@ using Xamarin.Forms;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Navigation;
+using QuaveRa.App.Common.Contracts.Helpers;
+using QuaveRa.App.Member.Shared.Developer.DeveloperMenuPage;
+using QuaveRa.App.Member.Shared.Views.Member.Account.Inbox;
+using QuaveRa.App.Member.Shared.Views.Member.Feedback;
+using QuaveRa.App.Member.Shared.Views.Member.Account.BringAFriend;
+using QuaveRa.App.Member.Shared.Views.Member.Account.Profile;
+using QuaveRa.App.Member.Shared.Views.Member.Account.GymMembership;
+using QuaveRa.App.Member.Shared.Views.Member.AppPreferences;
+using QuaveRa.App.Member.Shared.Views.Member.Account.PersonalDetails;
 
 namespace QuaveRa.App.Member.Shared.Views.Member.Account
 {

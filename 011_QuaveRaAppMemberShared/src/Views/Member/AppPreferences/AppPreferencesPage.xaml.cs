@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Views.Member.AppPreferences
 {
-    [XamlFilePath("Views/Member/AppPreferences/AppPreferencesPage.xaml")]
     public partial class AppPreferencesPage : PgContentPage
     {
         public AppPreferencesPage() : base()

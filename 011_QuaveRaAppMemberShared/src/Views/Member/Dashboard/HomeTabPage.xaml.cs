@@ -8,7 +8,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using QuaveRa.App.Common.Controls;
 using QuaveRa.App.Common.Ioc;
-using QuaveRa.App.Member.Shared.Common.Extensions;
 using QuaveRa.App.Member.Shared.Contracts.Dashboard;
 using QuaveRa.App.Member.Shared.Events;
 using QuaveRa.App.Member.Shared.Helpers.DashboardTiles;

@@ -23,16 +23,14 @@ using QuaveRa.App.Member.Shared.Services.Tracking;
 using QuaveRa.App.Member.Shared.Services.Tracking.Performance;
 using QuaveRa.App.Member.Shared.Services.Tracking.UserEvents;
 using QuaveRa.App.Member.Shared.Services.UI;
-using QuaveRa.App.Member.Shared.Views.Member.Dashboard.Contracts;
-using QuaveRa.App.Member.Shared.Views.Member.Gym.GymEntryQrCodePage;
-using QuaveRa.App.Member.Shared.Views.Member.Inbox;
-using QuaveRa.App.Member.Shared.Views.Member.TrainingPlanAdd;
 using QuaveRa.App.Member.Shared.WellKnown;
 using QuaveRa.App.Member.Shared.Providers.DashboardTiles;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Navigation;
 using QuaveRa.Api.Contracts.V2;
+using QuaveRa.App.Member.Shared.Views.Member.Account.Inbox;
+using QuaveRa.App.Member.Shared.Views.Member.GymEntry;
 
 namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard
 {

@@ -14,6 +14,7 @@ using QuaveRa.App.Member.Shared.Services.Member;
 using QuaveRa.App.Member.Shared.Services.Platform;
 using QuaveRa.Api.Contracts.Interfaces;
 using QuaveRa.Api.Gateway;
+using QuaveRa.App.Common.Contracts.Models;
 
 namespace QuaveRa.App.Member.Shared.Views.Member.GymEntry
 {

@@ -1,3 +1,4 @@
+using PlatformConfiguration = Xamarin.Forms.PlatformConfiguration;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -18,6 +19,7 @@ using QuaveRa.App.Member.Shared.Rules.EmbeddedBrowser.RedirectRules;
 using QuaveRa.App.Member.Shared.Services.Platform;
 using QuaveRa.App.Member.Shared.Services.Tracking;
 using Xamarin.Forms;
+using QuaveRa.App.Common.Contracts.Helpers;
 
 namespace QuaveRa.App.Member.Shared.Views.Navigation.Browser
 {
@@ -228,7 +230,7 @@ namespace QuaveRa.App.Member.Shared.Views.Navigation.Browser
             // Session publishing and navigation start together rather than one after the other.
             // Both tasks are handed to WhenAll with the fire-and-forget status helper.
             return FireAndForgetExtension.WhenAll(FireAndForgetStatusHelper,
-                                                  _embeddedBrowserTrackingService.PublishSessionAsync(CurrentUrl, userClosed: true, isError: false),
+                                                  _embeddedBrowserTrackingService.PublishSessionAsync(CurrentUrl, isClosedManually: true, isInterrupted: false),
                                                   InternalCloseAsync());
         }
 

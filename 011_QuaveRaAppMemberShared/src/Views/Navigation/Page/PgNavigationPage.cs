@@ -2,6 +2,7 @@ using System.Linq;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using XamarinNavPage = Xamarin.Forms.NavigationPage;
+using Application = Xamarin.Forms.Application;
 
 namespace QuaveRa.App.Member.Shared.Views.Navigation.Page
 {

@@ -18,6 +18,7 @@ using QuaveRa.App.Member.Shared.Services.Onboarding;
 using QuaveRa.App.Member.Shared.Services.Training;
 using QuaveRa.Training.Api.Gateway;
 using Xamarin.Essentials;
+using QuaveRa.Training.Api.Client.Contracts;
 
 namespace QuaveRa.App.Member.Shared.Views.Onboarding.BlankSurvey
 {

@@ -12,6 +12,7 @@ using QuaveRa.App.Member.Shared.CachedClients.Contracts;
 using Prism.Navigation;
 using QuaveRa.App.Member.Shared.Enums;
 using QuaveRa.App.Member.Shared.Extensions;
+using QuaveRa.Training.Api.Client.Contracts;
 
 namespace QuaveRa.App.Member.Shared.Views.Onboarding.Survey
 {

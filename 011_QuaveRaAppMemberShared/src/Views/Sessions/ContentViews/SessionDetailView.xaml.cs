@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Views.Sessions.ContentViews
 {
-	[XamlFilePath("Views/Sessions/ContentViews/SessionDetailView.xaml")]
 	[DesignTimeVisible(true)]
 	public partial class SessionDetailView : ContentView
 	{

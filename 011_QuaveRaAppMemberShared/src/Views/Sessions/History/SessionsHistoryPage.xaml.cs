@@ -1,6 +1,6 @@
 namespace QuaveRa.App.Member.Shared.Views.Sessions.History
 {
-    public partial class SessionsHistoryPage : ContentViews.PgContentPage
+    public partial class SessionsHistoryPage : Views.ContentViews.PgContentPage
     {
         public SessionsHistoryPage()
         {

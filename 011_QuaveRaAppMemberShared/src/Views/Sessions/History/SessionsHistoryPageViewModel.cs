@@ -7,6 +7,7 @@ using QuaveRa.App.Member.Shared.Controls.Shell;
 using QuaveRa.App.Member.Shared.Models.Sessions;
 using QuaveRa.App.Member.Shared.Services.Sessions;
 using Prism.Navigation;
+using QuaveRa.App.Member.Shared.Views.Sessions.FAQs;
 
 namespace QuaveRa.App.Member.Shared.Views.Sessions.History
 {

@@ -8,6 +8,7 @@ using QuaveRa.App.Member.Shared.Services.Tracking.UserEvents;
 using QuaveRa.App.Member.Shared.Views.Sessions.Overview.ContentViews;
 using QuaveRa.App.Member.Shared.WellKnown;
 using Prism.Navigation;
+using QuaveRa.App.Common.Contracts.DataTransfer;
 
 namespace QuaveRa.App.Member.Shared.Views.Sessions.Overview
 {

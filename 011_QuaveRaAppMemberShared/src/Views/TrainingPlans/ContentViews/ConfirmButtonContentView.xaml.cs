@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Views.TrainingPlans.ContentViews
 {
-    [XamlFilePath("Views/TrainingPlans/ContentViews/ConfirmButtonContentView.xaml")]
     public partial class ConfirmButtonContentView : ContentView
     {
         /// <summary>

@@ -8,7 +8,6 @@ using QuaveRa.App.Member.Shared.Views.TrainingPlans.Settings.ContentViews;
 using QuaveRa.App.Member.Shared.WellKnown;
 
 namespace QuaveRa.App.Member.Shared.Views.TrainingPlans.Settings {
-    [XamlFilePath("Views/TrainingPlans/Settings/TrainingPlansSettingsPage.xaml")]
     [XamlCompilation (XamlCompilationOptions.Compile)]
     public partial class TrainingPlansSettingsPage : PgContentPage {
 

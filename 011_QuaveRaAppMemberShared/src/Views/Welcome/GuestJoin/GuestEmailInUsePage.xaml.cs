@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Views.Welcome.GuestJoin
 {
-	[XamlFilePath("Views/Welcome/GuestJoin/GuestEmailInUsePage.xaml")]
 	public partial class GuestEmailInUsePage : PgContentPage
 	{
 		public GuestEmailInUsePage()

@@ -6,6 +6,7 @@ using QuaveRa.App.Member.Shared.Helpers.Urls;
 using QuaveRa.App.Member.Shared.Providers;
 using QuaveRa.App.Member.Shared.Providers.Urls;
 using Prism.Navigation;
+using QuaveRa.App.Common.Contracts.Helpers;
 
 namespace QuaveRa.App.Member.Shared.Views.Welcome.GuestJoin
 {

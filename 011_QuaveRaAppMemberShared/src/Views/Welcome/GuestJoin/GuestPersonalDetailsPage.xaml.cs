@@ -7,7 +7,6 @@ namespace QuaveRa.App.Member.Shared.Views.Welcome.GuestJoin
     using Xamarin.Forms.Xaml;
     using ContentViews;
     
-    [XamlFilePath("Views/Welcome/GuestJoin/GuestPersonalDetailsPage.xaml")]
     public partial class GuestPersonalDetailsPage : PgContentPage
     {
         public GuestPersonalDetailsPage()

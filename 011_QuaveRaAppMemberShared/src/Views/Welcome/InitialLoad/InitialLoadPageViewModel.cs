@@ -28,6 +28,7 @@ using QuaveRa.App.Member.Shared.Services.PushNotifications;
 using QuaveRa.App.Member.Shared.Services.System;
 using QuaveRa.App.Member.Shared.Services.Tracking;
 using QuaveRa.App.Member.Shared.Services.Tracking.Performance;
+using QuaveRa.App.Common.Contracts.Helpers;
 
 namespace QuaveRa.App.Member.Shared.Views.Welcome.InitialLoad
 {
@@ -554,7 +555,7 @@ namespace QuaveRa.App.Member.Shared.Views.Welcome.InitialLoad
         {
             return ExecuteAsNewTaskAsync(async () =>
             {
-                await _qrCodeService.DownloadBackupQrCodeAsync();
+                await _qrCodeService.DownloadBackupQrCodeAsync(System.Threading.CancellationToken.None);
             });
         }
     }

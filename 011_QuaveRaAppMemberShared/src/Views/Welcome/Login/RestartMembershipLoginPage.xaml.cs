@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Views.Welcome.Login
 {
-    [XamlFilePath("Views/Welcome/Login/RestartMembershipLoginPage.xaml")]
     public partial class RestartMembershipLoginPage : QuaveRa.App.Member.Shared.Views.ContentViews.PgContentPage
     {
         /// <summary>

@@ -23,6 +23,7 @@ using QuaveRa.Training.Api.Gateway;
 using QuaveRa.App.Member.Shared.Enums;
 using QuaveRa.App.Member.Shared.Models.Video;
 using Xamarin.Forms;
+using QuaveRa.Training.Api.Client.Contracts;
 
 namespace QuaveRa.App.Member.Shared.Views.Bookings.Activities.Detail
 {

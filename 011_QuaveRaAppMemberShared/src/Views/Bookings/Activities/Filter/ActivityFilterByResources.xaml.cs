@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Views.Bookings.Activities.Filter
 {
-    [XamlFilePath("Views/Bookings/Activities/Filter/ActivityFilterByResources.xaml")]
     public partial class ActivityFilterByResources : ResourceDictionary
     {
         public ActivityFilterByResources()

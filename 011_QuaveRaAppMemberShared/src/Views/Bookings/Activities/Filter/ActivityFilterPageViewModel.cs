@@ -1,3 +1,4 @@
+using FilterOption = QuaveRa.App.Member.Shared.Models.Activities.FilterOption;
 using Prism.Commands;
 using Prism.Common;
 using Prism.Navigation;

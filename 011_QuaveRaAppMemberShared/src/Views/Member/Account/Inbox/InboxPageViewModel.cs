@@ -12,7 +12,6 @@ using QuaveRa.App.Member.Shared.Events;
 using QuaveRa.App.Member.Shared.Models.Messaging;
 using QuaveRa.App.Member.Shared.Services.Tracking.UserEvents;
 using QuaveRa.App.Member.Shared.WellKnown;
-using QuaveRa.App.Member.Shared.Xamarin.Forms;
 using Xamarin.Essentials;
 
 namespace QuaveRa.App.Member.Shared.Views.Member.Account.Inbox

@@ -1,3 +1,4 @@
+using DateFormatKeys = QuaveRa.App.Member.Shared.Brand.Resources.Text.DateTimeFormats;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -379,7 +380,7 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Account.PersonalDetails
             IsBusy = true;
             // Pending calls are cancelled so nothing still in flight runs against the deleted
             // account.
-            await _logOutService.LogoutAsync(shouldCancelCalls: true);
+            await _logOutService.LogoutAsync(isAuthorizedToMakeApiRequests: false);
             IsBusy = false;
 
             // Navigation happens after the busy flag is cleared so the login page does not open

@@ -9,6 +9,7 @@ using QuaveRa.App.Member.Shared.Services.Onboarding;
 using Prism.Navigation;
 using QuaveRa.App.Member.Shared.Enums;
 using QuaveRa.Training.Api.Gateway;
+using QuaveRa.Training.Api.Client.Contracts;
 
 namespace QuaveRa.App.Member.Shared.Views.Member.Account.Profile
 {

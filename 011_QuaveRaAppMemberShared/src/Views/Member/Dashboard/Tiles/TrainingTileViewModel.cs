@@ -19,7 +19,7 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles
                 { "Tab", TrainingTabIdProvider.InGym }
             };
 
-            await OnNavigateRequest(nameof(Training.Tabs.TrainingTabPage), navigationParameters);
+            await OnNavigateRequest(nameof(Training.TrainingTabPage), navigationParameters);
         }
     }
 }

@@ -19,7 +19,7 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles
         {
             _freezeMembershipService = freezeMembershipService;
 
-            _ = TranslationService.ResolveProperties(_unfreezeDialogText, "UnfreezeTileText");
+            TranslationService.ResolveProperties(_unfreezeDialogText, "UnfreezeTileText");
         }
 
         internal override async Task TileTappedAsync(object isAutoNavigate)
@@ -29,7 +29,7 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles
             var frozenOptions = await _freezeMembershipService.GetFreezeOptions();
 
             // Unfreeze
-            _ = await _freezeMembershipService.UnfreezeMembership(frozenOptions, _unfreezeDialogText);
+            await _freezeMembershipService.UnfreezeMembership(frozenOptions, _unfreezeDialogText);
         }
     }
 }

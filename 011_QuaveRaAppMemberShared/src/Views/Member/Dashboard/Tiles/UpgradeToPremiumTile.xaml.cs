@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles
 {
-    [XamlFilePath("Views/Member/Dashboard/Tiles/UpgradeToPremium/UpgradeToPremiumTile.xaml")]
     public partial class UpgradeToPremiumTile : ContentView
     {
         public UpgradeToPremiumTile()

@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 namespace QuaveRa.App.Member.Shared.Views.Sessions.Overview.ContentViews
 {
     [DesignTimeVisible(true)]
-    [XamlFilePath("Views/Sessions/Overview/ContentViews/SessionHistoryOverviewView.xaml")]
     public partial class SessionHistoryOverviewView
     {
         /// <summary>

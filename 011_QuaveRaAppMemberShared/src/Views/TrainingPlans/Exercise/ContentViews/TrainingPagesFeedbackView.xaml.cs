@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Views.TrainingPlans.Exercise.ContentViews
 {
-    [XamlFilePath("Views/TrainingPlans/Exercise/ContentViews/TrainingPagesFeedbackView.xaml")]
     public partial class TrainingPagesFeedbackView : ContentView
     {
         /// <summary>

@@ -2,7 +2,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Views.TrainingPlans.Workout.ContentViews
 {
-    [XamlFilePath("Views/TrainingPlans/Workout/ContentViews/TrainingIndividualWorkoutHeaderContentView.xaml")]
     public partial class TrainingIndividualWorkoutHeaderContentView
     {
         /// <summary>

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 namespace QuaveRa.App.Member.Shared.Views.Bookings.Activities.Detail.ContentViews
 {
     [DesignTimeVisible(true)]
-    [XamlFilePath("Views/Bookings/Activities/Detail/ContentViews/MainDetailItemView.xaml")]
     public partial class MainDetailItemView : BaseDetailItem
     {
         /// <summary>

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.AppNotifications
 {
-    [XamlFilePath("Views/Member/Dashboard/Tiles/AppNotifications/AppNotificationsTile.xaml")]
     public partial class AppNotificationsTile : ContentView
     {
         /// <summary>

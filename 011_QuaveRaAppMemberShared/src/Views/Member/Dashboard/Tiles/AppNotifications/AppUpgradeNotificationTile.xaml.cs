@@ -2,7 +2,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.AppNotifications
 {
-    [XamlFilePath("Views/Member/Dashboard/Tiles/AppNotifications/AppUpgradeNotificationTile.xaml")]
     public partial class AppUpgradeNotificationTile : AppNotificationsTile
     {
         public AppUpgradeNotificationTile()

@@ -9,6 +9,7 @@ using QuaveRa.App.Member.Shared.Providers.FeatureSwitches;
 using QuaveRa.App.Member.Shared.Providers.Urls;
 using QuaveRa.App.Member.Shared.Services.Platform;
 using Splat;
+using QuaveRa.App.Common.Contracts.Helpers;
 
 namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.AppNotifications
 {

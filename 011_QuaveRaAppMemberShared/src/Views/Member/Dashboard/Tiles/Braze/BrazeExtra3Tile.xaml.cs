@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.Braze
 {
-    [XamlFilePath("Views/Member/Dashboard/Tiles/Braze/BrazeExtra3Tile.xaml")]
     public partial class BrazeExtra3Tile
     {
         public BrazeExtra3Tile ()

@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.Braze
 {
-    [XamlFilePath("Views/Member/Dashboard/Tiles/Braze/BrazeExtra4Tile.xaml")]
     public partial class BrazeExtra4Tile
     {
         public BrazeExtra4Tile ()

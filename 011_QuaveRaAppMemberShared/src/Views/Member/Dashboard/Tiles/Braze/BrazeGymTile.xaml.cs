@@ -9,7 +9,6 @@ using Xamarin.Forms.Xaml;
 namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.Braze
 {
     [DesignTimeVisible(true)]
-    [XamlFilePath("Views/Member/Dashboard/Tiles/Braze/BrazeGymTile.xaml")]
     public partial class BrazeGymTile
     {
         public BrazeGymTile() 

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.BrazeNotification
 {
-    [XamlFilePath("Views/Member/Dashboard/Tiles/BrazeNotification/BrazeNotificationTile.xaml")]
     public partial class BrazeNotificationTile : ContentView
     {
         public BrazeNotificationTile()

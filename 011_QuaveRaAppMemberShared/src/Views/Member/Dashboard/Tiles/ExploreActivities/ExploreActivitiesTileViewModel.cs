@@ -12,6 +12,7 @@ using QuaveRa.App.Member.Shared.Services.Training;
 using QuaveRa.App.Common.Attributes;
 using QuaveRa.Training.Api.Gateway;
 using Xamarin.Forms;
+using QuaveRa.Training.Api.Client.Contracts;
 
 namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.ExploreActivities
 {

@@ -448,7 +448,7 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.GymBusyness
             Gym gymDetails = await _gymClient.GetGymDetailsAsync(gymId);
             // The weekly data is matched by NodaTime's IsoDayOfWeek, so the selected BCL DayOfWeek
             // is converted first.
-            var isoGymAttendanceCurrentDay = _gymAttendanceCurrentDay.ToIsoDayOfWeek();
+            var isoGymAttendanceCurrentDay = BclConversions.ToIsoDayOfWeek(_gymAttendanceCurrentDay);
             var today = historicGymAttendanceData.WeeklyGymBusyness
                 .FirstOrDefault(x => x.DayOfWeek == isoGymAttendanceCurrentDay);
 

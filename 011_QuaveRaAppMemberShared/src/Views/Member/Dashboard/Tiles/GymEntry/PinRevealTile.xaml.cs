@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.GymEntry
 {
-    [XamlFilePath("Views/Member/Dashboard/Tiles/GymEntry/PinRevealTile.xaml")]
     public partial class PinRevealTile : ContentView
     {
         public PinRevealTile()

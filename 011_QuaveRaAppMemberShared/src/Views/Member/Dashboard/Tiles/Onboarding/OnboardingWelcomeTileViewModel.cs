@@ -10,6 +10,7 @@ using QuaveRa.App.Member.Shared.Providers.Dates;
 using QuaveRa.App.Member.Shared.Services.Onboarding;
 using Prism.Navigation;
 using QuaveRa.Training.Api.Gateway;
+using QuaveRa.Training.Api.Client.Contracts;
 
 namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.Onboarding
 {

@@ -16,6 +16,7 @@ using Prism.Services;
 using QuaveRa.App.Member.Shared.Enums;
 using QuaveRa.App.Member.Shared.Models.Onboarding;
 using QuaveRa.Training.Api.Gateway;
+using QuaveRa.Training.Api.Client.Contracts;
 
 namespace QuaveRa.App.Member.Shared.Views.TrainingPlans.Tab.ContentViews.CreatePlanView
 {

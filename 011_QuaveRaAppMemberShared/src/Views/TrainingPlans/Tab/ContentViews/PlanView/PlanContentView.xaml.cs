@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Views.TrainingPlans.Tab.ContentViews.PlanView
 {
-    [XamlFilePath("Views/TrainingPlans/SubTab/ContentViews/PlanView/PlanContentView.xaml")]
     public partial class PlanContentView : ContentView
     {
         public PlanContentView()

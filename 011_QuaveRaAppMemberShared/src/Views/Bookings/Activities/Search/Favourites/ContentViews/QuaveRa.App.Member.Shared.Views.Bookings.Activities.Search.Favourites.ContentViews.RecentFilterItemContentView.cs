@@ -12,7 +12,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Views.Bookings.Activities.Search.Favourites.ContentViews
 {
-	[XamlFilePath("Views/Bookings/Activities/Search/Favourites/ContentViews/RecentFilterItemContentView.xaml")]
 	[DesignTimeVisible(true)]
 	public partial class RecentFilterItemContentView : ContentView
 	{
