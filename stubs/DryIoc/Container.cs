@@ -26,6 +26,7 @@ namespace DryIoc
     public interface IResolverContext
     {
         object Resolve(Type serviceType);
+        object Resolve(Type serviceType, object serviceKey);
         T Resolve<T>();
     }
 
@@ -148,6 +149,18 @@ namespace DryIoc
         public T Resolve<T>() => (T)Resolve(typeof(T));
 
         public object Resolve(Type serviceType) => Resolve(serviceType, null);
+
+        /// <summary>Resolves the registration made under <paramref name="serviceKey"/>; null means the unnamed one.</summary>
+        public object Resolve(Type serviceType, object serviceKey)
+        {
+            if (serviceKey == null)
+            {
+                return Resolve(serviceType);
+            }
+            var registration = FindAll(serviceType).FirstOrDefault(r => Equals(r.Name, serviceKey))
+                ?? throw new InvalidOperationException($"No registration of {serviceType} named '{serviceKey}'.");
+            return Create(registration, null);
+        }
 
         private void Add(Registration registration)
         {

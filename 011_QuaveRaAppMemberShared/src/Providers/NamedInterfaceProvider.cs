@@ -15,13 +15,7 @@ namespace QuaveRa.App.Member.Shared.Providers
             _containerProvider = containerProvider;
         }
 
-        /// <summary>
-        /// Needs a container that resolves registrations by name; the container stand-in
-        /// (stubs/Prism, stubs/DryIoc) has no such lookup yet, so this says so instead of handing
-        /// back the unnamed registration.
-        /// </summary>
-        public T Resolve<T>(string name)
-            => throw new NotSupportedException($"Resolving '{name}' needs named resolution, which the container stand-in does not offer yet.");
+        public T Resolve<T>(string name) => (T)_containerProvider.Resolve(typeof(T), name);
 
         public T Resolve<T>() => _containerProvider.Resolve<T>();
     }

@@ -74,6 +74,8 @@ namespace Prism.DryIoc
 
         public object Resolve(Type type) => Instance.Resolve(type);
 
+        public object Resolve(Type type, string name) => Instance.Resolve(type, name);
+
         public T Resolve<T>() => Instance.Resolve<T>();
     }
 }

@@ -25,6 +25,7 @@ namespace Prism.Ioc
     public interface IContainerProvider
     {
         object Resolve(Type type);
+        object Resolve(Type type, string name);
         T Resolve<T>();
     }
 
