@@ -52,7 +52,7 @@ namespace QuaveRa.App.Member.Shared.Configs
 
         public string Environment { get; set; }
 
-        public List<string> DateFormatCulture { get; set; }
+        public List<string> DateFormatCulture { get; set; } = new List<string>();
 
         public int FirstDayOfWeek { get; set; }
 

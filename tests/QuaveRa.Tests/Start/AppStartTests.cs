@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using QuaveRa.App.Member.Shared;
+using QuaveRa.App.Member.Shared.Views.Welcome.WelcomePage;
+using QuaveRa.Host.Droid;
+using QuaveRa.Host.Platform;
+using Xamarin.Forms;
+using Xunit;
+
+namespace QuaveRa.Tests.Start
+{
+    /// <summary>The app and the host platform are one per process: tests that start the app run one at a time.</summary>
+    [CollectionDefinition(Name, DisableParallelization = true)]
+    public class AppOnHostCollection
+    {
+        public const string Name = "App on the host";
+    }
+
+    /// <summary>Starts the app as the Android head's MainActivity does, on the host stand-in, with a fresh device.</summary>
+    internal sealed class StartedApp
+    {
+        private readonly int _errorsBefore;
+
+        private StartedApp(Application application, int errorsBefore)
+        {
+            Application = application;
+            _errorsBefore = errorsBefore;
+        }
+
+        public Application Application { get; }
+
+        /// <summary>Exceptions that escaped to the main loop since this app started.</summary>
+        public IEnumerable<Exception> UnhandledExceptions => HostPlatform.MainThread.UnhandledExceptions.Skip(_errorsBefore);
+
+        public static async Task<StartedApp> StartAsync(Action<Application> beforeLoad = null)
+        {
+            HostPlatform.InitOnOwnThread(Path.Combine(Path.GetTempPath(), "quavera-tests", Guid.NewGuid().ToString("N")));
+            HostDevice.Reset();
+            var errorsBefore = HostPlatform.MainThread.UnhandledExceptions.Count;
+            var application = await HostPlatform.MainThread.InvokeAsync(() =>
+            {
+                var app = new App.Member.Shared.App(new HostInitializer());
+                beforeLoad?.Invoke(app);
+                HostPlatform.LoadApplication(app);
+                return (Application)app;
+            });
+            return new StartedApp(application, errorsBefore);
+        }
+    }
+
+    [Collection(AppOnHostCollection.Name)]
+    public class AppStartTests
+    {
+        [Fact]
+        public async Task A_new_user_goes_from_the_loading_page_to_the_welcome_page()
+        {
+            var appeared = new List<string>();
+            var started = await StartedApp.StartAsync(app => app.PageAppearing += (sender, page) => appeared.Add(page.GetType().Name));
+
+            var screen = await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is WelcomePage, TimeSpan.FromSeconds(60));
+
+            Assert.Equal("InitialLoadPage", appeared.First());
+            var welcome = screen.Last();
+            Assert.Contains("Log in", welcome.Texts);
+            Assert.Empty(started.UnhandledExceptions);
+        }
+    }
+}
