@@ -36,8 +36,13 @@ namespace QuaveRa.App.Member.Shared
     {
         private const string InitialLoadPage = "/InitialLoadPage";
 
-        /// <summary>XamlC resolves the XAML's http://sharpnado.com namespace only in a package that this code references.</summary>
-        private static readonly Type ShadowsPackage = typeof(Sharpnado.Shades.Shadows);
+        /// <summary>
+        /// XamlC resolves the XAML's http://sharpnado.com namespace only in a package that this code references, the
+        /// runtime XAML loader only in a loaded one: the static constructor loads it before any XAML is read.
+        /// </summary>
+        private static readonly Type ShadowsPackage;
+
+        static App() => ShadowsPackage = typeof(Sharpnado.Shades.Shadows);
 
         public App(IPlatformInitializer initializer) : base(initializer)
         {

@@ -238,9 +238,11 @@ namespace QuaveRa.Stubs.ApiServer
             switch (m.Status)
             {
                 case "Guest": options.Add("GuestCheckin"); break;
-                case "Cancelled": case "Expired": options.Add("MemberRejoin"); options.Add("RestartMember"); break;
+                case "Cancelled": case "Expired": options.Add("MemberRejoin"); options.Add("RestartMember"); options.Add("Restart"); break;
                 case "Active": case "Frozen":
                     options.Add(m.Membership.FreezeStatus == "Frozen" ? "Unfreeze" : "Freeze");
+                    options.Add("ChangePrimaryGym");
+                    options.Add("TerminateMembership");
                     if (m.Status == "Active" && level.UpgradeOption != null) options.Add(level.UpgradeOption);
                     if (level.MaxBuddies > 0 && m.Buddies.Count > 0) options.Add("BuddyCan");
                     if (level.MaxBuddies > m.Buddies.Count) options.Add("BuddyCanCreate");
@@ -480,7 +482,8 @@ namespace QuaveRa.Stubs.ApiServer
                     validationErrors = new[] { new { fieldName = "PrimaryGym", message = "PrimaryGym is not valid" } },
                 });
             var pin = RandomNumberGenerator.GetInt32(0, 1000000).ToString("D6");
-            var id = c.S.NextId("G");
+            // Member ids are numbers: the app reads the external id as an integer.
+            var id = (c.S.Members.Max(m => long.TryParse(m.Id, out var n) ? n : 0) + 1).ToString();
             c.S.Members.Add(new Member
             {
                 Id = id, CompoundId = "PG-" + id, Email = email.Trim(), Pin = pin, GymAccessPin = pin, Status = "Guest",

@@ -84,7 +84,7 @@ namespace QuaveRa.App.Member.Shared.Configs
 
         public StoreConfig Store { get; set; }
 
-        public List<int> StaffOnlyGymIds { get; set; }
+        public List<int> StaffOnlyGymIds { get; set; } = new List<int>();
 
         public string TrainingApiBaseUrl { get; set; }
 

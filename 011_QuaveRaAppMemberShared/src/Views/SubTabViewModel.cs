@@ -21,6 +21,9 @@ namespace QuaveRa.App.Member.Shared.Views
                 // NavigationService depends on this value, so its bindings are notified as well.
                 OnPropertyChanged(nameof(NavigationService));
                 OnPropertyChanged();
+
+                // As for tiles, the sub tab's navigation requests go through the host page's stack.
+                SetHelperNavigationService(value);
             }
         }
 

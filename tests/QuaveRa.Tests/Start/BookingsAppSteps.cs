@@ -4,7 +4,10 @@ using System.Linq;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.DependencyInjection;
+using Prism.Navigation;
+using QuaveRa.App.Member.Shared.Views;
 using QuaveRa.App.Member.Shared.Views.Member.Dashboard;
+using QuaveRa.App.Member.Shared.Views.Onboarding.BlankSurvey;
 using QuaveRa.App.Member.Shared.Views.Welcome.Login;
 using QuaveRa.App.Member.Shared.Views.Welcome.WelcomePage;
 using QuaveRa.Host.Platform;
@@ -50,17 +53,30 @@ namespace QuaveRa.Tests.Start
                 viewModel.Passcode.Value = pin;
                 viewModel.LoginCommand.Execute();
             });
-            await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is HomeTabPage, Wait);
+            var shown = await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is HomeTabPage or BlankSurveyPage, Wait);
+            if (shown.Last().Page is BlankSurveyPage survey)
+            {
+                // The first sign-in asks the onboarding questions; the member taps Skip.
+                await HostPlatform.MainThread.InvokeAsync(() => ((BlankSurveyPageViewModel)survey.BindingContext).SkipCommand.Execute(null));
+                await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is HomeTabPage, Wait);
+            }
+
             return steps;
         }
 
         /// <summary>Taps the bottom tab whose page is a TPage and waits until it shows.</summary>
         public async Task<TPage> OpenTabAsync<TPage>() where TPage : Page
         {
-            await HostPlatform.MainThread.InvokeAsync(() =>
+            // What the Android bottom bar (PgTabbedPageRenderer) does on a tap: the current tab is left, the tapped
+            // tab goes back to its first page, then becomes current.
+            await HostPlatform.MainThread.InvokeAsync(async () =>
             {
-                var tabbed = (TabbedPage)HostPlatform.Screen.Describe().First(p => p.Page is TabbedPage).Page;
-                tabbed.CurrentPage = tabbed.Children.First(child => child is TPage || (child as NavigationPage)?.RootPage is TPage);
+                var tabbed = (TabbedPage)HostPlatform.Screen.Application.MainPage;
+                var tapped = (NavigationPage)tabbed.Children.First(child => (child as NavigationPage)?.RootPage is TPage);
+                ((tabbed.CurrentPage as NavigationPage)?.CurrentPage.BindingContext as ViewModelBase)?.OnNavigatedFrom(new NavigationParameters());
+                await ((ViewModelBase)tapped.CurrentPage.BindingContext).OnNavigateBackToRootRequest(null);
+                tabbed.CurrentPage = tapped;
+                return true;
             });
             var screen = await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is TPage, Wait);
             return (TPage)screen.Last().Page;

@@ -33,6 +33,6 @@ namespace QuaveRa.App.Member.Shared.AppModels.Bookings
         /// <summary>
         /// Throws if ScheduledActivity is null.
         /// </summary>
-        public bool IsGymSlot => ScheduledActivity.Type == ActivityType.Gym;
+        public bool IsGymSlot => ScheduledActivity.Type == ActivityType.GymSlot;
     }
 }

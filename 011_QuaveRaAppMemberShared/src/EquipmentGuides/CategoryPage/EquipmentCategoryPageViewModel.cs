@@ -82,7 +82,9 @@ namespace QuaveRa.App.Member.Shared.EquipmentGuides.CategoryPage
                                                                           Value = ScreenOrientation.Landscape.ToString()
                                                                       }
                                                                   },
-                                                           Id = machine.DisplayName
+                                                           Id = machine.DisplayName,
+                                                           // The player names the view it tracks after the title.
+                                                           Title = machine.DisplayName
                                                        }
                                 }
                             };

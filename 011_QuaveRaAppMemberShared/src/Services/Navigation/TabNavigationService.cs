@@ -84,11 +84,22 @@ namespace QuaveRa.App.Member.Shared.Services.Navigation
         public async Task<INavigationResult> GoBackTooRootPageAsync(string currentPageName, INavigationService navigationService, NavigationParameters navParams)
         {
             INavigationResult result;
+            var closed = 0;
             do
             {
                 result = await navigationService.GoBackAsync(navParams);
+                closed += result.Success ? 1 : 0;
             }
             while (result.Success);
+
+            // As Prism's go-back-to-root, the tab's first page is told it was navigated to even when
+            // nothing was above it, so a tab the user taps loads its content.
+            if (closed == 0 && result.Exception == null)
+            {
+                var root = (Application.Current?.MainPage as TabbedPage)?.Children.Select(tab => (tab as NavigationPage)?.RootPage ?? tab)
+                    .FirstOrDefault(page => page.GetType().Name == currentPageName);
+                (root?.BindingContext as INavigatedAware)?.OnNavigatedTo(navParams ?? new NavigationParameters());
+            }
 
             return new NavigationResult { Success = result.Exception == null, Exception = result.Exception };
         }
@@ -126,6 +137,13 @@ namespace QuaveRa.App.Member.Shared.Services.Navigation
 
             if (IsSelectedTab(tabPage))
             {
+                // The tab's pages above its root are closed first, so the tab page is on screen
+                // (and active) when it is handed the parameters.
+                if ((Application.Current?.MainPage as TabbedPage)?.CurrentPage is NavigationPage tab && tab.Navigation.NavigationStack.Count > 1)
+                {
+                    await tab.PopToRootAsync(false);
+                }
+
                 _eventAggregator.GetEvent<DeepLinkToTabEvent>().Publish(navParams);
             }
             else

@@ -28,7 +28,7 @@ namespace QuaveRa.App.Member.Shared.Views.ContentViews
                 propertyChanged: (bindable, oldValue, newValue) => ((PgContentPage)bindable).UpdateContent());
 
         public static readonly BindableProperty ScrollingViewProperty =
-            BindableProperty.Create(nameof(ScrollingView), typeof(ScrollView), typeof(PgContentPage), null,
+            BindableProperty.Create(nameof(ScrollingView), typeof(View), typeof(PgContentPage), null,
                 propertyChanged: ScrollingViewPropertyChanged);
 
         public static readonly BindableProperty TitleBarViewProperty =
@@ -61,9 +61,10 @@ namespace QuaveRa.App.Member.Shared.Views.ContentViews
             set => SetValue(HasBottomSafeAreaProperty, value);
         }
 
-        public ScrollView ScrollingView
+        /// <summary>The page's scrolling view: a ScrollView, a ListView or a CollectionView.</summary>
+        public View ScrollingView
         {
-            get => (ScrollView)GetValue(ScrollingViewProperty);
+            get => (View)GetValue(ScrollingViewProperty);
             set => SetValue(ScrollingViewProperty, value);
         }
 
@@ -143,16 +144,45 @@ namespace QuaveRa.App.Member.Shared.Views.ContentViews
             {
                 oldScrollView.Scrolled -= page.OnScrolled;
             }
+            else if (oldValue is ListView oldListView)
+            {
+                oldListView.Scrolled -= page.OnScrolled;
+            }
+            else if (oldValue is ItemsView oldItemsView)
+            {
+                oldItemsView.Scrolled -= page.OnItemsScrolled;
+            }
 
             if (newValue is ScrollView newScrollView)
             {
                 newScrollView.Scrolled += page.OnScrolled;
             }
+            else if (newValue is ListView newListView)
+            {
+                newListView.Scrolled += page.OnScrolled;
+            }
+            else if (newValue is ItemsView newItemsView)
+            {
+                newItemsView.Scrolled += page.OnItemsScrolled;
+            }
 
+            page._scrollY = 0;
             page.UpdateNavBarTitle();
         }
 
-        private void OnScrolled(object sender, ScrolledEventArgs e) => UpdateNavBarTitle();
+        private double _scrollY;
+
+        private void OnScrolled(object sender, ScrolledEventArgs e)
+        {
+            _scrollY = e.ScrollY;
+            UpdateNavBarTitle();
+        }
+
+        private void OnItemsScrolled(object sender, ItemsViewScrolledEventArgs e)
+        {
+            _scrollY = e.VerticalOffset;
+            UpdateNavBarTitle();
+        }
 
         /// <summary>
         /// Without a title bar in the content, the navigation bar keeps the view model's title; with
@@ -166,7 +196,7 @@ namespace QuaveRa.App.Member.Shared.Views.ContentViews
                 return;
             }
 
-            var titleBarOutOfSight = ScrollingView != null && ScrollingView.ScrollY >= titleBar.Height && titleBar.Height > 0;
+            var titleBarOutOfSight = ScrollingView != null && _scrollY >= titleBar.Height && titleBar.Height > 0;
             NavBarTitle.Text = titleBarOutOfSight
                 ? (titleBar as TitleView)?.Text ?? (BindingContext as ViewModelBase)?.PageTitle ?? string.Empty
                 : string.Empty;

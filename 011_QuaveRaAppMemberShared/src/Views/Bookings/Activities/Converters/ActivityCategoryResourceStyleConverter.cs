@@ -1,7 +1,9 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using Prism.Ioc;
 using QuaveRa.App.Common.Controls;
+using QuaveRa.App.Common.Ioc;
 using QuaveRa.App.Member.Shared.Resources.Metadata;
 using Xamarin.Forms;
 
@@ -14,6 +16,11 @@ namespace QuaveRa.App.Member.Shared.Views.Bookings.Activities.Converters
         public Style BaseStyle { get; set; }
 
         public Type StyleTargetType { get; set; }
+
+        /// <summary>XAML declares it in resources, so it takes the service from the app's container.</summary>
+        public ActivityCategoryResourceStyleConverter() : this(ContainerProvider.Container.Resolve<IResourceMetadataService>())
+        {
+        }
 
         public ActivityCategoryResourceStyleConverter(IResourceMetadataService resourceMetadataCache)
         {

@@ -26,6 +26,7 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Account.GymMembership
         private readonly ICachedMemberClient _memberClient;
         private readonly ICachedMembershipClient _membershipClient;
         private readonly IFreezeMembershipService _freezeMembershipService;
+        private readonly IShowUpgradeService _showUpgradeService;
         private readonly UnfreezeMembershipDialogText _unfreezeDialogText = new UnfreezeMembershipDialogText();
 
         private ObservableCollection<ListItemGroup> _membershipDetailsList;
@@ -33,6 +34,8 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Account.GymMembership
         private bool _showPremiumBanner;
         private bool _showCoreBanner;
         private IList<MembershipOption> _membershipOptions = new List<MembershipOption>();
+        private bool _premiumAvailable;
+        private bool _coreAvailable;
 
         [ResourceString]
         public override string PageTitle { get; set; }
@@ -73,10 +76,11 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Account.GymMembership
             _memberClient = memberClient;
             _membershipClient = membershipClient;
             _freezeMembershipService = freezeMembershipService;
+            _showUpgradeService = showUpgradeService;
             TranslationService.ResolveProperties(_unfreezeDialogText, "UnfreezeTileText");
 
             UpgradeFromBannerCommand = HandledByPrismAsync(UpgradeFromBannerAsync);
-            LeavingQuaveRaCommand = HandledByPrismAsync(() => OnNavigateRequest("LeavingQuaveRaPage"));
+            LeavingQuaveRaCommand = HandledByPrismAsync(() => OnNavigateModalRequest("LeavingQuaveRaPage"));
             BackCommand = HandledByPrismAsync(DefaultBackAsync);
             OnHardwareBackButton = BackCommand;
             ShowLeavingInfo = FeatureSwitchProvider.Membership.Leave.ShowLeavingQuaveRaSection;
@@ -158,15 +162,20 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Account.GymMembership
                 var memberTask = _memberClient.GetMemberDetailsAsync();
                 var membershipTask = _membershipClient.GetMembershipDetailsAsync();
                 var optionsTask = _membershipClient.GetMembershipOptionsAsync();
-                await Task.WhenAll(memberTask, membershipTask, optionsTask);
+                var premiumTask = _showUpgradeService.GetPremiumUpgradeOption();
+                var coreTask = _showUpgradeService.GetStandardUpgradeOption();
+                await Task.WhenAll(memberTask, membershipTask, optionsTask, premiumTask, coreTask);
 
                 var member = memberTask.Result;
                 var membership = membershipTask.Result;
                 _membershipOptions = optionsTask.Result ?? new List<MembershipOption>();
 
-                // Premium and Core are loaded by the base class; the banner offers the better one.
-                ShowPremiumBanner = Premium?.IsUpgradeAvailable == true;
-                ShowCoreBanner = !ShowPremiumBanner && Core?.IsUpgradeAvailable == true;
+                // The base class loads Premium and Core in the background, so the page reads the
+                // upgrade options itself before it shows them; the banner offers the better one.
+                _premiumAvailable = premiumTask.Result?.IsUpgradeAvailable == true;
+                _coreAvailable = coreTask.Result?.IsUpgradeAvailable == true;
+                ShowPremiumBanner = _premiumAvailable;
+                ShowCoreBanner = !ShowPremiumBanner && _coreAvailable;
 
                 if (member == null || membership == null)
                 {
@@ -206,9 +215,9 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Account.GymMembership
                 new ActionButtonListItem
                 {
                     Title = _membershipTypeTitle,
-                    Description = membership.Name.ToString(),
+                    Description = TranslationService.GetTranslation($"Membership-{membership.Name}", "GymMembershipPageText"),
                     ActionButtonText = _upgradeButtonText,
-                    ActionButtonIsVisible = Premium?.IsUpgradeAvailable == true || Core?.IsUpgradeAvailable == true,
+                    ActionButtonIsVisible = _premiumAvailable || _coreAvailable,
                     ActionButtonCommand = HandledByPrismAsync(UpgradeFromMembershipTypeAsync)
                 }
             };
@@ -266,7 +275,7 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Account.GymMembership
 
         private Task UpgradeFromMembershipTypeAsync()
         {
-            return Premium?.IsUpgradeAvailable == true
+            return _premiumAvailable
                 ? UpgradeToPremiumAsync("Your_gym_membership_change_premium_membership_summarypage")
                 : UpgradeToCoreAsync("Your_gym_membership_change_core_membership_summarypage");
         }

@@ -1,0 +1,219 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using QuaveRa.App.Member.Shared.AppModels.Bookings;
+using QuaveRa.App.Member.Shared.Views.Bookings.Activities;
+using QuaveRa.App.Member.Shared.Views.Bookings.Activities.Detail;
+using QuaveRa.App.Member.Shared.Views.Bookings.Activities.Filter;
+using QuaveRa.App.Member.Shared.Views.Bookings.Activities.Search.Favourites;
+using QuaveRa.App.Member.Shared.Views.Bookings.Tab;
+using QuaveRa.App.Member.Shared.Views.Bookings.Booked;
+using QuaveRa.App.Member.Shared.Views.Bookings.GymSlots;
+using QuaveRa.App.Member.Shared.Views.ContentViews;
+using QuaveRa.App.Member.Shared.Views.Sessions;
+using QuaveRa.App.Member.Shared.Views.Sessions.Overview;
+using QuaveRa.App.Member.Shared.Achievements.Badges.Views;
+using QuaveRa.Host.Droid;
+using QuaveRa.Host.Platform;
+using QuaveRa.Tests.Start;
+using Xunit;
+
+namespace QuaveRa.Tests.Jobs
+{
+    [Collection(AppOnHostCollection.Name)]
+    public class BookingsJobsTests
+    {
+        [Fact]
+        public async Task Job13_a_member_books_a_class_of_the_home_gym_and_joins_the_waiting_list_of_a_full_one()
+        {
+            await using var steps = await BookingsAppSteps.SignInAsync();
+            var tab = await steps.OpenTabAsync<BookingsTabPage>();
+            var classes = await BookingsAppSteps.UntilAsync(
+                () => BookingsAppSteps.Descendants(tab).OfType<ActivitiesSubTabView>().FirstOrDefault()?.BindingContext as ActivitiesSubTabViewModel,
+                vm => vm?.SearchResults?.Any() == true);
+
+            var days = classes.SearchResults;
+            Assert.True(days.Count > 1);
+            Assert.All(days.SelectMany(day => day).Where(a => !a.IsNoActivitiesPlaceholder), a => Assert.Equal("London Victoria", a.ScheduledActivity.Gym?.Name));
+            Assert.DoesNotContain(days.SelectMany(day => day), a => !a.IsNoActivitiesPlaceholder && a.IsGymSlot);
+
+            // A spin class in two days' time has room: Book.
+            var spin = days[2].First(a => a.ScheduledActivity.Name == "Spin");
+            var details = await OpenDetailsAsync(classes.NavigateToActivityDetail, spin);
+            await PressBookingButtonAsync(details);
+            Assert.Equal("Booked", await ServerStatusAsync(steps, spin));
+
+            // Yoga flow is full but has waiting-list room: Join waiting list.
+            await HostPlatform.MainThread.InvokeAsync(() => HostPlatform.Screen.CurrentPage.Navigation.PopAsync());
+            var yoga = days[2].First(a => a.ScheduledActivity.Name == "Yoga flow");
+            details = await OpenDetailsAsync(classes.NavigateToActivityDetail, yoga);
+            await PressBookingButtonAsync(details);
+            Assert.Equal("WaitingList", await ServerStatusAsync(steps, yoga));
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+
+        [Fact]
+        public async Task A_full_class_without_waiting_list_room_cannot_be_booked()
+        {
+            await using var steps = await BookingsAppSteps.SignInAsync();
+            var tab = await steps.OpenTabAsync<BookingsTabPage>();
+            var classes = await BookingsAppSteps.UntilAsync(
+                () => BookingsAppSteps.Descendants(tab).OfType<ActivitiesSubTabView>().FirstOrDefault()?.BindingContext as ActivitiesSubTabViewModel,
+                vm => vm?.SearchResults?.Any() == true);
+
+            var pump = classes.SearchResults[2].First(a => a.ScheduledActivity.Name == "Body pump");
+            await HostPlatform.MainThread.InvokeAsync(() => classes.NavigateToActivityDetail.Execute(pump));
+            var screen = await HostPlatform.Screen.WaitForAsync(
+                pages => pages.LastOrDefault() is { Page: ActivityDetailsPage } page && page.Texts.Contains("Fully booked"), BookingsAppSteps.Wait);
+
+            var details = (ActivityDetailsPageViewModel)screen.Last().Page.BindingContext;
+            Assert.False(details.IsButtonEnabled);
+            Assert.DoesNotContain(screen.Last().Texts, t => t is "Book class" or "Join waiting list");
+            Assert.Null(await ServerStatusAsync(steps, pump));
+        }
+
+        [Fact]
+        public async Task Job14_an_applied_class_search_is_kept_as_recent_saved_as_a_favourite_and_run_again()
+        {
+            await using var steps = await BookingsAppSteps.SignInAsync();
+            var tab = await steps.OpenTabAsync<BookingsTabPage>();
+            var classes = await BookingsAppSteps.UntilAsync(
+                () => BookingsAppSteps.Descendants(tab).OfType<ActivitiesSubTabView>().FirstOrDefault()?.BindingContext as ActivitiesSubTabViewModel,
+                vm => vm?.SearchResults?.Any() == true);
+
+            // Filter → Show classes: the search becomes a recent one.
+            await HostPlatform.MainThread.InvokeAsync(() => classes.ShowFilterCommand.Execute());
+            var filterScreen = await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is ActivityFilterPage, BookingsAppSteps.Wait);
+            var filter = (ActivityFilterPageViewModel)filterScreen.Last().Page.BindingContext;
+            await BookingsAppSteps.UntilAsync(() => filter.ConfirmCommand.CanExecute(), ready => ready);
+            await HostPlatform.MainThread.InvokeAsync(() => filter.ConfirmCommand.Execute());
+            await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is BookingsTabPage, BookingsAppSteps.Wait);
+
+            // Saved searches: the recent search is saved as a favourite, then run again.
+            await HostPlatform.MainThread.InvokeAsync(() => ((BookingsTabPageViewModel)tab.BindingContext).ShowFavouritesCommand.Execute());
+            var favouritesScreen = await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is ActivitySearchFavouritesPage, BookingsAppSteps.Wait);
+            var favourites = (ActivitySearchFavouritesPageViewModel)favouritesScreen.Last().Page.BindingContext;
+            var recent = await BookingsAppSteps.UntilAsync(() => favourites.RecentFilters?.SingleOrDefault(), r => r != null);
+            Assert.Contains(recent.Filter.Gyms, gym => gym.Name == "London Victoria");
+            await HostPlatform.MainThread.InvokeAsync(() => favourites.SaveRecentSearchAsFavouriteCommand.Execute(recent));
+            var saved = await BookingsAppSteps.UntilAsync(() => favourites.FavoriteFilters?.SingleOrDefault(), f => f != null);
+            Assert.Empty(favourites.RecentFilters);
+
+            await HostPlatform.MainThread.InvokeAsync(() => favourites.NavigateToClassSearchCommand.Execute(saved));
+            await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is BookingsTabPage, BookingsAppSteps.Wait);
+            await BookingsAppSteps.UntilAsync(() => classes.SearchResults?.Any() == true && !classes.IsInitialLoading, loaded => loaded);
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+
+        [Fact]
+        public async Task Job15_a_member_books_a_gym_slot_of_the_home_gym()
+        {
+            await using var steps = await BookingsAppSteps.SignInAsync();
+            var tab = await steps.OpenTabAsync<BookingsTabPage>();
+            await BookingsAppSteps.TapAsync<PgTabBarItem>(tab, bar => bar.Title == "Gym slots");
+            var slots = await BookingsAppSteps.UntilAsync(
+                () => BookingsAppSteps.Descendants(tab).OfType<GymSlotsSubTabView>().FirstOrDefault()?.BindingContext as GymSlotsSubTabViewModel,
+                vm => vm?.SearchResults?.Any(day => day.Any(a => !a.IsNoActivitiesPlaceholder)) == true);
+
+            var slot = slots.SearchResults.SelectMany(day => day).Where(a => !a.IsNoActivitiesPlaceholder).Skip(2).First();
+            Assert.True(slot.IsGymSlot);
+            var details = await OpenDetailsAsync(slots.NavigateToActivityDetail, slot);
+            await PressBookingButtonAsync(details);
+
+            Assert.Equal("Booked", await ServerStatusAsync(steps, slot));
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+
+        [Fact]
+        public async Task Job16_the_booked_sub_tab_shows_the_seeded_booking_and_cancelling_it_frees_the_space()
+        {
+            await using var steps = await BookingsAppSteps.SignInAsync();
+            var tab = await steps.OpenTabAsync<BookingsTabPage>();
+            await BookingsAppSteps.TapAsync<PgTabBarItem>(tab, bar => bar.Title == "Booked");
+            var booked = await BookingsAppSteps.UntilAsync(
+                () => BookingsAppSteps.Descendants(tab).OfType<BookedSubTabView>().FirstOrDefault()?.BindingContext as BookedSubTabViewModel,
+                vm => vm?.Bookings?.BookedActivities?.Any() == true);
+
+            var spin = Assert.Single(booked.Bookings.BookedActivities);
+            Assert.Equal("Spin", spin.ScheduledActivity.Name);
+            var details = await OpenDetailsAsync(booked.SelectBookingCommand, spin);
+            var asked = new List<HostDialog>();
+            HostDevice.DialogAnswer = dialog =>
+            {
+                asked.Add(dialog);
+                return dialog.Kind == "Confirm" ? true : null;
+            };
+            int SpacesLeft()
+            {
+                lock (steps.State)
+                {
+                    return steps.State.AvailableSpaces(steps.State.Activity(spin.ScheduledActivity.Id));
+                }
+            }
+
+            var spacesBefore = SpacesLeft();
+            await PressBookingButtonAsync(details);
+
+            var confirm = Assert.Single(asked, d => d.Kind == "Confirm");
+            Assert.DoesNotContain("!!", confirm.ToString());
+            Assert.Equal("Cancelled", await ServerStatusAsync(steps, spin));
+            Assert.Equal(spacesBefore + 1, SpacesLeft());
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+
+        [Fact]
+        public async Task Job24_the_activity_tab_lists_the_members_visits()
+        {
+            await using var steps = await BookingsAppSteps.SignInAsync();
+            var tab = await steps.OpenTabAsync<SessionsTabPage>();
+            var overview = await BookingsAppSteps.UntilAsync(
+                () => BookingsAppSteps.Descendants(tab).OfType<SessionsOverviewSubTabView>().FirstOrDefault()?.BindingContext as SessionsOverviewSubTabViewModel,
+                vm => vm?.SessionHistoryOverviewViewModel?.Sessions?.Any() == true);
+
+            var visits = overview.SessionHistoryOverviewViewModel.Sessions;
+            Assert.Contains(visits, v => v.Gym?.Name == "London Victoria");
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+
+        [Fact]
+        public async Task Job25_the_achievements_sub_tab_shows_the_visit_badges_earned()
+        {
+            await using var steps = await BookingsAppSteps.SignInAsync();
+            var tab = await steps.OpenTabAsync<SessionsTabPage>();
+            await BookingsAppSteps.TapAsync<PgTabBarItem>(tab, bar => bar.Title == "Achievements");
+            var badges = await BookingsAppSteps.UntilAsync(
+                () => BookingsAppSteps.Descendants(tab).OfType<AchievementBadgesSubTabView>().FirstOrDefault()?.BindingContext as AchievementBadgesSubTabViewModel,
+                vm => vm?.Achievements?.NumberOfVisitsBadges?.Any() == true);
+
+            Assert.NotNull(badges.Achievements.LatestNumberOfVisitsBadge?.AchievedOn);
+            Assert.Null(badges.Achievements.UpNextNumberOfVisitsBadge.AchievedOn);
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+
+        private static async Task<ActivityDetailsPageViewModel> OpenDetailsAsync(System.Windows.Input.ICommand open, MemberScheduledActivity activity)
+        {
+            await HostPlatform.MainThread.InvokeAsync(() => open.Execute(activity));
+            var screen = await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is ActivityDetailsPage, BookingsAppSteps.Wait);
+            var details = (ActivityDetailsPageViewModel)screen.Last().Page.BindingContext;
+            await BookingsAppSteps.UntilAsync(() => details.IsButtonEnabled && !details.IsUpdatingActivity, ready => ready);
+            return details;
+        }
+
+        private static async Task PressBookingButtonAsync(ActivityDetailsPageViewModel details)
+        {
+            await HostPlatform.MainThread.InvokeAsync(() => details.ButtonActionCommand.Execute(null));
+            await Task.Delay(200);
+            await BookingsAppSteps.UntilAsync(() => details.IsUpdatingActivity, updating => !updating);
+        }
+
+        private static Task<string> ServerStatusAsync(BookingsAppSteps steps, MemberScheduledActivity activity)
+        {
+            var state = steps.State;
+            lock (state)
+            {
+                return Task.FromResult(state.Bookings.LastOrDefault(b => b.MemberId == "1001" && b.ActivityId == activity.ScheduledActivity.Id)?.Status);
+            }
+        }
+    }
+}
