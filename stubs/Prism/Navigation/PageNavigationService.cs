@@ -24,13 +24,17 @@ namespace Prism.Navigation
         {
             _container = container;
             Page = NavigationContext.Current;
+            _application = Application.Current;
         }
 
         public Page Page { get; }
 
-        private static Application App => Application.Current ?? throw new InvalidOperationException("There is no current Xamarin.Forms application.");
+        /// <summary>The application this service was made for: work left running by an earlier application never navigates in a later one.</summary>
+        private readonly Application _application;
 
-        private static INavigation AppNavigation => App.MainPage?.Navigation;
+        private Application App => _application ?? Application.Current ?? throw new InvalidOperationException("There is no current Xamarin.Forms application.");
+
+        private INavigation AppNavigation => App.MainPage?.Navigation;
 
         public async Task<INavigationResult> NavigateAsync(string name, INavigationParameters parameters = null, bool? useModalNavigation = null, bool animated = true)
         {
@@ -43,12 +47,12 @@ namespace Prism.Navigation
                 }
 
                 var absolute = name.StartsWith("/", StringComparison.Ordinal);
-                var current = absolute ? null : Page ?? VisiblePage();
+                var current = absolute ? null : Page ?? OwnVisiblePage();
                 for (var index = 0; index < segments.Length; index++)
                 {
                     var firstStep = index == 0;
                     var segmentParameters = ParametersFor(segments[index], parameters);
-                    var left = current == null ? VisiblePage() : ShownPage(current);
+                    var left = current == null ? OwnVisiblePage() : ShownPage(current);
                     if (firstStep && !await PageHooks.CanNavigateAsync(left, segmentParameters))
                     {
                         return new NavigationResult { Success = false };
@@ -102,7 +106,7 @@ namespace Prism.Navigation
         {
             try
             {
-                var page = Page ?? VisiblePage();
+                var page = Page ?? OwnVisiblePage();
                 var backParameters = Copy(parameters);
                 backParameters.Mode = NavigationMode.Back;
                 if (page == null || !await PageHooks.CanNavigateAsync(page, backParameters))
@@ -133,7 +137,7 @@ namespace Prism.Navigation
                 }
 
                 PageHooks.OnNavigatedFrom(leaving, backParameters);
-                PageHooks.OnNavigatedTo(VisiblePage(), backParameters);
+                PageHooks.OnNavigatedTo(OwnVisiblePage(), backParameters);
                 PageHooks.Destroy(removed);
                 return new NavigationResult { Success = true };
             }
@@ -146,7 +150,13 @@ namespace Prism.Navigation
         /// <summary>The page on screen: the top modal (or the main page), then its selected tab and the top of its stack.</summary>
         internal static Page VisiblePage()
         {
-            var root = AppNavigation?.ModalStack.LastOrDefault() ?? Application.Current?.MainPage;
+            var root = Application.Current?.MainPage?.Navigation.ModalStack.LastOrDefault() ?? Application.Current?.MainPage;
+            return root == null ? null : PageHooks.ShownChain(root).Last();
+        }
+
+        private Page OwnVisiblePage()
+        {
+            var root = AppNavigation?.ModalStack.LastOrDefault() ?? App.MainPage;
             return root == null ? null : PageHooks.ShownChain(root).Last();
         }
 
@@ -223,7 +233,7 @@ namespace Prism.Navigation
 
         private static Page ShownPage(Page page) => PageHooks.ShownChain(page).Last();
 
-        private static async Task PresentAsync(Page from, Page page, bool? useModalNavigation, bool animated)
+        private async Task PresentAsync(Page from, Page page, bool? useModalNavigation, bool animated)
         {
             var navigationPage = from as NavigationPage ?? from.Parent as NavigationPage;
             if (useModalNavigation == true || navigationPage == null || OpensOnItsOwn(page.GetType()) || page is TabbedPage)
@@ -237,7 +247,7 @@ namespace Prism.Navigation
             }
         }
 
-        private static async Task ReplaceMainPageAsync(Page page, Page left, INavigationParameters parameters)
+        private async Task ReplaceMainPageAsync(Page page, Page left, INavigationParameters parameters)
         {
             var application = App;
             var closed = new List<Page>();
@@ -258,7 +268,7 @@ namespace Prism.Navigation
             PageHooks.Destroy(closed);
         }
 
-        private static Page ModalRootOf(Page page)
+        private Page ModalRootOf(Page page)
         {
             var modals = AppNavigation?.ModalStack;
             for (Element element = page; element != null; element = element.Parent)

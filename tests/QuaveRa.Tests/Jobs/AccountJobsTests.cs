@@ -1,0 +1,211 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Threading.Tasks;
+using QuaveRa.App.Common.Ioc;
+using QuaveRa.App.Common.Providers.AppWideSettings;
+using QuaveRa.App.Member.Automation.Providers;
+using QuaveRa.App.Member.Shared.AppUpgrade.Pages;
+using QuaveRa.App.Member.Shared.Models.ListItems;
+using QuaveRa.App.Member.Shared.PopupDialog;
+using QuaveRa.App.Member.Shared.Services.Authentication;
+using QuaveRa.App.Member.Shared.Views.Member.Account.PersonalDetails;
+using QuaveRa.App.Member.Shared.Views.Navigation.Browser;
+using QuaveRa.App.Member.Shared.Views.Onboarding.BlankSurvey;
+using QuaveRa.App.Member.Shared.Views.Welcome.BlockedMember;
+using QuaveRa.App.Member.Shared.Views.Welcome.BrandSelectorPage;
+using QuaveRa.App.Member.Shared.Views.Welcome.GuestJoin;
+using QuaveRa.App.Member.Shared.Views.Welcome.JoinOrRestart;
+using QuaveRa.App.Member.Shared.Views.Welcome.Login;
+using QuaveRa.App.Member.Shared.Views.Welcome.TryFreeOrDayPass;
+using QuaveRa.App.Member.Shared.Views.Welcome.WelcomePage;
+using QuaveRa.Host.Platform;
+using QuaveRa.Tests.Start;
+using Xamarin.Forms;
+using Xunit;
+
+namespace QuaveRa.Tests.Jobs
+{
+    /// <summary>Jobs 1, 3, 4, 5, 6, 30 and 34 (brand, join, guest, upgrade, blocked, personal details, log out); job 2 is Start/SignInTests.</summary>
+    [Collection(AppOnHostCollection.Name)]
+    public class AccountJobsTests
+    {
+        [Fact]
+        public async Task Job3_join_on_the_welcome_page_opens_the_join_web_page()
+        {
+            await using var steps = await AccountAppSteps.StartAsync();
+
+            await AccountAppSteps.TapAsync<WelcomePageViewModel>(vm => vm.JoinCommand.Execute(null));
+            await AccountAppSteps.ShownAsync<JoinOrRestartPage>();
+            await AccountAppSteps.TapAsync<JoinOrRestartPageViewModel>(vm => vm.JoinCommand.Execute(null));
+
+            var opened = new Uri((await AccountAppSteps.AskedAsync("Browser: ")).Substring("Browser: ".Length));
+            Assert.EndsWith("/join", opened.AbsolutePath);
+            Assert.Contains("utm_campaign=welcomepage_rejoin_join_cta", opened.Query);
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+
+        [Fact]
+        public async Task Job4_a_guest_signs_up_with_a_gym_near_their_postcode_and_the_server_holds_the_new_guest()
+        {
+            await using var steps = await AccountAppSteps.StartAsync();
+
+            await AccountAppSteps.TapAsync<WelcomePageViewModel>(vm => vm.TryCommand.Execute(null));
+            await AccountAppSteps.ShownAsync<TryFreeOrDayPassPage>();
+            await AccountAppSteps.TapAsync<TryFreeOrDayPassPageViewModel>(vm => vm.TryTheAppCommand.Execute(null));
+            await AccountAppSteps.ShownAsync<GuestPersonalDetailsPage>();
+            await AccountAppSteps.TapAsync<GuestPersonalDetailsPageViewModel>(vm =>
+            {
+                vm.FirstName.Value = "Robin";
+                vm.LastName.Value = "Guest";
+                vm.EmailAddress.Value = "robin.guest@example.com";
+                vm.MobileNumber.Value = "07700 900404";
+                vm.Postcode.Value = "SW1V 2AB";
+                vm.DateOfBirth.Value = new DateTime(1995, 3, 14);
+                vm.NextStepCommand.Execute(null);
+            });
+            await AccountAppSteps.ShownAsync<GuestCreateMemberPage>();
+            var gyms = await BookingsAppSteps.UntilAsync(() => ((GuestCreateMemberPageViewModel)HostPlatform.Screen.CurrentPage.BindingContext).AvailableGyms, g => g?.Count > 0);
+            Assert.Equal("London Victoria", gyms.First().Gym.Name);
+            await AccountAppSteps.TapAsync<GuestCreateMemberPageViewModel>(vm =>
+            {
+                vm.HomeGym.Value = gyms.First();
+                vm.JoinCommand.Execute(null);
+            });
+
+            var guest = await BookingsAppSteps.UntilAsync(() => steps.State.Members.FirstOrDefault(m => m.Email == "robin.guest@example.com"), m => m != null);
+            Assert.Equal("Guest", guest.Status);
+            Assert.Equal(gyms.First().Gym.Id, guest.HomeGymId);
+            // Signed in as the new guest, the app asks the onboarding questions first.
+            await AccountAppSteps.ShownAsync<BlankSurveyPage>(page => HostPlatform.Screen.Describe().Last().Texts.Contains("Hi Robin"));
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+
+        [Fact]
+        public async Task Job5_an_unsupported_app_version_is_stopped_on_the_upgrade_page_which_opens_the_store()
+        {
+            await using var steps = await AccountAppSteps.StartAsync(
+                seed => seed.Replace("\"minimumAppVersion\": \"1\"", "\"minimumAppVersion\": \"2\""),
+                page => page is MandatoryUpgradePage);
+
+            var texts = HostPlatform.Screen.Describe().Last().Texts;
+            Assert.DoesNotContain(texts, t => t.Contains("!!"));
+            await AccountAppSteps.TapAsync<MandatoryUpgradePageViewModel>(vm => vm.UpgradeAppCommand.Execute(null));
+
+            var store = new Uri((await AccountAppSteps.AskedAsync("Browser: ")).Substring("Browser: ".Length));
+            Assert.Equal(("market", "details"), (store.Scheme, store.Host));
+            Assert.Contains("id=com.quavera.member", store.Query);
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+
+        [Fact]
+        public async Task Job6_a_suspended_member_sees_the_blocked_page_and_its_action_signs_them_out()
+        {
+            await using var steps = await AccountAppSteps.StartAsync();
+
+            await steps.SignInAsync("casey.brown@example.com", "11223344");
+            var blocked = await AccountAppSteps.ShownAsync<BlockedMemberPage>();
+            var shown = await HostPlatform.MainThread.InvokeAsync(() => (BlockedMemberPageViewModel)blocked.BindingContext);
+            Assert.False(string.IsNullOrEmpty(shown.MessageText));
+            Assert.DoesNotContain("!!", shown.MessageText + shown.ActionText + shown.PageTitle);
+
+            await AccountAppSteps.TapAsync<BlockedMemberPageViewModel>(vm => vm.NextCommand.Execute());
+
+            await AccountAppSteps.ShownAsync<MemberLoginPage>();
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+
+        [Fact]
+        public async Task Job30_a_guest_sees_their_details_and_deletes_their_account()
+        {
+            await using var steps = await AccountAppSteps.StartAsync();
+            await steps.SignInAsync("drew.hill@example.com", "55667788");
+
+            var account = await AccountAppSteps.OpenAccountAsync();
+            await HostPlatform.MainThread.InvokeAsync(() => account.ViewPersonalDetailsCommand.Execute(null));
+            var details = await AccountAppSteps.ShownAsync<PersonalDetailsPage>();
+            // The rows the page's grouped list binds to (the host screen does not describe grouped lists' rows).
+            var rows = await BookingsAppSteps.UntilAsync(
+                () => ((PersonalDetailsPageViewModel)details.BindingContext).PersonalDetails?.SelectMany(g => g).OfType<TextListItem>().Select(r => r.Title + ": " + r.Description).ToList(),
+                r => r?.Count > 0);
+            Assert.Contains(rows, r => r.EndsWith(": Drew"));
+            Assert.Contains(rows, r => r.EndsWith(": W1U 3BW"));
+            Assert.DoesNotContain(rows, r => r.Contains("!!"));
+
+            // Guests get a delete button at the end of the list.
+            await AccountAppSteps.TapAsync<PersonalDetailsPageViewModel>(vm =>
+                vm.PersonalDetails.SelectMany(g => g).OfType<CommandListItem>().Single(i => i.MainCommand == vm.DeleteAccountCommand).MainCommand.Execute(null));
+            await AccountAppSteps.ShownAsync<PopupDialogPage>();
+            await AccountAppSteps.TapAsync<PopupDialogPageViewModel>(vm => vm.ActionCommand.Execute(null));
+
+            await AccountAppSteps.ShownAsync<MemberLoginPage>();
+            Assert.DoesNotContain(steps.State.Members, m => m.Email == "drew.hill@example.com");
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+
+        [Fact]
+        public async Task Job34_a_member_logs_out_from_the_account_tab_and_the_app_forgets_the_sign_in()
+        {
+            await using var steps = await AccountAppSteps.StartAsync();
+            await steps.SignInAsync("alex.morgan@example.com", "12345678");
+
+            var account = await AccountAppSteps.OpenAccountAsync();
+            await AccountAppSteps.TapAccountMenuItemAsync(account, AutomationIdProvider.LogOut);
+            await AccountAppSteps.ShownAsync<PopupDialogPage>();
+            await AccountAppSteps.TapAsync<PopupDialogPageViewModel>(vm => vm.ActionCommand.Execute(null));
+
+            await AccountAppSteps.ShownAsync<MemberLoginPage>();
+            Assert.DoesNotContain(HostPlatform.Screen.Describe().Last().Texts, t => t.Contains("!!"));
+            var signedIn = await ContainerProvider.Container.Resolve<ITokenValidationService>().HasAuthTokenAsync();
+            Assert.False(signedIn);
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+
+        [Fact]
+        public async Task Job3_a_former_member_restarts_after_logging_in_and_the_restart_page_opens_in_the_browser_page()
+        {
+            await using var steps = await AccountAppSteps.StartAsync(seed => seed.Replace("\"status\": \"Frozen\"", "\"status\": \"Cancelled\""));
+
+            await AccountAppSteps.TapAsync<WelcomePageViewModel>(vm => vm.JoinCommand.Execute(null));
+            await AccountAppSteps.ShownAsync<JoinOrRestartPage>();
+            await AccountAppSteps.TapAsync<JoinOrRestartPageViewModel>(vm => vm.RestartCommand.Execute(null));
+            await AccountAppSteps.ShownAsync<RestartMembershipLoginPage>();
+            await AccountAppSteps.TapAsync<RestartMembershipLoginPageViewModel>(vm =>
+            {
+                vm.EmailAddress.Value = "jamie.patel@example.com";
+                vm.Passcode.Value = "87654321";
+                vm.LoginCommand.Execute();
+            });
+
+            var browser = await AccountAppSteps.ShownAsync<BrowserPage>();
+            var url = await HostPlatform.MainThread.InvokeAsync(() => ((BrowserPageViewModel)browser.BindingContext).InitialUrlWithoutUtmCodes);
+            Assert.EndsWith("/join/restart", new Uri(url).AbsolutePath);
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+
+        [Fact]
+        public async Task Job4_an_email_that_already_has_an_account_leads_to_the_email_in_use_page()
+        {
+            await using var steps = await AccountAppSteps.StartAsync();
+
+            await AccountAppSteps.TapAsync<WelcomePageViewModel>(vm => vm.TryCommand.Execute(null));
+            await AccountAppSteps.ShownAsync<TryFreeOrDayPassPage>();
+            await AccountAppSteps.TapAsync<TryFreeOrDayPassPageViewModel>(vm => vm.TryTheAppCommand.Execute(null));
+            await AccountAppSteps.ShownAsync<GuestPersonalDetailsPage>();
+            await AccountAppSteps.TapAsync<GuestPersonalDetailsPageViewModel>(vm =>
+            {
+                vm.FirstName.Value = "Alex";
+                vm.LastName.Value = "Morgan";
+                vm.EmailAddress.Value = "alex.morgan@example.com";
+                vm.MobileNumber.Value = "07700 900101";
+                vm.Postcode.Value = "SW1V 2AB";
+                vm.DateOfBirth.Value = new DateTime(1990, 4, 12);
+                vm.NextStepCommand.Execute(null);
+            });
+
+            await AccountAppSteps.ShownAsync<GuestEmailInUsePage>();
+            Assert.Single(steps.State.Members, m => m.Email == "alex.morgan@example.com");
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+    }
+}

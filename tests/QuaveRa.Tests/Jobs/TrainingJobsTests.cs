@@ -1,0 +1,181 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using MediaManager;
+using QuaveRa.App.Member.Shared.EquipmentGuides.CategoryPage;
+using QuaveRa.App.Member.Shared.EquipmentGuides.Tiles;
+using QuaveRa.App.Member.Shared.Models.Training;
+using QuaveRa.App.Member.Shared.PersonalTraining.Pages;
+using QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.PersonalTrainer;
+using QuaveRa.App.Member.Shared.Views.ContentViews;
+using QuaveRa.App.Member.Shared.Views.DigitalClasses;
+using QuaveRa.App.Member.Shared.Views.HomeWorkout;
+using QuaveRa.App.Member.Shared.Views.WorkoutVideo;
+using QuaveRa.App.Member.Shared.Views.Favourites;
+using QuaveRa.App.Member.Shared.Views.IndividualWorkouts;
+using QuaveRa.App.Member.Shared.Views.Training;
+using QuaveRa.App.Member.Shared.Views.TrainingPlans.AboutYou;
+using QuaveRa.App.Member.Shared.Views.TrainingPlans.SetFrequency;
+using QuaveRa.App.Member.Shared.Views.TrainingPlans.SubTab;
+using QuaveRa.App.Member.Shared.Views.TrainingPlans.Workout;
+using QuaveRa.Host.Platform;
+using QuaveRa.Tests.Start;
+using Xamarin.Forms;
+using Xunit;
+using Xunit.Abstractions;
+
+namespace QuaveRa.Tests.Jobs
+{
+    /// <summary>The Training area's jobs (18-23), driven from the program's start against the in-process ApiServer.</summary>
+    [Collection(AppOnHostCollection.Name)]
+    public class TrainingJobsTests
+    {
+        private readonly ITestOutputHelper _out;
+
+        public TrainingJobsTests(ITestOutputHelper output) => _out = output;
+
+        private static Task<T> OnMain<T>(Func<T> read) => HostPlatform.MainThread.InvokeAsync(read);
+
+        /// <summary>Taps the Training tab's sub-tab header with this title and returns its view model once shown.</summary>
+        private static async Task<TViewModel> SubTabAsync<TViewModel>(TrainingTabPage tab, string title) where TViewModel : class
+        {
+            await BookingsAppSteps.TapAsync<PgTabBarItem>(tab, bar => bar.Title == title);
+            return await BookingsAppSteps.UntilAsync(() => BookingsAppSteps.Descendants(tab).OfType<View>().Select(v => v.BindingContext).OfType<TViewModel>().FirstOrDefault(), vm => vm != null);
+        }
+
+        private async Task<TPage> ShownAsync<TPage>() where TPage : Page
+        {
+            var screen = await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is TPage, BookingsAppSteps.Wait);
+            _out.WriteLine(string.Join(Environment.NewLine, screen));
+            return (TPage)screen.Last().Page;
+        }
+
+        [Fact]
+        public async Task Job18_a_member_picks_an_on_demand_category_favourites_a_class_plays_it_and_the_server_counts_the_view()
+        {
+            await using var steps = await BookingsAppSteps.SignInAsync();
+            var tab = await steps.OpenTabAsync<TrainingTabPage>();
+            var atHome = await SubTabAsync<DigitalClassesSubTabViewModel>(tab, "At home");
+            var categories = await BookingsAppSteps.UntilAsync(() => atHome.WorkoutCategories, c => c?.Count > 0);
+            var category = categories.Last();
+
+            await OnMain(() => { atHome.SelectCategoryCommand.Execute(category.Id); return 0; });
+            var classes = (DigitalClassesPageViewModel)(await ShownAsync<DigitalClassesPage>()).BindingContext;
+            var videos = await BookingsAppSteps.UntilAsync(() => classes.Workouts, w => w?.Count > 0);
+            var video = videos[0];
+            await OnMain(() => { classes.FavouriteButtonCommand.Execute(video); return 0; });
+            await BookingsAppSteps.UntilAsync(() => video.IsFavourite, on => on);
+            await OnMain(() => { classes.ViewWorkoutCommand.Execute(video); return 0; });
+            var player = (XamarinMediaManagerPageViewModel)(await HostPlatform.Screen.WaitForAsync(
+                pages => pages.LastOrDefault()?.Page.BindingContext is XamarinMediaManagerPageViewModel, BookingsAppSteps.Wait)).Last().Page.BindingContext;
+
+            await BookingsAppSteps.UntilAsync(() => CrossMediaManager.Current.Queue.Current?.MediaUri, uri => uri == video.Url);
+            Assert.True(CrossMediaManager.Current.IsPlaying());
+            await OnMain(() => { player.CloseVideoCommand.Execute(null); return 0; });
+            await ShownAsync<DigitalClassesPage>();
+            var member = steps.State.MemberByEmail("alex.morgan@example.com");
+            await BookingsAppSteps.UntilAsync(() => member.VideosViewed.Count(v => (string)v["videoId"] == video.Id), n => n == 1);
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+
+        [Fact]
+        public async Task Job20_a_member_creates_a_training_plan_from_goal_experience_and_frequency_and_sees_the_weeks_the_server_planned()
+        {
+            await using var steps = await BookingsAppSteps.SignInAsync();
+            var tab = await steps.OpenTabAsync<TrainingTabPage>();
+            var inGym = await SubTabAsync<TrainingPlansSubTabViewModel>(tab, "In the gym");
+            var goals = await BookingsAppSteps.UntilAsync(() => inGym.CreatePlanModel.Goals, g => g?.Count > 0);
+
+            await OnMain(() => { inGym.CreatePlanModel.SelectGoalCommand.Execute(goals[0].Id); return 0; });
+            var aboutYou = (TrainingAboutYouPageViewModel)(await ShownAsync<TrainingAboutYouPage>()).BindingContext;
+            await OnMain(() =>
+            {
+                foreach (var question in aboutYou.Answers)
+                {
+                    question.ToList().ForEach(a => a.IsSelected = false);
+                    question[0].IsSelected = true;
+                }
+
+                aboutYou.ItemSelectedCommand.Execute(null);
+                aboutYou.NextCommand.Execute(null);
+                return 0;
+            });
+            var frequency = (TrainingSetFrequencyPageViewModel)(await ShownAsync<TrainingSetFrequencyPage>()).BindingContext;
+            await OnMain(() =>
+            {
+                frequency.Answers[0].IsSelected = true;
+                frequency.ItemSelectedCommand.Execute(null);
+                return 0;
+            });
+            await BookingsAppSteps.UntilAsync(() => frequency.ConfirmCommand.CanExecute(null), ok => ok);
+            await OnMain(() => { frequency.ConfirmCommand.Execute(null); return 0; });
+
+            await BookingsAppSteps.UntilAsync(() => HostPlatform.Screen.CurrentPage is TrainingTabPage && inGym.PlanVisible && inGym.PlanModel.WeeklyPlans?.Count > 0, ok => ok);
+            var member = steps.State.MemberByEmail("alex.morgan@example.com");
+            Assert.NotNull((string)member.PlanSettings["frequencyId"]);
+            Assert.Single(member.MemberPlans, p => (bool)p["active"]);
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+    
+        [Fact]
+        public async Task Job21_a_member_favourites_a_workout_and_finds_it_among_the_favourites()
+        {
+            await using var steps = await BookingsAppSteps.SignInAsync();
+            var tab = await steps.OpenTabAsync<TrainingTabPage>();
+            var workouts = await SubTabAsync<IndividualWorkoutsSubTabViewModel>(tab, "Workouts");
+            var categories = await BookingsAppSteps.UntilAsync(() => workouts.Categories, c => c?.Count > 0);
+            await OnMain(() => { workouts.SelectCategoryCommand.Execute(categories[0]); return 0; });
+            var list = (IndividualWorkoutsPageViewModel)(await ShownAsync<IndividualWorkoutsPage>()).BindingContext;
+            var shown = await BookingsAppSteps.UntilAsync(() => list.Workouts, w => w?.Count > 0);
+            await OnMain(() => { list.FavouriteTappedCommand.Execute(shown[0]); return 0; });
+            await BookingsAppSteps.UntilAsync(() => shown[0].IsFavourite, on => on);
+            await OnMain(() => { list.BackCommand.Execute(null); return 0; });
+            await ShownAsync<TrainingTabPage>();
+
+            await OnMain(() => { ((TrainingTabPageViewModel)tab.BindingContext).FavouritesCommand.Execute(null); return 0; });
+            var favourites = (FavouritesPageViewModel)(await ShownAsync<FavouritesPage>()).BindingContext;
+            var listed = await BookingsAppSteps.UntilAsync(() => favourites.Items?.SelectMany(g => g).OfType<IndividualWorkoutSummary>().ToList(), w => w?.Count > 0);
+            Assert.Equal(shown[0].WorkoutId, Assert.Single(listed).WorkoutId);
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+    
+        /// <summary>The dashboard tile whose view model is a TViewModel, once the home page shows it.</summary>
+        private static Task<TViewModel> TileAsync<TViewModel>() where TViewModel : class =>
+            BookingsAppSteps.UntilAsync(() => BookingsAppSteps.Descendants(HostPlatform.Screen.CurrentPage).OfType<View>().Select(v => v.BindingContext).OfType<TViewModel>().FirstOrDefault(), vm => vm != null);
+
+        [Fact]
+        public async Task Job22_a_member_opens_an_equipment_guide_and_plays_a_machine_video()
+        {
+            await using var steps = await BookingsAppSteps.SignInAsync();
+            var tile = await TileAsync<EquipmentGuidesTileViewModel>();
+            var equipment = await BookingsAppSteps.UntilAsync(() => tile.Equipment, e => e?.Count > 0);
+
+            await OnMain(() => { tile.TileTappedCommand.Execute(equipment[0]); return 0; });
+            var category = (EquipmentCategoryPageViewModel)(await ShownAsync<EquipmentCategoryPage>()).BindingContext;
+            var machine = equipment[0].Machines[0];
+            await OnMain(() => { category.SelectMachineCommand.Execute(machine); return 0; });
+            await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is PgVideoPlayerPage, BookingsAppSteps.Wait);
+
+            await BookingsAppSteps.UntilAsync(() => CrossMediaManager.Current.Queue.Current?.MediaUri, uri => uri == machine.VideoUrl);
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+
+        [Fact]
+        public async Task Job23_a_member_lists_the_personal_trainers_of_the_gym_and_opens_a_profile()
+        {
+            await using var steps = await BookingsAppSteps.SignInAsync();
+            var tile = await TileAsync<PersonalTrainerTileViewModel>();
+
+            await OnMain(() => { tile.TileTappedCommand.Execute(null); return 0; });
+            var list = (PersonalTrainerListPageViewModel)(await ShownAsync<PersonalTrainerListPage>()).BindingContext;
+            var trainers = await BookingsAppSteps.UntilAsync(() => list.PersonalTrainerDisplayData.ToList(), t => t.Count > 0);
+            await OnMain(() => { list.SelectedItem = trainers[0]; list.TappedItemCommand.Execute(null); return 0; });
+            var profile = (PersonalTrainerDetailsPageViewModel)(await ShownAsync<PersonalTrainerDetailsPage>()).BindingContext;
+
+            Assert.Contains(trainers[0].FullName, HostPlatform.Screen.Describe().Last().Texts);
+            Assert.NotEmpty(profile.AvailableUserActions);
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+    }
+}
