@@ -33,7 +33,7 @@ namespace QuaveRa.Tests.Resources
             {
                 "WelcomePage", "MemberLoginPage", "HomeTabPage", "MemberAccountPage", "PremiumBenefitsPage",
                 "BookingsTabPage", "ActivityDetailsPage", "DigitalClassesPage", "TrainingTabPage", "TrainingPlansExercisePage",
-                "IndividualWorkoutsPage", "SessionsTabPage", "PersonalTrainerDetailsPage", "StreaksMilestonePage", "FeedbackPage",
+                "IndividualWorkoutsPage", "SessionsTabPage", "PersonalTrainerDetailsPage", "StreaksMilestonePage", "FeedbackPage", "MemberGymListPage",
             };
             var started = await ViewTestHelpers.StartOnWelcomePageAsync();
             var pageTypes = typeof(QuaveRa.App.Member.Shared.App).Assembly.GetTypes().Where(type => typeof(Page).IsAssignableFrom(type)).ToList();
