@@ -248,6 +248,7 @@ namespace QuaveRa.Stubs.ApiServer
                     if (level.MaxBuddies > m.Buddies.Count) options.Add("BuddyCanCreate");
                     break;
             }
+            options.AddRange(m.Membership.Options);
             return options;
         }
 

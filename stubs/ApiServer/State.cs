@@ -152,6 +152,8 @@ namespace QuaveRa.Stubs.ApiServer
         public string FreezeStatus { get; set; } = "NotFrozen";
         public int? FrozenFromDaysAgo { get; set; }
         public int? FrozenToDaysAhead { get; set; }
+        /// <summary>Options the back end offers this member besides those its status gives (e.g. PayAsYouGoMember to a new member).</summary>
+        public List<string> Options { get; set; } = new List<string>();
         [JsonIgnore] public LocalDate StartDate { get; set; }
         [JsonIgnore] public LocalDate? FrozenFrom { get; set; }
         [JsonIgnore] public LocalDate? FrozenTo { get; set; }

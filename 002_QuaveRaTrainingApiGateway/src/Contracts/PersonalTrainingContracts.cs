@@ -17,7 +17,10 @@ namespace QuaveRa.Training.Api.Gateway
         public OfferingPage TrainerPage { get; set; }
     }
 
-    public class OfferingTile
+    /// <summary>
+    /// The title, description and feature image that the tile, the page and each benefit carry.
+    /// </summary>
+    public abstract class OfferingContent
     {
         [JsonProperty("title")]
         public string Title { get; set; }
@@ -29,17 +32,12 @@ namespace QuaveRa.Training.Api.Gateway
         public string FeatureImageUrl { get; set; }
     }
 
-    public class OfferingPage
+    public class OfferingTile : OfferingContent
     {
-        [JsonProperty("title")]
-        public string Title { get; set; }
+    }
 
-        [JsonProperty("description")]
-        public string Description { get; set; }
-
-        [JsonProperty("featureImageUrl")]
-        public string FeatureImageUrl { get; set; }
-
+    public class OfferingPage : OfferingContent
+    {
         [JsonProperty("trainerBenefits")]
         public OfferingBenefitsData TrainerBenefits { get; set; }
 
@@ -59,16 +57,8 @@ namespace QuaveRa.Training.Api.Gateway
         public List<OfferingBenefit> Benefits { get; set; }
     }
 
-    public class OfferingBenefit
+    public class OfferingBenefit : OfferingContent
     {
-        [JsonProperty("title")]
-        public string Title { get; set; }
-
-        [JsonProperty("description")]
-        public string Description { get; set; }
-
-        [JsonProperty("featureImageUrl")]
-        public string FeatureImageUrl { get; set; }
     }
 
     public class OfferingMemberStoryData

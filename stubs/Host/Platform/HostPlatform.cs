@@ -14,6 +14,7 @@ namespace QuaveRa.Host.Platform
         private static readonly List<Uri> Opened = new List<Uri>();
         private static CancellationTokenSource _quit = new CancellationTokenSource();
 
+        /// <summary>The main thread of the app started last.</summary>
         public static MainThreadLoop MainThread { get; private set; }
 
         /// <summary>The app's private storage: Application.Properties, settings files, the isolated store.</summary>
@@ -36,13 +37,14 @@ namespace QuaveRa.Host.Platform
 
         /// <summary>
         /// Forms.Init, run on the main thread: the calling thread becomes the main thread, whose loop Run then
-        /// runs. Later calls only change the data folder.
+        /// runs. Later calls only change the data folder, until StopApplication: then a new app process starts.
         /// </summary>
         public static void Init(string dataFolder) => Init(dataFolder, false);
 
         /// <summary>
         /// Forms.Init for a host whose own thread must stay free (tests): the main thread is a thread of its own,
-        /// whose loop runs for as long as the process lives. Later calls only change the data folder.
+        /// whose loop runs until StopApplication. Later calls only change the data folder, until StopApplication:
+        /// then a new app process starts, with a main thread of its own.
         /// </summary>
         public static void InitOnOwnThread(string dataFolder) => Init(dataFolder, true);
 
@@ -52,24 +54,27 @@ namespace QuaveRa.Host.Platform
             {
                 DataFolder = dataFolder;
                 Directory.CreateDirectory(dataFolder);
-                if (MainThread != null)
+                if (MainThread != null && !MainThread.IsStopped)
                 {
                     return;
                 }
 
-                MainThread = new MainThreadLoop();
+                if (Screen == null)
+                {
+                    // DependencyService looks for [Dependency] types once, in the assemblies loaded by then; the
+                    // XAML loader's (used by ResourceDictionary Source) must be among them, as after Forms.Init.
+                    AppDomain.CurrentDomain.Load(typeof(Xamarin.Forms.Xaml.Extensions).Assembly.GetName());
+                    Device.PlatformServices = new HostPlatformServices();
+                    Device.Info = new HostDeviceInfo();
+                    Device.SetIdiom(TargetIdiom.Phone);
+                    Device.SetFlowDirection(FlowDirection.LeftToRight);
+                    Device.SetFlags(new List<string>());
+                    DependencyService.Register<ISystemResourcesProvider, HostSystemResourcesProvider>();
+                    DependencyService.Register<IDeserializer, HostPropertiesDeserializer>();
+                    Screen = new HostScreen();
+                }
 
-                // DependencyService looks for [Dependency] types once, in the assemblies loaded by then; the
-                // XAML loader's (used by ResourceDictionary Source) must be among them, as after Forms.Init.
-                AppDomain.CurrentDomain.Load(typeof(Xamarin.Forms.Xaml.Extensions).Assembly.GetName());
-                Device.PlatformServices = new HostPlatformServices(MainThread);
-                Device.Info = new HostDeviceInfo();
-                Device.SetIdiom(TargetIdiom.Phone);
-                Device.SetFlowDirection(FlowDirection.LeftToRight);
-                Device.SetFlags(new List<string>());
-                DependencyService.Register<ISystemResourcesProvider, HostSystemResourcesProvider>();
-                DependencyService.Register<IDeserializer, HostPropertiesDeserializer>();
-                Screen = new HostScreen();
+                MainThread = new MainThreadLoop();
                 MainThread.Idle += Screen.Update;
                 if (ownThread)
                 {
@@ -97,6 +102,36 @@ namespace QuaveRa.Host.Platform
         }
 
         public static void Quit() => _quit.Cancel();
+
+        /// <summary>
+        /// The app's process ends, as when Android kills it: its main loop stops and drops the work queued or
+        /// posted later by the app's code (its timers, awaits and event handlers), and the screen forgets its pages
+        /// (no lifecycle call reaches them). A later Init starts a new process.
+        /// </summary>
+        public static void StopApplication()
+        {
+            var loop = MainThread;
+            if (loop == null || loop.IsStopped)
+            {
+                return;
+            }
+
+            void End()
+            {
+                Screen.Show(null);
+                loop.Stop();
+            }
+
+            if (loop.IsMainThread)
+            {
+                End();
+            }
+            else
+            {
+                loop.InvokeAsync(End).Wait(TimeSpan.FromSeconds(30));
+                loop.Stop();
+            }
+        }
 
         internal static void RecordOpenedUri(Uri uri)
         {

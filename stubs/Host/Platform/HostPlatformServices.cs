@@ -16,21 +16,18 @@ namespace QuaveRa.Host.Platform
     internal sealed class HostPlatformServices : IPlatformServices
     {
         private static readonly HttpClient Http = new HttpClient();
-        private readonly MainThreadLoop _loop;
         private readonly HostIsolatedStorageFile _storage = new HostIsolatedStorageFile();
 
-        public HostPlatformServices(MainThreadLoop loop)
-        {
-            _loop = loop;
-        }
+        /// <summary>The main thread of the app whose code asks (of an ended app: its stopped loop); else of the app started last.</summary>
+        private static MainThreadLoop Loop => MainThreadLoop.Current ?? HostPlatform.MainThread;
 
-        public bool IsInvokeRequired => !_loop.IsMainThread;
+        public bool IsInvokeRequired => !Loop.IsMainThread;
 
         public string RuntimePlatform => Device.Android;
 
         public OSAppTheme RequestedTheme => OSAppTheme.Light;
 
-        public void BeginInvokeOnMainThread(Action action) => _loop.Post(action);
+        public void BeginInvokeOnMainThread(Action action) => Loop.Post(action);
 
         public Ticker CreateTicker() => new HostTicker();
 
@@ -77,7 +74,7 @@ namespace QuaveRa.Host.Platform
         /// <summary>No browser here: the address is kept in HostPlatform.OpenedUris.</summary>
         public void OpenUriAction(Uri uri) => HostPlatform.RecordOpenedUri(uri);
 
-        public void StartTimer(TimeSpan interval, Func<bool> callback) => _loop.StartTimer(interval, callback);
+        public void StartTimer(TimeSpan interval, Func<bool> callback) => Loop.StartTimer(interval, callback);
 
         public void QuitApplication() => HostPlatform.Quit();
 

@@ -26,9 +26,21 @@ namespace QuaveRa.Host.Platform
 
         public Application Application => _application;
 
+        /// <summary>Shows the application's pages; null: the app's process ended, and its pages are gone without a lifecycle call.</summary>
         internal void Show(Application application)
         {
             _application = application;
+            _shown = new List<Page>();
+            _lastSeen = null;
+            lock (_rendered)
+            {
+                if (application != null && _changed != null)
+                {
+                    // Someone is looking: the new main thread takes over the look of the ended one.
+                    HostPlatform.MainThread.StartTimer(TimeSpan.FromMilliseconds(100), Look);
+                }
+            }
+
             Update();
         }
 
@@ -367,15 +379,36 @@ namespace QuaveRa.Host.Platform
                 }
 
                 _children.Clear();
-                var items = (_view.ItemsSource ?? Array.Empty<object>()).Cast<object>().Take(RealizedItems).ToList();
-                foreach (var item in items)
+                // A grouped list shows each group's header, then a row for each of the group's items.
+                var rows = new List<(object Item, DataTemplate Template)>();
+                foreach (var item in _view.ItemsSource ?? Array.Empty<object>())
                 {
-                    var template = _view.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, _view) : _view.ItemTemplate;
+                    if (_view is GroupableItemsView { IsGrouped: true } groupable)
+                    {
+                        if (groupable.GroupHeaderTemplate != null)
+                        {
+                            rows.Add((item, groupable.GroupHeaderTemplate));
+                        }
+
+                        rows.AddRange(((IEnumerable)item).Cast<object>().Select(row => (row, _view.ItemTemplate)));
+                    }
+                    else
+                    {
+                        rows.Add((item, _view.ItemTemplate));
+                    }
+                }
+
+                var items = rows.Take(RealizedItems).ToList();
+                foreach (var (item, itemTemplate) in items)
+                {
+                    var template = itemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, _view) : itemTemplate;
                     var content = template?.CreateContent();
                     var view = content as View ?? (content as ViewCell)?.View
                                ?? new Label { Text = item?.ToString() };
-                    view.BindingContext = item;
+                    // As an item's view holder does: the view joins the list, then takes its item.
                     _children.Add(view);
+                    _view.AddLogicalChild(view);
+                    view.BindingContext = item;
                 }
 
                 if (items.Count == 0 && _view.EmptyView != null)
@@ -384,12 +417,8 @@ namespace QuaveRa.Host.Platform
                     if (empty.Parent == null)
                     {
                         _children.Add(empty);
+                        _view.AddLogicalChild(empty);
                     }
-                }
-
-                foreach (var child in _children)
-                {
-                    _view.AddLogicalChild(child);
                 }
             }
         }

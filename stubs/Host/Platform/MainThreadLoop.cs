@@ -1,4 +1,4 @@
-// Stand-in for Android's main looper: one thread runs, in order, every piece of work posted to it, and awaits on it come back to it.
+// Stand-in for Android's main looper: one thread runs, in order, every piece of work posted to it, and awaits on it come back to it; one loop per app process, which ends with it.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -9,7 +9,9 @@ namespace QuaveRa.Host.Platform
 {
     public sealed class MainThreadLoop
     {
+        private static readonly AsyncLocal<MainThreadLoop> Owner = new AsyncLocal<MainThreadLoop>();
         private readonly BlockingCollection<Action> _queue = new BlockingCollection<Action>();
+        private readonly CancellationTokenSource _stopped = new CancellationTokenSource();
         private readonly List<Exception> _unhandled = new List<Exception>();
         private Thread _thread;
 
@@ -20,6 +22,15 @@ namespace QuaveRa.Host.Platform
         public Thread Thread => _thread;
 
         public bool IsMainThread => Thread.CurrentThread == _thread;
+
+        /// <summary>
+        /// The loop of the app whose code runs here: work run on a loop, and what it sets off (tasks, timers,
+        /// awaits), carries that loop along, as a process's threads belong to it; null outside every app.
+        /// </summary>
+        public static MainThreadLoop Current => Owner.Value;
+
+        /// <summary>Whether the app's process has ended: nothing posted here runs any more.</summary>
+        public bool IsStopped => _stopped.IsCancellationRequested;
 
         /// <summary>Exceptions that escaped posted work (an unhandled one would end the app on a device).</summary>
         public IReadOnlyList<Exception> UnhandledExceptions
@@ -37,6 +48,7 @@ namespace QuaveRa.Host.Platform
         internal void Adopt()
         {
             _thread = Thread.CurrentThread;
+            Owner.Value = this;
             SynchronizationContext.SetSynchronizationContext(new MainThreadSynchronizationContext(this));
         }
 
@@ -47,8 +59,15 @@ namespace QuaveRa.Host.Platform
                 throw new ArgumentNullException(nameof(work));
             }
 
-            _queue.Add(work);
+            // Work posted after the process ended is dropped, as no thread of it is left to run it.
+            if (!IsStopped)
+            {
+                _queue.Add(work);
+            }
         }
+
+        /// <summary>The app's process ends: the loop stops after the work it runs now; what is queued or posted later never runs.</summary>
+        internal void Stop() => _stopped.Cancel();
 
         /// <summary>Runs the work on the main thread (at once when called there) and hands back its result.</summary>
         public Task<T> InvokeAsync<T>(Func<T> work)
@@ -56,6 +75,11 @@ namespace QuaveRa.Host.Platform
             if (IsMainThread)
             {
                 return Task.FromResult(work());
+            }
+
+            if (IsStopped)
+            {
+                return Task.FromException<T>(new InvalidOperationException("The app's process has ended."));
             }
 
             var done = new TaskCompletionSource<T>(TaskCreationOptions.RunContinuationsAsynchronously);
@@ -103,17 +127,18 @@ namespace QuaveRa.Host.Platform
         public void Run(CancellationToken cancellationToken)
         {
             Adopt();
+            using var running = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken, _stopped.Token);
             try
             {
-                while (!cancellationToken.IsCancellationRequested)
+                while (!running.IsCancellationRequested)
                 {
-                    if (!_queue.TryTake(out var work, Timeout.Infinite, cancellationToken))
+                    if (!_queue.TryTake(out var work, Timeout.Infinite, running.Token))
                     {
                         continue;
                     }
 
                     Execute(work);
-                    if (_queue.Count == 0)
+                    if (_queue.Count == 0 && !running.IsCancellationRequested)
                     {
                         Execute(() => Idle?.Invoke());
                     }
@@ -124,7 +149,7 @@ namespace QuaveRa.Host.Platform
             }
         }
 
-        /// <summary>Runs the loop on a thread of its own, for as long as the process lives; for hosts whose own thread must stay free (tests).</summary>
+        /// <summary>Runs the loop on a thread of its own until Stop; for hosts whose own thread must stay free (tests).</summary>
         public void RunOnOwnThread()
         {
             var started = new ManualResetEventSlim();

@@ -33,13 +33,13 @@ namespace QuaveRa.Tests.Jobs
         [Fact]
         public async Task Job3_join_on_the_welcome_page_opens_the_join_web_page()
         {
-            await using var steps = await AccountAppSteps.StartAsync();
+            await using var steps = await AppSteps.StartAsync();
 
-            await AccountAppSteps.TapAsync<WelcomePageViewModel>(vm => vm.JoinCommand.Execute(null));
-            await AccountAppSteps.ShownAsync<JoinOrRestartPage>();
-            await AccountAppSteps.TapAsync<JoinOrRestartPageViewModel>(vm => vm.JoinCommand.Execute(null));
+            await AppSteps.TapAsync<WelcomePageViewModel>(vm => vm.JoinCommand.Execute(null));
+            await AppSteps.ShownAsync<JoinOrRestartPage>();
+            await AppSteps.TapAsync<JoinOrRestartPageViewModel>(vm => vm.JoinCommand.Execute(null));
 
-            var opened = new Uri((await AccountAppSteps.AskedAsync("Browser: ")).Substring("Browser: ".Length));
+            var opened = new Uri((await AppSteps.AskedAsync("Browser: ")).Substring("Browser: ".Length));
             Assert.EndsWith("/join", opened.AbsolutePath);
             Assert.Contains("utm_campaign=welcomepage_rejoin_join_cta", opened.Query);
             Assert.Empty(steps.App.UnhandledExceptions);
@@ -48,13 +48,13 @@ namespace QuaveRa.Tests.Jobs
         [Fact]
         public async Task Job4_a_guest_signs_up_with_a_gym_near_their_postcode_and_the_server_holds_the_new_guest()
         {
-            await using var steps = await AccountAppSteps.StartAsync();
+            await using var steps = await AppSteps.StartAsync();
 
-            await AccountAppSteps.TapAsync<WelcomePageViewModel>(vm => vm.TryCommand.Execute(null));
-            await AccountAppSteps.ShownAsync<TryFreeOrDayPassPage>();
-            await AccountAppSteps.TapAsync<TryFreeOrDayPassPageViewModel>(vm => vm.TryTheAppCommand.Execute(null));
-            await AccountAppSteps.ShownAsync<GuestPersonalDetailsPage>();
-            await AccountAppSteps.TapAsync<GuestPersonalDetailsPageViewModel>(vm =>
+            await AppSteps.TapAsync<WelcomePageViewModel>(vm => vm.TryCommand.Execute(null));
+            await AppSteps.ShownAsync<TryFreeOrDayPassPage>();
+            await AppSteps.TapAsync<TryFreeOrDayPassPageViewModel>(vm => vm.TryTheAppCommand.Execute(null));
+            await AppSteps.ShownAsync<GuestPersonalDetailsPage>();
+            await AppSteps.TapAsync<GuestPersonalDetailsPageViewModel>(vm =>
             {
                 vm.FirstName.Value = "Robin";
                 vm.LastName.Value = "Guest";
@@ -64,35 +64,35 @@ namespace QuaveRa.Tests.Jobs
                 vm.DateOfBirth.Value = new DateTime(1995, 3, 14);
                 vm.NextStepCommand.Execute(null);
             });
-            await AccountAppSteps.ShownAsync<GuestCreateMemberPage>();
-            var gyms = await BookingsAppSteps.UntilAsync(() => ((GuestCreateMemberPageViewModel)HostPlatform.Screen.CurrentPage.BindingContext).AvailableGyms, g => g?.Count > 0);
+            await AppSteps.ShownAsync<GuestCreateMemberPage>();
+            var gyms = await AppSteps.UntilAsync(() => ((GuestCreateMemberPageViewModel)HostPlatform.Screen.CurrentPage.BindingContext).AvailableGyms, g => g?.Count > 0);
             Assert.Equal("London Victoria", gyms.First().Gym.Name);
-            await AccountAppSteps.TapAsync<GuestCreateMemberPageViewModel>(vm =>
+            await AppSteps.TapAsync<GuestCreateMemberPageViewModel>(vm =>
             {
                 vm.HomeGym.Value = gyms.First();
                 vm.JoinCommand.Execute(null);
             });
 
-            var guest = await BookingsAppSteps.UntilAsync(() => steps.State.Members.FirstOrDefault(m => m.Email == "robin.guest@example.com"), m => m != null);
+            var guest = await AppSteps.UntilAsync(() => steps.State.Members.FirstOrDefault(m => m.Email == "robin.guest@example.com"), m => m != null);
             Assert.Equal("Guest", guest.Status);
             Assert.Equal(gyms.First().Gym.Id, guest.HomeGymId);
             // Signed in as the new guest, the app asks the onboarding questions first.
-            await AccountAppSteps.ShownAsync<BlankSurveyPage>(page => HostPlatform.Screen.Describe().Last().Texts.Contains("Hi Robin"));
+            await AppSteps.ShownAsync<BlankSurveyPage>(page => HostPlatform.Screen.Describe().Last().Texts.Contains("Hi Robin"));
             Assert.Empty(steps.App.UnhandledExceptions);
         }
 
         [Fact]
         public async Task Job5_an_unsupported_app_version_is_stopped_on_the_upgrade_page_which_opens_the_store()
         {
-            await using var steps = await AccountAppSteps.StartAsync(
+            await using var steps = await AppSteps.StartAsync(
                 seed => seed.Replace("\"minimumAppVersion\": \"1\"", "\"minimumAppVersion\": \"2\""),
                 page => page is MandatoryUpgradePage);
 
             var texts = HostPlatform.Screen.Describe().Last().Texts;
             Assert.DoesNotContain(texts, t => t.Contains("!!"));
-            await AccountAppSteps.TapAsync<MandatoryUpgradePageViewModel>(vm => vm.UpgradeAppCommand.Execute(null));
+            await AppSteps.TapAsync<MandatoryUpgradePageViewModel>(vm => vm.UpgradeAppCommand.Execute(null));
 
-            var store = new Uri((await AccountAppSteps.AskedAsync("Browser: ")).Substring("Browser: ".Length));
+            var store = new Uri((await AppSteps.AskedAsync("Browser: ")).Substring("Browser: ".Length));
             Assert.Equal(("market", "details"), (store.Scheme, store.Host));
             Assert.Contains("id=com.quavera.member", store.Query);
             Assert.Empty(steps.App.UnhandledExceptions);
@@ -101,31 +101,31 @@ namespace QuaveRa.Tests.Jobs
         [Fact]
         public async Task Job6_a_suspended_member_sees_the_blocked_page_and_its_action_signs_them_out()
         {
-            await using var steps = await AccountAppSteps.StartAsync();
+            await using var steps = await AppSteps.StartAsync();
 
             await steps.SignInAsync("casey.brown@example.com", "11223344");
-            var blocked = await AccountAppSteps.ShownAsync<BlockedMemberPage>();
+            var blocked = await AppSteps.ShownAsync<BlockedMemberPage>();
             var shown = await HostPlatform.MainThread.InvokeAsync(() => (BlockedMemberPageViewModel)blocked.BindingContext);
             Assert.False(string.IsNullOrEmpty(shown.MessageText));
             Assert.DoesNotContain("!!", shown.MessageText + shown.ActionText + shown.PageTitle);
 
-            await AccountAppSteps.TapAsync<BlockedMemberPageViewModel>(vm => vm.NextCommand.Execute());
+            await AppSteps.TapAsync<BlockedMemberPageViewModel>(vm => vm.NextCommand.Execute());
 
-            await AccountAppSteps.ShownAsync<MemberLoginPage>();
+            await AppSteps.ShownAsync<MemberLoginPage>();
             Assert.Empty(steps.App.UnhandledExceptions);
         }
 
         [Fact]
         public async Task Job30_a_guest_sees_their_details_and_deletes_their_account()
         {
-            await using var steps = await AccountAppSteps.StartAsync();
+            await using var steps = await AppSteps.StartAsync();
             await steps.SignInAsync("drew.hill@example.com", "55667788");
 
-            var account = await AccountAppSteps.OpenAccountAsync();
+            var account = await AppSteps.OpenAccountAsync();
             await HostPlatform.MainThread.InvokeAsync(() => account.ViewPersonalDetailsCommand.Execute(null));
-            var details = await AccountAppSteps.ShownAsync<PersonalDetailsPage>();
+            var details = await AppSteps.ShownAsync<PersonalDetailsPage>();
             // The rows the page's grouped list binds to (the host screen does not describe grouped lists' rows).
-            var rows = await BookingsAppSteps.UntilAsync(
+            var rows = await AppSteps.UntilAsync(
                 () => ((PersonalDetailsPageViewModel)details.BindingContext).PersonalDetails?.SelectMany(g => g).OfType<TextListItem>().Select(r => r.Title + ": " + r.Description).ToList(),
                 r => r?.Count > 0);
             Assert.Contains(rows, r => r.EndsWith(": Drew"));
@@ -133,12 +133,12 @@ namespace QuaveRa.Tests.Jobs
             Assert.DoesNotContain(rows, r => r.Contains("!!"));
 
             // Guests get a delete button at the end of the list.
-            await AccountAppSteps.TapAsync<PersonalDetailsPageViewModel>(vm =>
+            await AppSteps.TapAsync<PersonalDetailsPageViewModel>(vm =>
                 vm.PersonalDetails.SelectMany(g => g).OfType<CommandListItem>().Single(i => i.MainCommand == vm.DeleteAccountCommand).MainCommand.Execute(null));
-            await AccountAppSteps.ShownAsync<PopupDialogPage>();
-            await AccountAppSteps.TapAsync<PopupDialogPageViewModel>(vm => vm.ActionCommand.Execute(null));
+            await AppSteps.ShownAsync<PopupDialogPage>();
+            await AppSteps.TapAsync<PopupDialogPageViewModel>(vm => vm.ActionCommand.Execute(null));
 
-            await AccountAppSteps.ShownAsync<MemberLoginPage>();
+            await AppSteps.ShownAsync<MemberLoginPage>();
             Assert.DoesNotContain(steps.State.Members, m => m.Email == "drew.hill@example.com");
             Assert.Empty(steps.App.UnhandledExceptions);
         }
@@ -146,15 +146,15 @@ namespace QuaveRa.Tests.Jobs
         [Fact]
         public async Task Job34_a_member_logs_out_from_the_account_tab_and_the_app_forgets_the_sign_in()
         {
-            await using var steps = await AccountAppSteps.StartAsync();
+            await using var steps = await AppSteps.StartAsync();
             await steps.SignInAsync("alex.morgan@example.com", "12345678");
 
-            var account = await AccountAppSteps.OpenAccountAsync();
-            await AccountAppSteps.TapAccountMenuItemAsync(account, AutomationIdProvider.LogOut);
-            await AccountAppSteps.ShownAsync<PopupDialogPage>();
-            await AccountAppSteps.TapAsync<PopupDialogPageViewModel>(vm => vm.ActionCommand.Execute(null));
+            var account = await AppSteps.OpenAccountAsync();
+            await AppSteps.TapAccountMenuItemAsync(account, AutomationIdProvider.LogOut);
+            await AppSteps.ShownAsync<PopupDialogPage>();
+            await AppSteps.TapAsync<PopupDialogPageViewModel>(vm => vm.ActionCommand.Execute(null));
 
-            await AccountAppSteps.ShownAsync<MemberLoginPage>();
+            await AppSteps.ShownAsync<MemberLoginPage>();
             Assert.DoesNotContain(HostPlatform.Screen.Describe().Last().Texts, t => t.Contains("!!"));
             var signedIn = await ContainerProvider.Container.Resolve<ITokenValidationService>().HasAuthTokenAsync();
             Assert.False(signedIn);
@@ -164,20 +164,20 @@ namespace QuaveRa.Tests.Jobs
         [Fact]
         public async Task Job3_a_former_member_restarts_after_logging_in_and_the_restart_page_opens_in_the_browser_page()
         {
-            await using var steps = await AccountAppSteps.StartAsync(seed => seed.Replace("\"status\": \"Frozen\"", "\"status\": \"Cancelled\""));
+            await using var steps = await AppSteps.StartAsync(seed => seed.Replace("\"status\": \"Frozen\"", "\"status\": \"Cancelled\""));
 
-            await AccountAppSteps.TapAsync<WelcomePageViewModel>(vm => vm.JoinCommand.Execute(null));
-            await AccountAppSteps.ShownAsync<JoinOrRestartPage>();
-            await AccountAppSteps.TapAsync<JoinOrRestartPageViewModel>(vm => vm.RestartCommand.Execute(null));
-            await AccountAppSteps.ShownAsync<RestartMembershipLoginPage>();
-            await AccountAppSteps.TapAsync<RestartMembershipLoginPageViewModel>(vm =>
+            await AppSteps.TapAsync<WelcomePageViewModel>(vm => vm.JoinCommand.Execute(null));
+            await AppSteps.ShownAsync<JoinOrRestartPage>();
+            await AppSteps.TapAsync<JoinOrRestartPageViewModel>(vm => vm.RestartCommand.Execute(null));
+            await AppSteps.ShownAsync<RestartMembershipLoginPage>();
+            await AppSteps.TapAsync<RestartMembershipLoginPageViewModel>(vm =>
             {
                 vm.EmailAddress.Value = "jamie.patel@example.com";
                 vm.Passcode.Value = "87654321";
                 vm.LoginCommand.Execute();
             });
 
-            var browser = await AccountAppSteps.ShownAsync<BrowserPage>();
+            var browser = await AppSteps.ShownAsync<BrowserPage>();
             var url = await HostPlatform.MainThread.InvokeAsync(() => ((BrowserPageViewModel)browser.BindingContext).InitialUrlWithoutUtmCodes);
             Assert.EndsWith("/join/restart", new Uri(url).AbsolutePath);
             Assert.Empty(steps.App.UnhandledExceptions);
@@ -186,13 +186,13 @@ namespace QuaveRa.Tests.Jobs
         [Fact]
         public async Task Job4_an_email_that_already_has_an_account_leads_to_the_email_in_use_page()
         {
-            await using var steps = await AccountAppSteps.StartAsync();
+            await using var steps = await AppSteps.StartAsync();
 
-            await AccountAppSteps.TapAsync<WelcomePageViewModel>(vm => vm.TryCommand.Execute(null));
-            await AccountAppSteps.ShownAsync<TryFreeOrDayPassPage>();
-            await AccountAppSteps.TapAsync<TryFreeOrDayPassPageViewModel>(vm => vm.TryTheAppCommand.Execute(null));
-            await AccountAppSteps.ShownAsync<GuestPersonalDetailsPage>();
-            await AccountAppSteps.TapAsync<GuestPersonalDetailsPageViewModel>(vm =>
+            await AppSteps.TapAsync<WelcomePageViewModel>(vm => vm.TryCommand.Execute(null));
+            await AppSteps.ShownAsync<TryFreeOrDayPassPage>();
+            await AppSteps.TapAsync<TryFreeOrDayPassPageViewModel>(vm => vm.TryTheAppCommand.Execute(null));
+            await AppSteps.ShownAsync<GuestPersonalDetailsPage>();
+            await AppSteps.TapAsync<GuestPersonalDetailsPageViewModel>(vm =>
             {
                 vm.FirstName.Value = "Alex";
                 vm.LastName.Value = "Morgan";
@@ -203,7 +203,7 @@ namespace QuaveRa.Tests.Jobs
                 vm.NextStepCommand.Execute(null);
             });
 
-            await AccountAppSteps.ShownAsync<GuestEmailInUsePage>();
+            await AppSteps.ShownAsync<GuestEmailInUsePage>();
             Assert.Single(steps.State.Members, m => m.Email == "alex.morgan@example.com");
             Assert.Empty(steps.App.UnhandledExceptions);
         }

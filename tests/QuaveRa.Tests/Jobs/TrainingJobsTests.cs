@@ -19,6 +19,7 @@ using QuaveRa.App.Member.Shared.Views.TrainingPlans.AboutYou;
 using QuaveRa.App.Member.Shared.Views.TrainingPlans.SetFrequency;
 using QuaveRa.App.Member.Shared.Views.TrainingPlans.SubTab;
 using QuaveRa.App.Member.Shared.Views.TrainingPlans.Workout;
+using QuaveRa.Host.Droid;
 using QuaveRa.Host.Platform;
 using QuaveRa.Tests.Start;
 using Xamarin.Forms;
@@ -40,13 +41,13 @@ namespace QuaveRa.Tests.Jobs
         /// <summary>Taps the Training tab's sub-tab header with this title and returns its view model once shown.</summary>
         private static async Task<TViewModel> SubTabAsync<TViewModel>(TrainingTabPage tab, string title) where TViewModel : class
         {
-            await BookingsAppSteps.TapAsync<PgTabBarItem>(tab, bar => bar.Title == title);
-            return await BookingsAppSteps.UntilAsync(() => BookingsAppSteps.Descendants(tab).OfType<View>().Select(v => v.BindingContext).OfType<TViewModel>().FirstOrDefault(), vm => vm != null);
+            await AppSteps.TapAsync<PgTabBarItem>(tab, bar => bar.Title == title);
+            return await AppSteps.UntilAsync(() => AppSteps.Descendants(tab).OfType<View>().Select(v => v.BindingContext).OfType<TViewModel>().FirstOrDefault(), vm => vm != null);
         }
 
         private async Task<TPage> ShownAsync<TPage>() where TPage : Page
         {
-            var screen = await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is TPage, BookingsAppSteps.Wait);
+            var screen = await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is TPage, AppSteps.Wait);
             _out.WriteLine(string.Join(Environment.NewLine, screen));
             return (TPage)screen.Last().Page;
         }
@@ -54,38 +55,61 @@ namespace QuaveRa.Tests.Jobs
         [Fact]
         public async Task Job18_a_member_picks_an_on_demand_category_favourites_a_class_plays_it_and_the_server_counts_the_view()
         {
-            await using var steps = await BookingsAppSteps.SignInAsync();
+            await using var steps = await AppSteps.StartOnHomeAsync();
             var tab = await steps.OpenTabAsync<TrainingTabPage>();
             var atHome = await SubTabAsync<DigitalClassesSubTabViewModel>(tab, "At home");
-            var categories = await BookingsAppSteps.UntilAsync(() => atHome.WorkoutCategories, c => c?.Count > 0);
+            var categories = await AppSteps.UntilAsync(() => atHome.WorkoutCategories, c => c?.Count > 0);
             var category = categories.Last();
 
             await OnMain(() => { atHome.SelectCategoryCommand.Execute(category.Id); return 0; });
             var classes = (DigitalClassesPageViewModel)(await ShownAsync<DigitalClassesPage>()).BindingContext;
-            var videos = await BookingsAppSteps.UntilAsync(() => classes.Workouts, w => w?.Count > 0);
+            var videos = await AppSteps.UntilAsync(() => classes.Workouts, w => w?.Count > 0);
             var video = videos[0];
             await OnMain(() => { classes.FavouriteButtonCommand.Execute(video); return 0; });
-            await BookingsAppSteps.UntilAsync(() => video.IsFavourite, on => on);
+            await AppSteps.UntilAsync(() => video.IsFavourite, on => on);
             await OnMain(() => { classes.ViewWorkoutCommand.Execute(video); return 0; });
             var player = (XamarinMediaManagerPageViewModel)(await HostPlatform.Screen.WaitForAsync(
-                pages => pages.LastOrDefault()?.Page.BindingContext is XamarinMediaManagerPageViewModel, BookingsAppSteps.Wait)).Last().Page.BindingContext;
+                pages => pages.LastOrDefault()?.Page.BindingContext is XamarinMediaManagerPageViewModel, AppSteps.Wait)).Last().Page.BindingContext;
 
-            await BookingsAppSteps.UntilAsync(() => CrossMediaManager.Current.Queue.Current?.MediaUri, uri => uri == video.Url);
+            await AppSteps.UntilAsync(() => CrossMediaManager.Current.Queue.Current?.MediaUri, uri => uri == video.Url);
             Assert.True(CrossMediaManager.Current.IsPlaying());
             await OnMain(() => { player.CloseVideoCommand.Execute(null); return 0; });
             await ShownAsync<DigitalClassesPage>();
             var member = steps.State.MemberByEmail("alex.morgan@example.com");
-            await BookingsAppSteps.UntilAsync(() => member.VideosViewed.Count(v => (string)v["videoId"] == video.Id), n => n == 1);
+            await AppSteps.UntilAsync(() => member.VideosViewed.Count(v => (string)v["videoId"] == video.Id), n => n == 1);
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+
+        [Fact]
+        public async Task Job19_a_member_opens_a_body_part_marks_a_workout_complete_and_the_server_holds_it()
+        {
+            await using var steps = await AppSteps.StartOnHomeAsync();
+            var tab = await steps.OpenTabAsync<TrainingTabPage>();
+            var workouts = await SubTabAsync<IndividualWorkoutsSubTabViewModel>(tab, "Workouts");
+            var categories = await AppSteps.UntilAsync(() => workouts.Categories, c => c?.Count > 0);
+
+            await OnMain(() => { workouts.SelectCategoryCommand.Execute(categories[0]); return 0; });
+            var list = (IndividualWorkoutsPageViewModel)(await ShownAsync<IndividualWorkoutsPage>()).BindingContext;
+            var shown = await AppSteps.UntilAsync(() => list.Workouts, w => w?.Count > 0);
+            await OnMain(() => { list.WorkoutTappedCommand.Execute(shown[0]); return 0; });
+            var workout = (TrainingPlansWorkoutPageViewModel)(await ShownAsync<TrainingPlansWorkoutPage>()).BindingContext;
+            await AppSteps.UntilAsync(() => workout.WorkoutCompleteCommand.CanExecute(null), ok => ok);
+            await OnMain(() => { workout.WorkoutCompleteCommand.Execute(null); return 0; });
+            await ShownAsync<IndividualWorkoutsPage>();
+
+            var member = steps.State.MemberByEmail("alex.morgan@example.com");
+            await AppSteps.UntilAsync(() => member.CompletedWorkouts.Count, n => n > 0);
+            Assert.Equal(shown[0].WorkoutId, (string)member.CompletedWorkouts.Last()["workoutId"]);
             Assert.Empty(steps.App.UnhandledExceptions);
         }
 
         [Fact]
         public async Task Job20_a_member_creates_a_training_plan_from_goal_experience_and_frequency_and_sees_the_weeks_the_server_planned()
         {
-            await using var steps = await BookingsAppSteps.SignInAsync();
+            await using var steps = await AppSteps.StartOnHomeAsync();
             var tab = await steps.OpenTabAsync<TrainingTabPage>();
             var inGym = await SubTabAsync<TrainingPlansSubTabViewModel>(tab, "In the gym");
-            var goals = await BookingsAppSteps.UntilAsync(() => inGym.CreatePlanModel.Goals, g => g?.Count > 0);
+            var goals = await AppSteps.UntilAsync(() => inGym.CreatePlanModel.Goals, g => g?.Count > 0);
 
             await OnMain(() => { inGym.CreatePlanModel.SelectGoalCommand.Execute(goals[0].Id); return 0; });
             var aboutYou = (TrainingAboutYouPageViewModel)(await ShownAsync<TrainingAboutYouPage>()).BindingContext;
@@ -108,10 +132,10 @@ namespace QuaveRa.Tests.Jobs
                 frequency.ItemSelectedCommand.Execute(null);
                 return 0;
             });
-            await BookingsAppSteps.UntilAsync(() => frequency.ConfirmCommand.CanExecute(null), ok => ok);
+            await AppSteps.UntilAsync(() => frequency.ConfirmCommand.CanExecute(null), ok => ok);
             await OnMain(() => { frequency.ConfirmCommand.Execute(null); return 0; });
 
-            await BookingsAppSteps.UntilAsync(() => HostPlatform.Screen.CurrentPage is TrainingTabPage && inGym.PlanVisible && inGym.PlanModel.WeeklyPlans?.Count > 0, ok => ok);
+            await AppSteps.UntilAsync(() => HostPlatform.Screen.CurrentPage is TrainingTabPage && inGym.PlanVisible && inGym.PlanModel.WeeklyPlans?.Count > 0, ok => ok);
             var member = steps.State.MemberByEmail("alex.morgan@example.com");
             Assert.NotNull((string)member.PlanSettings["frequencyId"]);
             Assert.Single(member.MemberPlans, p => (bool)p["active"]);
@@ -121,60 +145,66 @@ namespace QuaveRa.Tests.Jobs
         [Fact]
         public async Task Job21_a_member_favourites_a_workout_and_finds_it_among_the_favourites()
         {
-            await using var steps = await BookingsAppSteps.SignInAsync();
+            await using var steps = await AppSteps.StartOnHomeAsync();
             var tab = await steps.OpenTabAsync<TrainingTabPage>();
             var workouts = await SubTabAsync<IndividualWorkoutsSubTabViewModel>(tab, "Workouts");
-            var categories = await BookingsAppSteps.UntilAsync(() => workouts.Categories, c => c?.Count > 0);
+            var categories = await AppSteps.UntilAsync(() => workouts.Categories, c => c?.Count > 0);
             await OnMain(() => { workouts.SelectCategoryCommand.Execute(categories[0]); return 0; });
             var list = (IndividualWorkoutsPageViewModel)(await ShownAsync<IndividualWorkoutsPage>()).BindingContext;
-            var shown = await BookingsAppSteps.UntilAsync(() => list.Workouts, w => w?.Count > 0);
+            var shown = await AppSteps.UntilAsync(() => list.Workouts, w => w?.Count > 0);
             await OnMain(() => { list.FavouriteTappedCommand.Execute(shown[0]); return 0; });
-            await BookingsAppSteps.UntilAsync(() => shown[0].IsFavourite, on => on);
+            await AppSteps.UntilAsync(() => shown[0].IsFavourite, on => on);
             await OnMain(() => { list.BackCommand.Execute(null); return 0; });
             await ShownAsync<TrainingTabPage>();
 
             await OnMain(() => { ((TrainingTabPageViewModel)tab.BindingContext).FavouritesCommand.Execute(null); return 0; });
             var favourites = (FavouritesPageViewModel)(await ShownAsync<FavouritesPage>()).BindingContext;
-            var listed = await BookingsAppSteps.UntilAsync(() => favourites.Items?.SelectMany(g => g).OfType<IndividualWorkoutSummary>().ToList(), w => w?.Count > 0);
+            var listed = await AppSteps.UntilAsync(() => favourites.Items?.SelectMany(g => g).OfType<IndividualWorkoutSummary>().ToList(), w => w?.Count > 0);
             Assert.Equal(shown[0].WorkoutId, Assert.Single(listed).WorkoutId);
             Assert.Empty(steps.App.UnhandledExceptions);
         }
     
         /// <summary>The dashboard tile whose view model is a TViewModel, once the home page shows it.</summary>
         private static Task<TViewModel> TileAsync<TViewModel>() where TViewModel : class =>
-            BookingsAppSteps.UntilAsync(() => BookingsAppSteps.Descendants(HostPlatform.Screen.CurrentPage).OfType<View>().Select(v => v.BindingContext).OfType<TViewModel>().FirstOrDefault(), vm => vm != null);
+            AppSteps.UntilAsync(() => AppSteps.Descendants(HostPlatform.Screen.CurrentPage).OfType<View>().Select(v => v.BindingContext).OfType<TViewModel>().FirstOrDefault(), vm => vm != null);
 
         [Fact]
         public async Task Job22_a_member_opens_an_equipment_guide_and_plays_a_machine_video()
         {
-            await using var steps = await BookingsAppSteps.SignInAsync();
+            await using var steps = await AppSteps.StartOnHomeAsync();
             var tile = await TileAsync<EquipmentGuidesTileViewModel>();
-            var equipment = await BookingsAppSteps.UntilAsync(() => tile.Equipment, e => e?.Count > 0);
+            var equipment = await AppSteps.UntilAsync(() => tile.Equipment, e => e?.Count > 0);
 
             await OnMain(() => { tile.TileTappedCommand.Execute(equipment[0]); return 0; });
             var category = (EquipmentCategoryPageViewModel)(await ShownAsync<EquipmentCategoryPage>()).BindingContext;
             var machine = equipment[0].Machines[0];
             await OnMain(() => { category.SelectMachineCommand.Execute(machine); return 0; });
-            await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is PgVideoPlayerPage, BookingsAppSteps.Wait);
+            await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is PgVideoPlayerPage, AppSteps.Wait);
 
-            await BookingsAppSteps.UntilAsync(() => CrossMediaManager.Current.Queue.Current?.MediaUri, uri => uri == machine.VideoUrl);
+            await AppSteps.UntilAsync(() => CrossMediaManager.Current.Queue.Current?.MediaUri, uri => uri == machine.VideoUrl);
             Assert.Empty(steps.App.UnhandledExceptions);
         }
 
         [Fact]
-        public async Task Job23_a_member_lists_the_personal_trainers_of_the_gym_and_opens_a_profile()
+        public async Task Job23_a_member_lists_the_personal_trainers_of_the_gym_opens_a_profile_and_asks_to_write_an_email()
         {
-            await using var steps = await BookingsAppSteps.SignInAsync();
+            await using var steps = await AppSteps.StartOnHomeAsync();
             var tile = await TileAsync<PersonalTrainerTileViewModel>();
 
             await OnMain(() => { tile.TileTappedCommand.Execute(null); return 0; });
             var list = (PersonalTrainerListPageViewModel)(await ShownAsync<PersonalTrainerListPage>()).BindingContext;
-            var trainers = await BookingsAppSteps.UntilAsync(() => list.PersonalTrainerDisplayData.ToList(), t => t.Count > 0);
+            var trainers = await AppSteps.UntilAsync(() => list.PersonalTrainerDisplayData.ToList(), t => t.Count > 0);
             await OnMain(() => { list.SelectedItem = trainers[0]; list.TappedItemCommand.Execute(null); return 0; });
-            var profile = (PersonalTrainerDetailsPageViewModel)(await ShownAsync<PersonalTrainerDetailsPage>()).BindingContext;
-
+            var page = await ShownAsync<PersonalTrainerDetailsPage>();
             Assert.Contains(trainers[0].FullName, HostPlatform.Screen.Describe().Last().Texts);
-            Assert.NotEmpty(profile.AvailableUserActions);
+
+            // Contact me, then e-mail: the host has no mail composer (Essentials' is Android code), so the app names the address.
+            HostDevice.DialogAnswer = dialog => dialog.Kind == "ActionSheet" ? "Send an email" : null;
+            await AppSteps.TapAsync<Button>(page, button => button.AutomationId == "footerContactButton");
+            var alert = await AppSteps.AskedAsync("Alert: Not supported");
+
+            Assert.Contains("[Send a text message, Send an email, Cancel]", HostDevice.Asked.Single(a => a.StartsWith("ActionSheet")));
+            Assert.EndsWith("Please contact the trainer on " + ((PersonalTrainerDetailsPageViewModel)page.BindingContext).PersonalTrainer.ContactDetails.EmailAddress + ". [OK]", alert);
             Assert.Empty(steps.App.UnhandledExceptions);
         }
     }

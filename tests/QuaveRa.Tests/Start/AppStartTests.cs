@@ -19,27 +19,27 @@ namespace QuaveRa.Tests.Start
         public const string Name = "App on the host";
     }
 
-    /// <summary>Starts the app as the Android head's MainActivity does, on the host stand-in, with a fresh device.</summary>
+    /// <summary>Starts the app as the Android head's MainActivity does, on the host stand-in, with a fresh device; the app of an earlier test ends first.</summary>
     internal sealed class StartedApp
     {
-        private readonly int _errorsBefore;
+        private readonly MainThreadLoop _mainThread;
 
-        private StartedApp(Application application, int errorsBefore)
+        private StartedApp(Application application, MainThreadLoop mainThread)
         {
             Application = application;
-            _errorsBefore = errorsBefore;
+            _mainThread = mainThread;
         }
 
         public Application Application { get; }
 
-        /// <summary>Exceptions that escaped to the main loop since this app started.</summary>
-        public IEnumerable<Exception> UnhandledExceptions => HostPlatform.MainThread.UnhandledExceptions.Skip(_errorsBefore);
+        /// <summary>Exceptions that escaped to this app's main loop.</summary>
+        public IEnumerable<Exception> UnhandledExceptions => _mainThread.UnhandledExceptions;
 
         public static async Task<StartedApp> StartAsync(Action<Application> beforeLoad = null)
         {
+            HostPlatform.StopApplication();
             HostPlatform.InitOnOwnThread(Path.Combine(Path.GetTempPath(), "quavera-tests", Guid.NewGuid().ToString("N")));
             HostDevice.Reset();
-            var errorsBefore = HostPlatform.MainThread.UnhandledExceptions.Count;
             var application = await HostPlatform.MainThread.InvokeAsync(() =>
             {
                 var app = new App.Member.Shared.App(new HostInitializer());
@@ -47,7 +47,16 @@ namespace QuaveRa.Tests.Start
                 HostPlatform.LoadApplication(app);
                 return (Application)app;
             });
-            return new StartedApp(application, errorsBefore);
+            return new StartedApp(application, HostPlatform.MainThread);
+        }
+
+        /// <summary>The app's process ends (see HostPlatform.StopApplication), unless a later app has ended it already.</summary>
+        public void Stop()
+        {
+            if (HostPlatform.MainThread == _mainThread)
+            {
+                HostPlatform.StopApplication();
+            }
         }
     }
 

@@ -13,7 +13,7 @@ namespace QuaveRa.Tests.Views
         [Fact]
         public async Task The_pin_page_shows_the_gym_access_pin_the_server_holds_for_the_member_and_closes()
         {
-            await using var steps = await HomeAppSteps.SignInAsync();
+            await using var steps = await AppSteps.StartSignedInAsync();
             var expectedPin = steps.State.Members.First(m => m.Email == "alex.morgan@example.com").GymAccessPin;
 
             var page = await ViewTestHelpers.OpenModalAsync<MemberPinPage>("MemberPinPage");

@@ -162,10 +162,9 @@ namespace QuaveRa.App.Member.Shared.Factories.Popups
                             x.Date == todayLocalDateTime.Date && x.TimeOfDay >
                             todayLocalDateTime.TimeOfDay.PlusMinutes(-_appSessionBufferMinutes)) == false)
                         {
-                            // Unlike the NotKnown branch, the returned settings are not stored in
-                            // _memberSettings, so the check that follows reads the list as loaded
-                            // before this add.
-                            await _memberSettingsProvider.UpdateSettingsAsync(s =>
+                            // The updated settings are kept so the criteria check below sees the
+                            // new session.
+                            _memberSettings = await _memberSettingsProvider.UpdateSettingsAsync(s =>
                                 s.LoggedAppSessionsWithDeniedPushNotificationPreference.Add(todayLocalDateTime));
                         }
                     }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using QuaveRa.App.Member.Shared.Enums;
 using QuaveRa.App.Member.Shared.Models.Filter;
 
 namespace QuaveRa.App.Member.Shared.Services.Filters
@@ -66,6 +67,44 @@ namespace QuaveRa.App.Member.Shared.Services.Filters
         {
             Filters.Add(CreateFilter());
             return this;
+        }
+
+        /// <summary>
+        /// Unknown is never stored as a difficulty option.
+        /// </summary>
+        protected static void AddDifficultyOption(ListFilter<EnumFilterOption<WorkoutDifficulty>> difficulties, WorkoutDifficulty difficulty)
+        {
+            if (difficulty == WorkoutDifficulty.Unknown)
+            {
+                return;
+            }
+
+            difficulties.Add(new EnumFilterOption<WorkoutDifficulty>
+            {
+                Critera = difficulty,
+                Id = difficulty
+            });
+        }
+
+        /// <summary>
+        /// Only true is recorded; false leaves the favourite filter unchanged, unlike AddWatched
+        /// and AddTaken which store both values.
+        /// </summary>
+        protected static void AddFavouriteOption(ListFilter<BoolFilterOption> favourites, bool favourite)
+        {
+            if (favourite)
+            {
+                AddBoolOption(favourites, true);
+            }
+        }
+
+        protected static void AddBoolOption(ListFilter<BoolFilterOption> options, bool value)
+        {
+            options.Add(new BoolFilterOption
+            {
+                Critera = value,
+                Id = value,
+            });
         }
 
         private static List<TFilter> CloneLayers(IEnumerable<TFilter> layers) =>

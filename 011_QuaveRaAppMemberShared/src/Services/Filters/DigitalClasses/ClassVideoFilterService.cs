@@ -53,17 +53,7 @@ namespace QuaveRa.App.Member.Shared.Services.Filters.DigitalClasses
 
         public IClassVideoFilterService AddDifficulty(WorkoutDifficulty difficulty)
         {
-            // Unknown is never stored as a difficulty option.
-            if (difficulty == WorkoutDifficulty.Unknown)
-            {
-                return this;
-            }
-
-            Current.Difficulty.Add(new EnumFilterOption<WorkoutDifficulty>
-            {
-                Critera = difficulty,
-                Id = difficulty
-            });
+            AddDifficultyOption(Current.Difficulty, difficulty);
 
             return this;
         }
@@ -182,16 +172,7 @@ namespace QuaveRa.App.Member.Shared.Services.Filters.DigitalClasses
 
         public IClassVideoFilterService AddFavourite(bool favourite)
         {
-            // Only true is recorded; AddFavourite(false) leaves the favourite filter unchanged,
-            // unlike AddWatched which stores both values.
-            if (favourite)
-            {
-                Current.Favourite.Add(new BoolFilterOption
-                {
-                    Critera = true,
-                    Id = true
-                });
-            }
+            AddFavouriteOption(Current.Favourite, favourite);
 
             return this;
         }

@@ -18,17 +18,7 @@ namespace QuaveRa.App.Member.Shared.Services.Filters.IndividualWorkouts
 
         public IIndividualWorkoutsFilterService AddDifficulty(WorkoutDifficulty difficulty)
         {
-            // Unknown is never stored as a difficulty option.
-            if (difficulty == WorkoutDifficulty.Unknown)
-            {
-                return this;
-            }
-
-            Current.Difficulty.Add(new EnumFilterOption<WorkoutDifficulty>
-            {
-                Critera = difficulty,
-                Id = difficulty
-            });
+            AddDifficultyOption(Current.Difficulty, difficulty);
 
             return this;
         }
@@ -45,15 +35,7 @@ namespace QuaveRa.App.Member.Shared.Services.Filters.IndividualWorkouts
 
         public IIndividualWorkoutsFilterService AddFavourite(bool favourite)
         {
-            // Only true is recorded, so an unticked favourite option filters nothing.
-            if (favourite)
-            {
-                Current.Favourite.Add(new BoolFilterOption
-                {
-                    Critera = true,
-                    Id = true
-                });
-            }
+            AddFavouriteOption(Current.Favourite, favourite);
 
             return this;
         }
@@ -63,11 +45,7 @@ namespace QuaveRa.App.Member.Shared.Services.Filters.IndividualWorkouts
 
         public IIndividualWorkoutsFilterService AddTaken(bool taken)
         {
-            Current.Taken.Add(new BoolFilterOption
-            {
-                Critera = taken,
-                Id = taken
-            });
+            AddBoolOption(Current.Taken, taken);
 
             return this;
         }

@@ -11,7 +11,7 @@ namespace QuaveRa.App.Member.Shared.Views.Filters.ContentViews
     {
         public static readonly BindableProperty TextProperty = BindableProperty.Create("Text", typeof(string),
                                                 typeof(FilterItemViewV2), default(string),
-                                                BindingMode.TwoWay, propertyChanged: PropertiesChanged);
+                                                BindingMode.OneWay, propertyChanged: PropertiesChanged);
 
         public static readonly BindableProperty EmphasisTextProperty = BindableProperty.Create("EmphasisText", typeof(string),
                                                 typeof(FilterItemViewV2), default(string),

@@ -22,7 +22,7 @@ namespace QuaveRa.App.Member.Shared.Views.Filters.ContentViews {
             typeof(string),
             typeof(FilterItemViewV2),
             null,
-            BindingMode.TwoWay,
+            BindingMode.OneWay,
             null,
             PropertiesChanged);
 

@@ -37,10 +37,11 @@ namespace QuaveRa.App.Member.Shared.Views.Filters.Gyms
             SearchGymsCommand = this.HandledByPrismAsync<string>(SearchGymsAsync);
         }
 
+        // Public set: GymFilterView.ItemsSource binds two-way, and a compiled binding calls the setter.
         public ObservableCollection<GymFilterGroupModel> Gyms
         {
             get => _gyms;
-            protected set
+            set
             {
                 if (Equals(_gyms, value)) return;
                 _gyms = value;
