@@ -39,6 +39,7 @@ namespace QuaveRa.App.Member.Shared.Views
     {
         private const string LoginPagePath = "PgNavigationPage/MemberLoginPage";
         private const string WelcomePagePath = "PgNavigationPage/WelcomePage";
+        private const string BrandSelectorPagePath = "PgNavigationPage/BrandSelectorPage";
 
         private readonly IViewModelBaseServices _services;
         private readonly IUIThreadService _threadService;
@@ -308,7 +309,11 @@ namespace QuaveRa.App.Member.Shared.Views
         public Task OnNavigateExternalRequestAsync(string url)
             => NavigationHelper.OnNavigateExternalRequestAsync(url, PageTitle);
 
-        public Task OnNavigateToWelcomePageRequest() => OnNavigateRootRequest(WelcomePagePath);
+        /// <summary>
+        /// The welcome flow starts on the brand selector while GroupBrands.ShowBrandSelectorPage is on (as the
+        /// "Login" redirect does); the selector then pushes WelcomePage, whose back button returns to it.
+        /// </summary>
+        public Task OnNavigateToWelcomePageRequest() => OnNavigateRootRequest(FeatureSwitchProvider.GroupBrands.ShowBrandSelectorPage ? BrandSelectorPagePath : WelcomePagePath);
 
         public Task NavigateToLoginPage() => OnNavigateRootRequest(LoginPagePath);
 

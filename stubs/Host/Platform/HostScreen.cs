@@ -108,6 +108,8 @@ namespace QuaveRa.Host.Platform
                 {
                     var first = _changed == null;
                     _changed += value;
+                    // A new looker is told what the screen shows at the next look, even if an earlier one saw it.
+                    _lastSeen = null;
                     if (first)
                     {
                         HostPlatform.MainThread.StartTimer(TimeSpan.FromMilliseconds(100), Look);
@@ -405,10 +407,11 @@ namespace QuaveRa.Host.Platform
                     var content = template?.CreateContent();
                     var view = content as View ?? (content as ViewCell)?.View
                                ?? new Label { Text = item?.ToString() };
-                    // As an item's view holder does: the view joins the list, then takes its item.
+                    // As an item's view holder does: the view takes its item before it joins the list, so that it
+                    // never binds to the list's own binding context.
+                    view.BindingContext = item;
                     _children.Add(view);
                     _view.AddLogicalChild(view);
-                    view.BindingContext = item;
                 }
 
                 if (items.Count == 0 && _view.EmptyView != null)

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
+using QuaveRa.App.Common.Configs;
 using QuaveRa.App.Common.Ioc;
 using QuaveRa.App.Common.Providers.AppWideSettings;
 using QuaveRa.App.Member.Automation.Providers;
@@ -30,6 +31,28 @@ namespace QuaveRa.Tests.Jobs
     [Collection(AppOnHostCollection.Name)]
     public class AccountJobsTests
     {
+        [Fact]
+        public async Task Job1_a_new_user_picks_another_brand_on_the_selector_and_the_app_switches_to_it()
+        {
+            // A new user goes from the promo page to the brand selector (GroupBrands.ShowBrandSelectorPage is on).
+            await using var steps = await AppSteps.StartAsync(firstPage: page => page is BrandSelectorPage);
+            var buttons = await AppSteps.UntilAsync(() => ((BrandSelectorPageViewModel)HostPlatform.Screen.CurrentPage.BindingContext).BrandButtons?.ToList(), b => b != null);
+            Assert.Equal(4, buttons.Count);
+            var us = buttons.Single(b => b.Brand == "pfus");
+            Assert.Equal("United States", us.Text);
+            Assert.DoesNotContain(await HostPlatform.MainThread.InvokeAsync(() => HostPlatform.Screen.Describe().Last().Texts), t => t.Contains("!!"));
+
+            await AppSteps.TapAsync<BrandSelectorPageViewModel>(vm => vm.SelectBrandCommand.Execute(us.Brand));
+
+            await AppSteps.ShownAsync<WelcomePage>();
+            // The brand is stored, and its culture and settings apply.
+            var chosen = await HostPlatform.MainThread.InvokeAsync(() =>
+                (ContainerProvider.Container.Resolve<IAppWideSettingsProvider>().UserSelectedGroupBrand, CultureInfo.CurrentCulture.Name,
+                 ContainerProvider.Container.Resolve<IAppConfiguration>().MemberServicesEmailAddress));
+            Assert.Equal(("pfus", "en-US", "memberservices@northfield.example"), chosen);
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+
         [Fact]
         public async Task Job3_join_on_the_welcome_page_opens_the_join_web_page()
         {

@@ -170,8 +170,7 @@ namespace QuaveRa.Tests.Jobs
             var home = await AppSteps.SkipSurveyToHomeAsync();
             await AppSteps.TapAsync(() => home.SelectTabCommand.Execute(HomeTabIdProvider.YourGym));
             var gymName = steps.State.GymById(steps.State.MemberByEmail(Alex).HomeGymId).Name;
-            var gym = await AppSteps.WaitForPageAsync<HomeTabPage>(p => p.Texts.Contains("How busy is the gym?") && p.Texts.Contains(gymName));
-            Assert.Contains("Opening hours", gym.Texts);
+            var gym = await AppSteps.WaitForPageAsync<HomeTabPage>(p => p.Texts.Contains("How busy is the gym?") && p.Texts.Contains(gymName) && p.Texts.Contains("Opening hours"));
 
             // The gym switcher: search "manch", tick Manchester Piccadilly, save.
             var selector = await AppSteps.UntilAsync(() => AppSteps.Descendants(gym.Page).OfType<GymSelectorTile>().FirstOrDefault()?.BindingContext as GymSelectorTileViewModel, t => t?.SelectedGym != null);

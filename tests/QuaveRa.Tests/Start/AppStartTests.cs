@@ -69,6 +69,7 @@ namespace QuaveRa.Tests.Start
             var appeared = new List<string>();
             var started = await StartedApp.StartAsync(app => app.PageAppearing += (sender, page) => appeared.Add(page.GetType().Name));
 
+            await AppSteps.PickDefaultBrandAsync();
             var screen = await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is WelcomePage, TimeSpan.FromSeconds(60));
 
             Assert.Equal("InitialLoadPage", appeared.First());

@@ -9,6 +9,7 @@ using Prism.Navigation;
 using QuaveRa.App.Member.Shared.Views.Member.Account;
 using QuaveRa.App.Member.Shared.Views.Member.Dashboard;
 using QuaveRa.App.Member.Shared.Views.Onboarding.BlankSurvey;
+using QuaveRa.App.Member.Shared.Views.Welcome.BrandSelectorPage;
 using QuaveRa.App.Member.Shared.Views.Welcome.Login;
 using QuaveRa.App.Member.Shared.Views.Welcome.WelcomePage;
 using QuaveRa.App.Common.Controls;
@@ -56,8 +57,23 @@ namespace QuaveRa.Tests.Start
             }
 
             steps.App = await StartedApp.StartAsync();
-            await ShownAsync<Page>(firstPage ?? (page => page is WelcomePage));
+            firstPage ??= page => page is WelcomePage;
+            if (!firstPage(await ShownAsync<Page>(page => firstPage(page) || page is BrandSelectorPage)))
+            {
+                await PickDefaultBrandAsync();
+                await ShownAsync<Page>(firstPage);
+            }
+
             return steps;
+        }
+
+        /// <summary>A new user's first page is the brand selector (GroupBrands.ShowBrandSelectorPage): they keep the default brand (UK) and go on to the welcome page.</summary>
+        public static async Task<WelcomePage> PickDefaultBrandAsync()
+        {
+            var selector = await ShownAsync<BrandSelectorPage>();
+            await UntilAsync(() => ((BrandSelectorPageViewModel)selector.BindingContext).BrandButtons, buttons => buttons != null);
+            await TapAsync<BrandSelectorPageViewModel>(vm => vm.SelectBrandCommand.Execute("pguk"));
+            return await ShownAsync<WelcomePage>();
         }
 
         /// <summary>From the welcome page: Log in, then the email and PIN on the login page.</summary>

@@ -20,6 +20,7 @@ namespace QuaveRa.Tests.Views
         public static async Task<StartedApp> StartOnWelcomePageAsync()
         {
             var started = await StartedApp.StartAsync();
+            await AppSteps.PickDefaultBrandAsync();
             await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is WelcomePage, Wait);
             return started;
         }
