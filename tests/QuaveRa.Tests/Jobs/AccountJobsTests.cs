@@ -73,20 +73,7 @@ namespace QuaveRa.Tests.Jobs
         {
             await using var steps = await AppSteps.StartAsync();
 
-            await AppSteps.TapAsync<WelcomePageViewModel>(vm => vm.TryCommand.Execute(null));
-            await AppSteps.ShownAsync<TryFreeOrDayPassPage>();
-            await AppSteps.TapAsync<TryFreeOrDayPassPageViewModel>(vm => vm.TryTheAppCommand.Execute(null));
-            await AppSteps.ShownAsync<GuestPersonalDetailsPage>();
-            await AppSteps.TapAsync<GuestPersonalDetailsPageViewModel>(vm =>
-            {
-                vm.FirstName.Value = "Robin";
-                vm.LastName.Value = "Guest";
-                vm.EmailAddress.Value = "robin.guest@example.com";
-                vm.MobileNumber.Value = "07700 900404";
-                vm.Postcode.Value = "SW1V 2AB";
-                vm.DateOfBirth.Value = new DateTime(1995, 3, 14);
-                vm.NextStepCommand.Execute(null);
-            });
+            await EnterGuestDetailsAsync("Robin", "Guest", "robin.guest@example.com", "07700 900404", "SW1V 2AB", new DateTime(1995, 3, 14));
             await AppSteps.ShownAsync<GuestCreateMemberPage>();
             var gyms = await AppSteps.UntilAsync(() => ((GuestCreateMemberPageViewModel)HostPlatform.Screen.CurrentPage.BindingContext).AvailableGyms, g => g?.Count > 0);
             Assert.Equal("London Victoria", gyms.First().Gym.Name);
@@ -211,24 +198,30 @@ namespace QuaveRa.Tests.Jobs
         {
             await using var steps = await AppSteps.StartAsync();
 
+            await EnterGuestDetailsAsync("Alex", "Morgan", "alex.morgan@example.com", "07700 900101", "SW1V 2AB", new DateTime(1990, 4, 12));
+
+            await AppSteps.ShownAsync<GuestEmailInUsePage>();
+            Assert.Single(steps.State.Members, m => m.Email == "alex.morgan@example.com");
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+
+        /// <summary>From the welcome page: Try, then Try the app, then the guest's details and Next.</summary>
+        private static async Task EnterGuestDetailsAsync(string firstName, string lastName, string email, string mobile, string postcode, DateTime dateOfBirth)
+        {
             await AppSteps.TapAsync<WelcomePageViewModel>(vm => vm.TryCommand.Execute(null));
             await AppSteps.ShownAsync<TryFreeOrDayPassPage>();
             await AppSteps.TapAsync<TryFreeOrDayPassPageViewModel>(vm => vm.TryTheAppCommand.Execute(null));
             await AppSteps.ShownAsync<GuestPersonalDetailsPage>();
             await AppSteps.TapAsync<GuestPersonalDetailsPageViewModel>(vm =>
             {
-                vm.FirstName.Value = "Alex";
-                vm.LastName.Value = "Morgan";
-                vm.EmailAddress.Value = "alex.morgan@example.com";
-                vm.MobileNumber.Value = "07700 900101";
-                vm.Postcode.Value = "SW1V 2AB";
-                vm.DateOfBirth.Value = new DateTime(1990, 4, 12);
+                vm.FirstName.Value = firstName;
+                vm.LastName.Value = lastName;
+                vm.EmailAddress.Value = email;
+                vm.MobileNumber.Value = mobile;
+                vm.Postcode.Value = postcode;
+                vm.DateOfBirth.Value = dateOfBirth;
                 vm.NextStepCommand.Execute(null);
             });
-
-            await AppSteps.ShownAsync<GuestEmailInUsePage>();
-            Assert.Single(steps.State.Members, m => m.Email == "alex.morgan@example.com");
-            Assert.Empty(steps.App.UnhandledExceptions);
         }
     }
 }

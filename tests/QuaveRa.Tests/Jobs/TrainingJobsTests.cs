@@ -24,7 +24,6 @@ using QuaveRa.Host.Platform;
 using QuaveRa.Tests.Start;
 using Xamarin.Forms;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace QuaveRa.Tests.Jobs
 {
@@ -32,12 +31,6 @@ namespace QuaveRa.Tests.Jobs
     [Collection(AppOnHostCollection.Name)]
     public class TrainingJobsTests
     {
-        private readonly ITestOutputHelper _out;
-
-        public TrainingJobsTests(ITestOutputHelper output) => _out = output;
-
-        private static Task<T> OnMain<T>(Func<T> read) => HostPlatform.MainThread.InvokeAsync(read);
-
         /// <summary>Taps the Training tab's sub-tab header with this title and returns its view model once shown.</summary>
         private static async Task<TViewModel> SubTabAsync<TViewModel>(TrainingTabPage tab, string title) where TViewModel : class
         {
@@ -45,11 +38,16 @@ namespace QuaveRa.Tests.Jobs
             return await AppSteps.UntilAsync(() => AppSteps.Descendants(tab).OfType<View>().Select(v => v.BindingContext).OfType<TViewModel>().FirstOrDefault(), vm => vm != null);
         }
 
-        private async Task<TPage> ShownAsync<TPage>() where TPage : Page
+        /// <summary>Opens the Training tab's Workouts sub-tab and the first body part; returns the tab, the workout list and its workouts once shown.</summary>
+        private static async Task<(TrainingTabPage Tab, IndividualWorkoutsPageViewModel List, IList<IndividualWorkoutSummary> Shown)> OpenFirstBodyPartAsync(AppSteps steps)
         {
-            var screen = await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is TPage, AppSteps.Wait);
-            _out.WriteLine(string.Join(Environment.NewLine, screen));
-            return (TPage)screen.Last().Page;
+            var tab = await steps.OpenTabAsync<TrainingTabPage>();
+            var workouts = await SubTabAsync<IndividualWorkoutsSubTabViewModel>(tab, "Workouts");
+            var categories = await AppSteps.UntilAsync(() => workouts.Categories, c => c?.Count > 0);
+            await AppSteps.TapAsync(() => workouts.SelectCategoryCommand.Execute(categories[0]));
+            var list = (IndividualWorkoutsPageViewModel)(await AppSteps.ShownAsync<IndividualWorkoutsPage>()).BindingContext;
+            var shown = await AppSteps.UntilAsync(() => list.Workouts, w => w?.Count > 0);
+            return (tab, list, shown);
         }
 
         [Fact]
@@ -61,20 +59,20 @@ namespace QuaveRa.Tests.Jobs
             var categories = await AppSteps.UntilAsync(() => atHome.WorkoutCategories, c => c?.Count > 0);
             var category = categories.Last();
 
-            await OnMain(() => { atHome.SelectCategoryCommand.Execute(category.Id); return 0; });
-            var classes = (DigitalClassesPageViewModel)(await ShownAsync<DigitalClassesPage>()).BindingContext;
+            await AppSteps.TapAsync(() => atHome.SelectCategoryCommand.Execute(category.Id));
+            var classes = (DigitalClassesPageViewModel)(await AppSteps.ShownAsync<DigitalClassesPage>()).BindingContext;
             var videos = await AppSteps.UntilAsync(() => classes.Workouts, w => w?.Count > 0);
             var video = videos[0];
-            await OnMain(() => { classes.FavouriteButtonCommand.Execute(video); return 0; });
+            await AppSteps.TapAsync(() => classes.FavouriteButtonCommand.Execute(video));
             await AppSteps.UntilAsync(() => video.IsFavourite, on => on);
-            await OnMain(() => { classes.ViewWorkoutCommand.Execute(video); return 0; });
+            await AppSteps.TapAsync(() => classes.ViewWorkoutCommand.Execute(video));
             var player = (XamarinMediaManagerPageViewModel)(await HostPlatform.Screen.WaitForAsync(
                 pages => pages.LastOrDefault()?.Page.BindingContext is XamarinMediaManagerPageViewModel, AppSteps.Wait)).Last().Page.BindingContext;
 
             await AppSteps.UntilAsync(() => CrossMediaManager.Current.Queue.Current?.MediaUri, uri => uri == video.Url);
             Assert.True(CrossMediaManager.Current.IsPlaying());
-            await OnMain(() => { player.CloseVideoCommand.Execute(null); return 0; });
-            await ShownAsync<DigitalClassesPage>();
+            await AppSteps.TapAsync(() => player.CloseVideoCommand.Execute(null));
+            await AppSteps.ShownAsync<DigitalClassesPage>();
             var member = steps.State.MemberByEmail("alex.morgan@example.com");
             await AppSteps.UntilAsync(() => member.VideosViewed.Count(v => (string)v["videoId"] == video.Id), n => n == 1);
             Assert.Empty(steps.App.UnhandledExceptions);
@@ -84,18 +82,12 @@ namespace QuaveRa.Tests.Jobs
         public async Task Job19_a_member_opens_a_body_part_marks_a_workout_complete_and_the_server_holds_it()
         {
             await using var steps = await AppSteps.StartOnHomeAsync();
-            var tab = await steps.OpenTabAsync<TrainingTabPage>();
-            var workouts = await SubTabAsync<IndividualWorkoutsSubTabViewModel>(tab, "Workouts");
-            var categories = await AppSteps.UntilAsync(() => workouts.Categories, c => c?.Count > 0);
-
-            await OnMain(() => { workouts.SelectCategoryCommand.Execute(categories[0]); return 0; });
-            var list = (IndividualWorkoutsPageViewModel)(await ShownAsync<IndividualWorkoutsPage>()).BindingContext;
-            var shown = await AppSteps.UntilAsync(() => list.Workouts, w => w?.Count > 0);
-            await OnMain(() => { list.WorkoutTappedCommand.Execute(shown[0]); return 0; });
-            var workout = (TrainingPlansWorkoutPageViewModel)(await ShownAsync<TrainingPlansWorkoutPage>()).BindingContext;
+            var (_, list, shown) = await OpenFirstBodyPartAsync(steps);
+            await AppSteps.TapAsync(() => list.WorkoutTappedCommand.Execute(shown[0]));
+            var workout = (TrainingPlansWorkoutPageViewModel)(await AppSteps.ShownAsync<TrainingPlansWorkoutPage>()).BindingContext;
             await AppSteps.UntilAsync(() => workout.WorkoutCompleteCommand.CanExecute(null), ok => ok);
-            await OnMain(() => { workout.WorkoutCompleteCommand.Execute(null); return 0; });
-            await ShownAsync<IndividualWorkoutsPage>();
+            await AppSteps.TapAsync(() => workout.WorkoutCompleteCommand.Execute(null));
+            await AppSteps.ShownAsync<IndividualWorkoutsPage>();
 
             var member = steps.State.MemberByEmail("alex.morgan@example.com");
             await AppSteps.UntilAsync(() => member.CompletedWorkouts.Count, n => n > 0);
@@ -111,9 +103,9 @@ namespace QuaveRa.Tests.Jobs
             var inGym = await SubTabAsync<TrainingPlansSubTabViewModel>(tab, "In the gym");
             var goals = await AppSteps.UntilAsync(() => inGym.CreatePlanModel.Goals, g => g?.Count > 0);
 
-            await OnMain(() => { inGym.CreatePlanModel.SelectGoalCommand.Execute(goals[0].Id); return 0; });
-            var aboutYou = (TrainingAboutYouPageViewModel)(await ShownAsync<TrainingAboutYouPage>()).BindingContext;
-            await OnMain(() =>
+            await AppSteps.TapAsync(() => inGym.CreatePlanModel.SelectGoalCommand.Execute(goals[0].Id));
+            var aboutYou = (TrainingAboutYouPageViewModel)(await AppSteps.ShownAsync<TrainingAboutYouPage>()).BindingContext;
+            await AppSteps.TapAsync(() =>
             {
                 foreach (var question in aboutYou.Answers)
                 {
@@ -123,17 +115,15 @@ namespace QuaveRa.Tests.Jobs
 
                 aboutYou.ItemSelectedCommand.Execute(null);
                 aboutYou.NextCommand.Execute(null);
-                return 0;
             });
-            var frequency = (TrainingSetFrequencyPageViewModel)(await ShownAsync<TrainingSetFrequencyPage>()).BindingContext;
-            await OnMain(() =>
+            var frequency = (TrainingSetFrequencyPageViewModel)(await AppSteps.ShownAsync<TrainingSetFrequencyPage>()).BindingContext;
+            await AppSteps.TapAsync(() =>
             {
                 frequency.Answers[0].IsSelected = true;
                 frequency.ItemSelectedCommand.Execute(null);
-                return 0;
             });
             await AppSteps.UntilAsync(() => frequency.ConfirmCommand.CanExecute(null), ok => ok);
-            await OnMain(() => { frequency.ConfirmCommand.Execute(null); return 0; });
+            await AppSteps.TapAsync(() => frequency.ConfirmCommand.Execute(null));
 
             await AppSteps.UntilAsync(() => HostPlatform.Screen.CurrentPage is TrainingTabPage && inGym.PlanVisible && inGym.PlanModel.WeeklyPlans?.Count > 0, ok => ok);
             var member = steps.State.MemberByEmail("alex.morgan@example.com");
@@ -146,19 +136,14 @@ namespace QuaveRa.Tests.Jobs
         public async Task Job21_a_member_favourites_a_workout_and_finds_it_among_the_favourites()
         {
             await using var steps = await AppSteps.StartOnHomeAsync();
-            var tab = await steps.OpenTabAsync<TrainingTabPage>();
-            var workouts = await SubTabAsync<IndividualWorkoutsSubTabViewModel>(tab, "Workouts");
-            var categories = await AppSteps.UntilAsync(() => workouts.Categories, c => c?.Count > 0);
-            await OnMain(() => { workouts.SelectCategoryCommand.Execute(categories[0]); return 0; });
-            var list = (IndividualWorkoutsPageViewModel)(await ShownAsync<IndividualWorkoutsPage>()).BindingContext;
-            var shown = await AppSteps.UntilAsync(() => list.Workouts, w => w?.Count > 0);
-            await OnMain(() => { list.FavouriteTappedCommand.Execute(shown[0]); return 0; });
+            var (tab, list, shown) = await OpenFirstBodyPartAsync(steps);
+            await AppSteps.TapAsync(() => list.FavouriteTappedCommand.Execute(shown[0]));
             await AppSteps.UntilAsync(() => shown[0].IsFavourite, on => on);
-            await OnMain(() => { list.BackCommand.Execute(null); return 0; });
-            await ShownAsync<TrainingTabPage>();
+            await AppSteps.TapAsync(() => list.BackCommand.Execute(null));
+            await AppSteps.ShownAsync<TrainingTabPage>();
 
-            await OnMain(() => { ((TrainingTabPageViewModel)tab.BindingContext).FavouritesCommand.Execute(null); return 0; });
-            var favourites = (FavouritesPageViewModel)(await ShownAsync<FavouritesPage>()).BindingContext;
+            await AppSteps.TapAsync(() => ((TrainingTabPageViewModel)tab.BindingContext).FavouritesCommand.Execute(null));
+            var favourites = (FavouritesPageViewModel)(await AppSteps.ShownAsync<FavouritesPage>()).BindingContext;
             var listed = await AppSteps.UntilAsync(() => favourites.Items?.SelectMany(g => g).OfType<IndividualWorkoutSummary>().ToList(), w => w?.Count > 0);
             Assert.Equal(shown[0].WorkoutId, Assert.Single(listed).WorkoutId);
             Assert.Empty(steps.App.UnhandledExceptions);
@@ -175,10 +160,10 @@ namespace QuaveRa.Tests.Jobs
             var tile = await TileAsync<EquipmentGuidesTileViewModel>();
             var equipment = await AppSteps.UntilAsync(() => tile.Equipment, e => e?.Count > 0);
 
-            await OnMain(() => { tile.TileTappedCommand.Execute(equipment[0]); return 0; });
-            var category = (EquipmentCategoryPageViewModel)(await ShownAsync<EquipmentCategoryPage>()).BindingContext;
+            await AppSteps.TapAsync(() => tile.TileTappedCommand.Execute(equipment[0]));
+            var category = (EquipmentCategoryPageViewModel)(await AppSteps.ShownAsync<EquipmentCategoryPage>()).BindingContext;
             var machine = equipment[0].Machines[0];
-            await OnMain(() => { category.SelectMachineCommand.Execute(machine); return 0; });
+            await AppSteps.TapAsync(() => category.SelectMachineCommand.Execute(machine));
             await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is PgVideoPlayerPage, AppSteps.Wait);
 
             await AppSteps.UntilAsync(() => CrossMediaManager.Current.Queue.Current?.MediaUri, uri => uri == machine.VideoUrl);
@@ -191,11 +176,11 @@ namespace QuaveRa.Tests.Jobs
             await using var steps = await AppSteps.StartOnHomeAsync();
             var tile = await TileAsync<PersonalTrainerTileViewModel>();
 
-            await OnMain(() => { tile.TileTappedCommand.Execute(null); return 0; });
-            var list = (PersonalTrainerListPageViewModel)(await ShownAsync<PersonalTrainerListPage>()).BindingContext;
+            await AppSteps.TapAsync(() => tile.TileTappedCommand.Execute(null));
+            var list = (PersonalTrainerListPageViewModel)(await AppSteps.ShownAsync<PersonalTrainerListPage>()).BindingContext;
             var trainers = await AppSteps.UntilAsync(() => list.PersonalTrainerDisplayData.ToList(), t => t.Count > 0);
-            await OnMain(() => { list.SelectedItem = trainers[0]; list.TappedItemCommand.Execute(null); return 0; });
-            var page = await ShownAsync<PersonalTrainerDetailsPage>();
+            await AppSteps.TapAsync(() => { list.SelectedItem = trainers[0]; list.TappedItemCommand.Execute(null); });
+            var page = await AppSteps.ShownAsync<PersonalTrainerDetailsPage>();
             Assert.Contains(trainers[0].FullName, HostPlatform.Screen.Describe().Last().Texts);
 
             // Contact me, then e-mail: the host has no mail composer (Essentials' is Android code), so the app names the address.

@@ -37,7 +37,6 @@ namespace QuaveRa.Tests.Start
 
                 var started = await StartedApp.StartAsync();
                 await AppSteps.PickDefaultBrandAsync();
-                await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is WelcomePage, Wait);
 
                 await HostPlatform.MainThread.InvokeAsync(() =>
                     ((WelcomePageViewModel)HostPlatform.Screen.CurrentPage.BindingContext).LoginCommand.Execute(null));

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Prism.Navigation;
 using QuaveRa.App.Member.Shared.Views;
-using QuaveRa.App.Member.Shared.Views.Welcome.WelcomePage;
 using QuaveRa.Host.Platform;
 using QuaveRa.Tests.Start;
 using Xamarin.Forms;
@@ -16,12 +15,11 @@ namespace QuaveRa.Tests.Views
     {
         public static readonly TimeSpan Wait = TimeSpan.FromSeconds(60);
 
-        /// <summary>A new device (no sign-in) ends on the welcome page.</summary>
+        /// <summary>A new device (no sign-in) ends on the welcome page, the default brand picked on the selector.</summary>
         public static async Task<StartedApp> StartOnWelcomePageAsync()
         {
             var started = await StartedApp.StartAsync();
             await AppSteps.PickDefaultBrandAsync();
-            await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is WelcomePage, Wait);
             return started;
         }
 
