@@ -7,6 +7,7 @@ using QuaveRa.App.Member.Shared.EquipmentGuides.CategoryPage;
 using QuaveRa.App.Member.Shared.EquipmentGuides.Tiles;
 using QuaveRa.App.Member.Shared.Models.Training;
 using QuaveRa.App.Member.Shared.PersonalTraining.Pages;
+using QuaveRa.App.Member.Shared.PopupDialog;
 using QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.PersonalTrainer;
 using QuaveRa.App.Member.Shared.Views.ContentViews;
 using QuaveRa.App.Member.Shared.Views.DigitalClasses;
@@ -17,6 +18,7 @@ using QuaveRa.App.Member.Shared.Views.IndividualWorkouts;
 using QuaveRa.App.Member.Shared.Views.Training;
 using QuaveRa.App.Member.Shared.Views.TrainingPlans.AboutYou;
 using QuaveRa.App.Member.Shared.Views.TrainingPlans.SetFrequency;
+using QuaveRa.App.Member.Shared.Views.TrainingPlans.Settings;
 using QuaveRa.App.Member.Shared.Views.TrainingPlans.SubTab;
 using QuaveRa.App.Member.Shared.Views.TrainingPlans.Workout;
 using QuaveRa.Host.Droid;
@@ -95,8 +97,35 @@ namespace QuaveRa.Tests.Jobs
             Assert.Empty(steps.App.UnhandledExceptions);
         }
 
+        /// <summary>Picks the frequency answer at the index on the frequency page on top and confirms it.</summary>
+        private static async Task ConfirmFrequencyAsync(int answer)
+        {
+            var frequency = (TrainingSetFrequencyPageViewModel)(await AppSteps.ShownAsync<TrainingSetFrequencyPage>()).BindingContext;
+            await AppSteps.TapAsync(() =>
+            {
+                frequency.Answers[answer].IsSelected = true;
+                frequency.ItemSelectedCommand.Execute(null);
+            });
+            await AppSteps.UntilAsync(() => frequency.ConfirmCommand.CanExecute(null), ok => ok);
+            await AppSteps.TapAsync(() => frequency.ConfirmCommand.Execute(null));
+        }
+
+        /// <summary>Opens the plan's settings from the In the gym sub-tab once they have loaded.</summary>
+        private static async Task<TrainingPlansSettingsPageViewModel> OpenPlanSettingsAsync(TrainingPlansSubTabViewModel inGym)
+        {
+            await AppSteps.TapAsync(() => inGym.PlanModel.ShowSettingsCommand.Execute());
+            var settings = (TrainingPlansSettingsPageViewModel)(await AppSteps.ShownAsync<TrainingPlansSettingsPage>()).BindingContext;
+            await AppSteps.UntilAsync(() => settings.Goal != null && settings.Frequency != null, ok => ok);
+            return settings;
+        }
+
+        /// <summary>Waits until the In the gym sub-tab is on screen, nothing over it, showing the plan's weeks with this many workouts each.</summary>
+        private static Task WeeksShownAsync(TrainingPlansSubTabViewModel inGym, int workoutsAWeek) =>
+            AppSteps.UntilAsync(() => HostPlatform.Screen.CurrentPage is TrainingTabPage && inGym.PlanVisible
+                && inGym.PlanModel.WeeklyPlans?.Count > 0 && inGym.PlanModel.WeeklyPlans.All(w => w.Workouts.Count == workoutsAWeek), ok => ok);
+
         [Fact]
-        public async Task Job20_a_member_creates_a_training_plan_from_goal_experience_and_frequency_and_sees_the_weeks_the_server_planned()
+        public async Task Job20_a_member_creates_a_training_plan_sees_the_chosen_workouts_a_week_changes_the_frequency_and_removes_the_plan()
         {
             await using var steps = await AppSteps.StartOnHomeAsync();
             var tab = await steps.OpenTabAsync<TrainingTabPage>();
@@ -116,19 +145,27 @@ namespace QuaveRa.Tests.Jobs
                 aboutYou.ItemSelectedCommand.Execute(null);
                 aboutYou.NextCommand.Execute(null);
             });
-            var frequency = (TrainingSetFrequencyPageViewModel)(await AppSteps.ShownAsync<TrainingSetFrequencyPage>()).BindingContext;
-            await AppSteps.TapAsync(() =>
-            {
-                frequency.Answers[0].IsSelected = true;
-                frequency.ItemSelectedCommand.Execute(null);
-            });
-            await AppSteps.UntilAsync(() => frequency.ConfirmCommand.CanExecute(null), ok => ok);
-            await AppSteps.TapAsync(() => frequency.ConfirmCommand.Execute(null));
-
-            await AppSteps.UntilAsync(() => HostPlatform.Screen.CurrentPage is TrainingTabPage && inGym.PlanVisible && inGym.PlanModel.WeeklyPlans?.Count > 0, ok => ok);
+            await ConfirmFrequencyAsync(0);
+            await WeeksShownAsync(inGym, 1);
             var member = steps.State.MemberByEmail("alex.morgan@example.com");
-            Assert.NotNull((string)member.PlanSettings["frequencyId"]);
+            Assert.Equal("1", (string)member.PlanSettings["frequencyId"]);
             Assert.Single(member.MemberPlans, p => (bool)p["active"]);
+
+            // Change: "3 times a week" on the frequency page opened from the plan's settings.
+            var settings = await OpenPlanSettingsAsync(inGym);
+            await AppSteps.TapAsync(() => settings.EditCommand.Execute(null));
+            await ConfirmFrequencyAsync(2);
+            await WeeksShownAsync(inGym, 3);
+            Assert.Equal("3", (string)member.PlanSettings["frequencyId"]);
+
+            settings = await OpenPlanSettingsAsync(inGym);
+            Assert.Contains("3 times a week", HostPlatform.Screen.Describe().Last().Texts);
+            await AppSteps.TapAsync(() => settings.RemoveCommand.Execute(null));
+            await AppSteps.ShownAsync<PopupDialogPage>();
+            await AppSteps.TapAsync<PopupDialogPageViewModel>(vm => vm.ActionCommand.Execute(null));
+            await AppSteps.UntilAsync(() => HostPlatform.Screen.CurrentPage is TrainingTabPage && inGym.ExplanationVisible, ok => ok);
+            Assert.Contains("Create your plan", HostPlatform.Screen.Describe().Last().Texts);
+            Assert.DoesNotContain(member.MemberPlans, p => (bool)p["active"]);
             Assert.Empty(steps.App.UnhandledExceptions);
         }
     

@@ -9,14 +9,16 @@ using QuaveRa.App.Common.Contracts.Models;
 using QuaveRa.App.Member.Shared.Events;
 using QuaveRa.App.Member.Shared.Helpers.CurrentPage;
 using QuaveRa.App.Member.Shared.Helpers.Navigation;
+using Rg.Plugins.Popup.Pages;
 using Xamarin.Forms;
 
 namespace QuaveRa.App.Member.Shared.Services.Navigation
 {
     /// <summary>
-    /// Navigates to the pages that are tabs of TabRoot. When TabRoot is not on screen it becomes
-    /// the root first; then the tab is selected, or, when it is already selected, the tab's view
-    /// model is handed the parameters through DeepLinkToTabEvent.
+    /// Navigates to the pages that are tabs of TabRoot. When TabRoot is not the main page it
+    /// becomes the root first; the pages shown modally over it close; then the tab is selected,
+    /// or, when it is already selected, the tab's view model is handed the parameters through
+    /// DeepLinkToTabEvent.
     /// </summary>
     public class TabNavigationService : ITabNavigationService
     {
@@ -133,6 +135,14 @@ namespace QuaveRa.App.Member.Shared.Services.Navigation
 
                     return;
                 }
+            }
+
+            // The pages shown modally over TabRoot close first (with any popup above them), so the
+            // tab ends on screen.
+            var navigation = Application.Current?.MainPage?.Navigation;
+            while (navigation?.ModalStack.Any(page => !(page is PopupPage)) == true)
+            {
+                await navigation.PopModalAsync(false);
             }
 
             if (IsSelectedTab(tabPage))
