@@ -156,7 +156,8 @@ namespace QuaveRa.App.Member.Shared.Views
         }
 
         /// <summary>
-        /// Set by a view model whose data should be loaded again the next time it becomes active.
+        /// Set once the page has been left (it was active and is no longer); a view model may then
+        /// load its data again when it becomes active.
         /// </summary>
         protected bool IsRefreshOnActiveRequired { get; set; }
 
@@ -172,8 +173,9 @@ namespace QuaveRa.App.Member.Shared.Views
         }
 
         /// <summary>
-        /// Set by Prism for the selected tab, and by modal view models for themselves; every change
-        /// runs OnIsActiveChangedAsync.
+        /// Set by Prism for the selected tab and the page on top of a navigation page, by modal view
+        /// models for themselves, and here for a page left for another and a page uncovered by going
+        /// back; every change runs OnIsActiveChangedAsync.
         /// </summary>
         public bool IsActive
         {
@@ -182,6 +184,7 @@ namespace QuaveRa.App.Member.Shared.Views
             {
                 if (_isActive == value) return;
                 _isActive = value;
+                if (!value) IsRefreshOnActiveRequired = true;
                 OnPropertyChanged();
                 _ = ExecuteTaskAsync(OnIsActiveChangedAsync);
             }
@@ -234,9 +237,17 @@ namespace QuaveRa.App.Member.Shared.Views
 
         public Task InitializeAsync(INavigationParameters parameters) => ExecuteTaskAsync(() => OnInitializeAsync(parameters));
 
-        public void OnNavigatedTo(INavigationParameters parameters) => _ = ExecuteTaskAsync(() => OnNavigatedToAsync(parameters));
+        public void OnNavigatedTo(INavigationParameters parameters)
+        {
+            if (parameters.GetNavigationMode() == NavigationMode.Back) IsActive = true;
+            _ = ExecuteTaskAsync(() => OnNavigatedToAsync(parameters));
+        }
 
-        public void OnNavigatedFrom(INavigationParameters parameters) => _ = ExecuteTaskAsync(() => OnNavigatedFromAsync(parameters));
+        public void OnNavigatedFrom(INavigationParameters parameters)
+        {
+            IsActive = false;
+            _ = ExecuteTaskAsync(() => OnNavigatedFromAsync(parameters));
+        }
 
         /// <summary>
         /// Parameters are null when a host view initializes the view model itself (sub tabs).

@@ -1,4 +1,4 @@
-// Stand-in for Prism's page utilities: calls the navigation hooks on pages and their view models, and tracks the selected tab.
+// Stand-in for Prism's page utilities: calls the navigation hooks on pages and their view models, and tracks the selected tab and the top of navigation pages.
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -133,7 +133,8 @@ namespace Prism.Navigation
 
         /// <summary>
         /// Makes a page built by navigation ready: its view model (unless its XAML already chose), the view
-        /// models of the tabs it holds, IActiveAware for those tabs, and IPageLifecycleAware.
+        /// models of the tabs it holds, IActiveAware for those tabs and for the top of its navigation pages, and
+        /// IPageLifecycleAware.
         /// </summary>
         public static void Prepare(Page page)
         {
@@ -145,11 +146,21 @@ namespace Prism.Navigation
             page.Appearing += (sender, args) => ForLifecycle(page, aware => aware.OnAppearing());
             page.Disappearing += (sender, args) => ForLifecycle(page, aware => aware.OnDisappearing());
 
+            if (page is NavigationPage stack)
+            {
+                ActivateTop(stack);
+            }
+
             if (page is TabbedPage tabbedPage)
             {
                 foreach (var tab in tabbedPage.Children)
                 {
                     var content = tab is NavigationPage navigationPage ? navigationPage.RootPage : null;
+                    if (tab is NavigationPage tabStack)
+                    {
+                        ActivateTop(tabStack);
+                    }
+
                     foreach (var child in new[] { tab, content }.Where(p => p != null))
                     {
                         if (Mvvm.ViewModelLocator.GetAutowireViewModel(child) == null)
@@ -172,6 +183,30 @@ namespace Prism.Navigation
                     SetActive(selected, true);
                 };
             }
+        }
+
+        /// <summary>
+        /// The page on top of a navigation page is the active one while the navigation page is shown (unless it is a tab
+        /// not selected): a page pushed becomes active and the page it covers inactive; a pop makes the page left on top
+        /// active again.
+        /// </summary>
+        private static void ActivateTop(NavigationPage navigationPage)
+        {
+            bool Shown() => !(navigationPage.Parent is TabbedPage tabbedPage) || tabbedPage.CurrentPage == navigationPage;
+            navigationPage.PropertyChanging += (sender, args) =>
+            {
+                if (args.PropertyName == nameof(NavigationPage.CurrentPage) && Shown())
+                {
+                    SetActive(navigationPage.CurrentPage, false);
+                }
+            };
+            navigationPage.PropertyChanged += (sender, args) =>
+            {
+                if (args.PropertyName == nameof(NavigationPage.CurrentPage) && Shown())
+                {
+                    SetActive(navigationPage.CurrentPage, true);
+                }
+            };
         }
 
         private static void SetActive(Page tab, bool isActive)

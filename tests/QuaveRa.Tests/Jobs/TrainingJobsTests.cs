@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using MediaManager;
 using QuaveRa.App.Member.Shared.EquipmentGuides.CategoryPage;
 using QuaveRa.App.Member.Shared.EquipmentGuides.Tiles;
+using QuaveRa.App.Member.Shared.Enums;
 using QuaveRa.App.Member.Shared.Models.Training;
 using QuaveRa.App.Member.Shared.PersonalTraining.Pages;
 using QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.PersonalTrainer;
@@ -13,6 +14,8 @@ using QuaveRa.App.Member.Shared.Views.DigitalClasses;
 using QuaveRa.App.Member.Shared.Views.HomeWorkout;
 using QuaveRa.App.Member.Shared.Views.WorkoutVideo;
 using QuaveRa.App.Member.Shared.Views.Favourites;
+using QuaveRa.App.Member.Shared.Views.Filters.ClassVideo;
+using QuaveRa.App.Member.Shared.Views.Filters.IndividualWorkouts;
 using QuaveRa.App.Member.Shared.Views.IndividualWorkouts;
 using QuaveRa.App.Member.Shared.Views.Training;
 using QuaveRa.App.Member.Shared.Views.TrainingPlans.AboutYou;
@@ -75,6 +78,26 @@ namespace QuaveRa.Tests.Jobs
             await AppSteps.ShownAsync<DigitalClassesPage>();
             var member = steps.State.MemberByEmail("alex.morgan@example.com");
             await AppSteps.UntilAsync(() => member.VideosViewed.Count(v => (string)v["videoId"] == video.Id), n => n == 1);
+
+            // Filter, one difficulty, Confirm: back on the page, only that difficulty's classes are listed.
+            var level = videos.Last().Difficulty;
+            Assert.Contains(videos, v => v.Difficulty != level);
+            await AppSteps.TapAsync(() => classes.FilterButtonCommand.Execute(null));
+            var filter = (ClassVideoFilterPageViewModel)(await AppSteps.ShownAsync<ClassVideoFilterPage>()).BindingContext;
+            await AppSteps.TapAsync(() =>
+            {
+                filter.SelectDifficultyCommand.Execute(filter.Difficulty.Single(d => (WorkoutDifficulty)d.Item == level));
+                filter.ConfirmCommand.Execute();
+            });
+            await AppSteps.ShownAsync<DigitalClassesPage>();
+            await AppSteps.UntilAsync(() => classes.Workouts, w => w?.Count > 0 && w.All(v => v.Difficulty == level));
+
+            // The Signature classes page shows its videos.
+            await AppSteps.TapAsync(() => classes.BackCommand.Execute(null));
+            await AppSteps.ShownAsync<TrainingTabPage>();
+            await AppSteps.TapAsync(() => atHome.SelectCategoryCommand.Execute(categories.First(c => c.Id == "Signature Classes").Id));
+            var signature = (DigitalClassesPageViewModel)(await AppSteps.ShownAsync<DigitalClassesPage>(p => p.BindingContext != classes)).BindingContext;
+            await AppSteps.UntilAsync(() => signature.Workouts, w => w?.Count > 0);
             Assert.Empty(steps.App.UnhandledExceptions);
         }
 
@@ -83,6 +106,20 @@ namespace QuaveRa.Tests.Jobs
         {
             await using var steps = await AppSteps.StartOnHomeAsync();
             var (_, list, shown) = await OpenFirstBodyPartAsync(steps);
+
+            // Filter, one difficulty, Confirm: back on the list, only that difficulty's workouts are listed.
+            var level = shown.Last().Difficulty;
+            Assert.Contains(shown, w => w.Difficulty != level);
+            await AppSteps.TapAsync(() => list.FilterButtonTappedCommand.Execute(null));
+            var filter = (IndividualWorkoutsFilterPageViewModel)(await AppSteps.ShownAsync<IndividualWorkoutsFilterPage>()).BindingContext;
+            await AppSteps.TapAsync(() =>
+            {
+                filter.SelectDifficultyCommand.Execute(filter.Difficulty.Single(d => (WorkoutDifficulty)d.Item == level));
+                filter.ConfirmCommand.Execute();
+            });
+            await AppSteps.ShownAsync<IndividualWorkoutsPage>();
+            shown = await AppSteps.UntilAsync(() => list.Workouts, w => w?.Count > 0 && w.All(x => x.Difficulty == level));
+
             await AppSteps.TapAsync(() => list.WorkoutTappedCommand.Execute(shown[0]));
             var workout = (TrainingPlansWorkoutPageViewModel)(await AppSteps.ShownAsync<TrainingPlansWorkoutPage>()).BindingContext;
             await AppSteps.UntilAsync(() => workout.WorkoutCompleteCommand.CanExecute(null), ok => ok);
@@ -146,6 +183,16 @@ namespace QuaveRa.Tests.Jobs
             var favourites = (FavouritesPageViewModel)(await AppSteps.ShownAsync<FavouritesPage>()).BindingContext;
             var listed = await AppSteps.UntilAsync(() => favourites.Items?.SelectMany(g => g).OfType<IndividualWorkoutSummary>().ToList(), w => w?.Count > 0);
             Assert.Equal(shown[0].WorkoutId, Assert.Single(listed).WorkoutId);
+
+            // Opened from the favourites and unfavourited on its page, the workout is gone from them on coming back.
+            await AppSteps.TapAsync(() => favourites.IndividualWorkoutTappedCommand.Execute(listed[0]));
+            var workout = (TrainingPlansWorkoutPageViewModel)(await AppSteps.ShownAsync<TrainingPlansWorkoutPage>()).BindingContext;
+            await AppSteps.UntilAsync(() => workout.FavouriteTappedCommand.CanExecute(null), ok => ok);
+            await AppSteps.TapAsync(() => workout.FavouriteTappedCommand.Execute(null));
+            await AppSteps.UntilAsync(() => workout.IndividualWorkout.IsFavourite, on => !on);
+            await AppSteps.TapAsync(() => workout.BackCommand.Execute(null));
+            await AppSteps.ShownAsync<FavouritesPage>();
+            await AppSteps.UntilAsync(() => favourites.Items?.SelectMany(g => g).OfType<IndividualWorkoutSummary>().Count() ?? 0, n => n == 0);
             Assert.Empty(steps.App.UnhandledExceptions);
         }
     
