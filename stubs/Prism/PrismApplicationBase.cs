@@ -37,6 +37,7 @@ namespace Prism
             platformInitializer?.RegisterTypes(_containerExtension);
             RegisterTypes(_containerExtension);
             NavigationService = _containerExtension.Resolve<INavigationService>();
+            ModalPopped += (sender, args) => PageNavigationService.OnModalPopped(args.Modal);
             OnInitialized();
         }
 
