@@ -35,6 +35,7 @@ namespace QuaveRa.Stubs.ApiServer
             IdentityEndpoints.Map(app);
             CapiEndpoints.Map(app);
             TapiEndpoints.Map(app);
+            ContentCardEndpoints.Map(app);
             app.MapGet("/statusprobe", () => Results.Ok());
             app.MapFallback((HttpContext ctx) =>
             {

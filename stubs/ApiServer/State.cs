@@ -20,6 +20,7 @@ namespace QuaveRa.Stubs.ApiServer
         public Dictionary<string, double[]> PostcodeAreas { get; set; } = new Dictionary<string, double[]>();
         public JObject GlobalMessage { get; set; }
         public JObject LiveChat { get; set; }
+        public List<ContentCard> ContentCards { get; set; } = new List<ContentCard>();
         public JObject Training { get; set; } = new JObject();
 
         public static SeedData Parse(string json) => JsonConvert.DeserializeObject<SeedData>(json, Http.Settings);

@@ -12,6 +12,8 @@ using QuaveRa.App.Common.Controls;
 using QuaveRa.App.Common.Configs.DataModels.PushNotificationOptInPrompt;
 using QuaveRa.App.Common.Services;
 using QuaveRa.App.Member.Shared.Factories.Popups;
+using QuaveRa.App.Member.Shared.Models.Navigation;
+using QuaveRa.App.Member.Shared.Models.Messaging;
 using QuaveRa.App.Member.Shared.Providers.AppWideSettings;
 using QuaveRa.App.Member.Shared.Providers.Dates;
 using QuaveRa.App.Member.Shared.Providers.MemberSettings;
@@ -45,15 +47,17 @@ namespace QuaveRa.Tests.Jobs
         {
             await using var steps = await AppSteps.StartSignedInAsync();
             var home = await AppSteps.SkipSurveyToHomeAsync();
-            var you = await AppSteps.UntilAsync(() => home.TilesYou.Select(t => t.View.Name).ToList(), tiles => tiles.Contains("MemberBenefitsTile"));
-            var gym = await AppSteps.UntilAsync(() => home.TilesYourGym.Select(t => t.View.Name).ToList(), tiles => tiles.Contains("FeedbackTile"));
+            var you = await AppSteps.UntilAsync(() => home.TilesYou.Select(t => t.View.Name).ToList(), tiles => tiles.Contains("MemberBenefitsTile") && tiles.Contains("BrazeMemberTile"));
+            var gym = await AppSteps.UntilAsync(() => home.TilesYourGym.Select(t => t.View.Name).ToList(), tiles => tiles.Contains("FeedbackTile") && tiles.Contains("BrazeGymTile"));
 
-            // Alex: active, premium, home gym London Victoria, a booking tomorrow, visits this month, one buddy allowed.
-            Assert.Equal(new[] { "AppUpgradeNotificationTile", "GlobalNotificationTile", "AchievementBadgeTile", "TrainingTile", "DigitalClassesTile",
-                                 "IndividualWorkoutsTile", "BookingsTile", "GymActivityTile", "BringABuddyTile", "MemberBenefitsTile" }, you);
-            Assert.Equal(new[] { "GymSelectorTile", "GymInfoTile", "GymBusynessTile", "EquipmentGuidesTile", "PersonalTrainerTile",
+            // Alex: active, premium, home gym London Victoria, a booking tomorrow, visits this month, one buddy allowed;
+            // the seeded content cards name the Braze notification, member (Alex's own) and gym tiles.
+            Assert.Equal(new[] { "BrazeNotificationTile", "AppUpgradeNotificationTile", "GlobalNotificationTile", "AchievementBadgeTile", "TrainingTile", "DigitalClassesTile",
+                                 "IndividualWorkoutsTile", "BookingsTile", "GymActivityTile", "BrazeMemberTile", "BringABuddyTile", "MemberBenefitsTile" }, you);
+            Assert.Equal(new[] { "GymSelectorTile", "GymInfoTile", "GymBusynessTile", "BrazeGymTile", "EquipmentGuidesTile", "PersonalTrainerTile",
                                  "PersonalTrainingTile", "PinRevealTile", "FeedbackTile" }, gym);
             var texts = (await AppSteps.WaitForPageAsync<HomeTabPage>(p => p.Texts.Contains("Member benefits"))).Texts.ToList();
+            Assert.Contains(steps.State.Seed.ContentCards.Single(c => c.Id == "card-notification-referral").Description, texts);
             Assert.True(texts.IndexOf(steps.State.Seed.GlobalMessage["message"].ToString()) < texts.IndexOf("Bring a buddy"));
             Assert.Empty(steps.App.UnhandledExceptions);
         }
@@ -208,13 +212,33 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job12_the_inbox_opens_from_the_dashboard_and_the_servers_global_message_is_on_the_feed()
+        public async Task Job12_the_inbox_lists_the_members_cards_with_the_unread_count_and_an_opened_card_is_read_on_the_next_refresh()
         {
             await using var steps = await AppSteps.StartSignedInAsync();
             var home = await AppSteps.SkipSurveyToHomeAsync();
             await AppSteps.WaitForPageAsync<HomeTabPage>(p => p.Texts.Contains("Gyms are open as usual over the bank holiday weekend."));
-            await AppSteps.TapAsync(() => home.InboxTappedCommand.Execute(null));
+            await AppSteps.UntilAsync(() => home.HasUnreadInboxMessages, unread => unread);
+            var account = await AppSteps.OpenAccountTabAsync();
+            await AppSteps.UntilAsync(() => (account.Menus.SelectMany(m => m).Single(i => i.AutomationId == "Inbox") as BadgeNavigationMenuItem)?.BadgeText, count => count == "2");
+            await AppSteps.TapAccountMenuItemAsync(account, "Inbox");
+            var inbox = (InboxPageViewModel)(await AppSteps.WaitForPageAsync<InboxPage>()).Page.BindingContext;
+
+            // The seeded inbox cards for every member and for Alex (PG-1001), newest first; Jamie's is not listed.
+            var cards = await AppSteps.UntilAsync(() => inbox.Messages?.Cast<ContentCardModel>().ToList(), m => m?.Count > 0);
+            Assert.Equal(new[] { "card-inbox-opening-hours", "card-inbox-pt-session", "card-inbox-welcome" }, cards.Select(c => c.Id));
+            Assert.Equal(new[] { false, false, true }, cards.Select(c => c.IsRead));
+            await AppSteps.TapAsync(() => inbox.MessageSelectedCommand.Execute(cards[0]));
+            var browser = await AppSteps.WaitForPageAsync<BrowserPage>();
+            await AppSteps.TapAsync(() => ((BrowserPageViewModel)browser.Page.BindingContext).CloseCommand.Execute(null));
             await AppSteps.WaitForPageAsync<InboxPage>();
+
+            // Leaving the inbox marks its cards read; the server keeps it, and the next refresh brings the card read.
+            await AppSteps.TapAsync(() => inbox.CloseCommand.Execute(null));
+            await AppSteps.UntilAsync(() => steps.State.Seed.ContentCards.Single(c => c.Id == cards[0].Id).ViewedBy.Contains("PG-1001"), read => read);
+            await AppSteps.TapAccountMenuItemAsync(account, "Inbox");
+            inbox = (InboxPageViewModel)(await AppSteps.WaitForPageAsync<InboxPage>()).Page.BindingContext;
+            await AppSteps.TapAsync(() => inbox.RefreshInboxCommand.Execute(null));
+            await AppSteps.UntilAsync(() => inbox.Messages.Cast<ContentCardModel>().First(), card => card.IsRead && card != cards[0]);
             Assert.Empty(steps.App.UnhandledExceptions);
         }
 

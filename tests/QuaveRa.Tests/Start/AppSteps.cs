@@ -25,7 +25,7 @@ namespace QuaveRa.Tests.Start
     internal sealed class AppSteps : IAsyncDisposable
     {
         public static readonly TimeSpan Wait = TimeSpan.FromSeconds(60);
-        private static readonly string[] ServerSettings = { "CustomerApiBaseUrl", "TrainingApiBaseUrl", "WebSiteBaseUrl", "IdentityServer__Brands__Authority" };
+        private static readonly string[] ServerSettings = { "CustomerApiBaseUrl", "TrainingApiBaseUrl", "WebSiteBaseUrl", "IdentityServer__Brands__Authority", "Braze__Endpoint" };
         private readonly Dictionary<string, string> _before;
 
         private AppSteps(WebApplication server, Dictionary<string, string> before)
