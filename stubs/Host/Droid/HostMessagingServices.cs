@@ -91,7 +91,17 @@ namespace QuaveRa.Host.Droid
                 return;
             }
 
-            var json = await Http.GetStringAsync(CardsUrl(user)).ConfigureAwait(false);
+            string json;
+            try
+            {
+                json = await Http.GetStringAsync(CardsUrl(user)).ConfigureAwait(false);
+            }
+            catch (HttpRequestException)
+            {
+                // As the SDK's sync: a failed one keeps the cards synced before and reports no update.
+                return;
+            }
+
             _synced = (user, JArray.Parse(json).Cast<JObject>().ToList());
             UpdateHandler?.Invoke();
         }

@@ -56,8 +56,8 @@ namespace QuaveRa.Tests.Jobs
                                  "IndividualWorkoutsTile", "BookingsTile", "GymActivityTile", "BrazeMemberTile", "BringABuddyTile", "MemberBenefitsTile" }, you);
             Assert.Equal(new[] { "GymSelectorTile", "GymInfoTile", "GymBusynessTile", "BrazeGymTile", "EquipmentGuidesTile", "PersonalTrainerTile",
                                  "PersonalTrainingTile", "PinRevealTile", "FeedbackTile" }, gym);
-            var texts = (await AppSteps.WaitForPageAsync<HomeTabPage>(p => p.Texts.Contains("Member benefits"))).Texts.ToList();
-            Assert.Contains(steps.State.Seed.ContentCards.Single(c => c.Id == "card-notification-referral").Description, texts);
+            var referral = steps.State.Seed.ContentCards.Single(c => c.Id == "card-notification-referral").Description;
+            var texts = (await AppSteps.WaitForPageAsync<HomeTabPage>(p => p.Texts.Contains("Member benefits") && p.Texts.Contains(referral))).Texts.ToList();
             Assert.True(texts.IndexOf(steps.State.Seed.GlobalMessage["message"].ToString()) < texts.IndexOf("Bring a buddy"));
             Assert.Empty(steps.App.UnhandledExceptions);
         }
