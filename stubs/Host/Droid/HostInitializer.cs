@@ -1,4 +1,5 @@
 // Stand-in for the Android head's AndroidInitializer: registers, for each of its registrations, the app's own portable class or a device stand-in.
+using System.Collections.Concurrent;
 using Akavache;
 using MediaManager;
 using Prism.Ioc;
@@ -21,6 +22,7 @@ using QuaveRa.App.Member.Shared.Services.Messaging;
 using QuaveRa.App.Member.Shared.Services.Platform;
 using QuaveRa.App.Member.Shared.Services.PushNotifications;
 using QuaveRa.App.Member.Shared.Services.Tracking.UserEvents;
+using QuaveRa.Host.Platform;
 
 namespace QuaveRa.Host.Droid
 {
@@ -32,11 +34,12 @@ namespace QuaveRa.Host.Droid
     /// </summary>
     public class HostInitializer : Prism.IPlatformInitializer
     {
+        private static readonly ConcurrentDictionary<string, (InMemoryBlobCache Local, InMemoryBlobCache Secure)> DeviceCaches = new ConcurrentDictionary<string, (InMemoryBlobCache, InMemoryBlobCache)>();
         private readonly bool _keepCachesInFiles;
 
         /// <param name="keepCachesInFiles">
         /// True: Akavache's file-backed caches, kept in the device's storage between runs (as a phone does);
-        /// false: fresh in-memory caches for this app only.
+        /// false: in-memory caches of the device (its data folder): an app started again on it finds them.
         /// </param>
         public HostInitializer(bool keepCachesInFiles = false)
         {
@@ -49,9 +52,11 @@ namespace QuaveRa.Host.Droid
 
             containerRegistry.RegisterManySingleton<AppWideSettingsProvider>(typeof(IUserSelectedGroupBrandProvider), typeof(IAppWideSettingsProvider));
 
-            containerRegistry.RegisterInstance<IBlobCache>(_keepCachesInFiles ? BlobCache.LocalMachine : new InMemoryBlobCache());
+            var stored = DeviceCaches.GetOrAdd(HostPlatform.DataFolder, _ => (new InMemoryBlobCache(), new InMemoryBlobCache()));
 
-            containerRegistry.RegisterInstance<ISecureBlobCache>(_keepCachesInFiles ? BlobCache.Secure : new InMemoryBlobCache());
+            containerRegistry.RegisterInstance<IBlobCache>(_keepCachesInFiles ? BlobCache.LocalMachine : stored.Local);
+
+            containerRegistry.RegisterInstance<ISecureBlobCache>(_keepCachesInFiles ? BlobCache.Secure : stored.Secure);
 
             containerRegistry.RegisterInstance<IMediaManager>(CrossMediaManager.Current);
 

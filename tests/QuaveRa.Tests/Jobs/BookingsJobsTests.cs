@@ -221,9 +221,21 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job25_the_achievements_sub_tab_shows_the_visit_badges_earned()
+        public async Task Job25_a_new_badge_pops_up_once_on_the_next_start_and_the_achievements_sub_tab_shows_the_visit_badges_earned()
         {
-            await using var steps = await AppSteps.StartOnHomeAsync();
+            // Jamie (one visit) signs in and skips the survey; the app's process ends; Jamie opens it again on the phone.
+            await using var steps = await AppSteps.StartOnHomeAsync("jamie.patel@example.com", "87654321");
+            await steps.RestartAsync();
+            var popup = await AppSteps.WaitForPageAsync<AchievementBadgePage>(p => p.Texts.Contains("Well done! You have visited the gym 1 time."));
+            Assert.Contains("Badge unlocked", popup.Texts);
+
+            // Once the dashboard's tiles are in, one badge popup shows (one popup a session); its close returns home.
+            var main = HostPlatform.Screen.Application.MainPage;
+            await AppSteps.UntilAsync(() => AppSteps.Descendants(main).OfType<HomeTabPage>().Single().BindingContext, vm => ((HomeTabPageViewModel)vm).TilesYou.Count > 0);
+            Assert.Single(await AppSteps.UntilAsync(() => main.Navigation.ModalStack.OfType<AchievementBadgePage>().ToList(), _ => true));
+            await AppSteps.TapAsync<AchievementBadgePageViewModel>(vm => vm.CloseCommand.Execute(null));
+            await AppSteps.WaitForPageAsync<HomeTabPage>(p => p.Texts.Count > 10);
+
             var tab = await steps.OpenTabAsync<SessionsTabPage>();
             await AppSteps.TapAsync<PgTabBarItem>(tab, bar => bar.Title == "Achievements");
             var badges = await AppSteps.UntilAsync(

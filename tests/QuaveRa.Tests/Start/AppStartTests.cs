@@ -35,11 +35,16 @@ namespace QuaveRa.Tests.Start
         /// <summary>Exceptions that escaped to this app's main loop.</summary>
         public IEnumerable<Exception> UnhandledExceptions => _mainThread.UnhandledExceptions;
 
-        public static async Task<StartedApp> StartAsync(Action<Application> beforeLoad = null)
+        /// <param name="dataFolder">The device's storage of an earlier app, to start the app again on the same device.</param>
+        public static async Task<StartedApp> StartAsync(Action<Application> beforeLoad = null, string dataFolder = null)
         {
             HostPlatform.StopApplication();
-            HostPlatform.InitOnOwnThread(Path.Combine(Path.GetTempPath(), "quavera-tests", Guid.NewGuid().ToString("N")));
-            HostDevice.Reset();
+            HostPlatform.InitOnOwnThread(dataFolder ?? Path.Combine(Path.GetTempPath(), "quavera-tests", Guid.NewGuid().ToString("N")));
+            if (dataFolder == null)
+            {
+                HostDevice.Reset();
+            }
+
             var application = await HostPlatform.MainThread.InvokeAsync(() =>
             {
                 var app = new App.Member.Shared.App(new HostInitializer());

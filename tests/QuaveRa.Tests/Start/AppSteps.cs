@@ -159,6 +159,13 @@ namespace QuaveRa.Tests.Start
             return steps;
         }
 
+        /// <summary>The app's process ends and the app starts again on the same device, with what the device stored.</summary>
+        public async Task RestartAsync()
+        {
+            App.Stop();
+            App = await StartedApp.StartAsync(dataFolder: HostPlatform.DataFolder);
+        }
+
         /// <summary>Taps the bottom tab whose page is a TPage and waits until it shows.</summary>
         public async Task<TPage> OpenTabAsync<TPage>() where TPage : Page
         {

@@ -112,7 +112,8 @@ namespace QuaveRa.App.Member.Shared.Services.Navigation
         {
             navParams = navParams ?? new NavigationParameters();
 
-            if (rebuild || !_currentPageLocator.IsTabbedPageTheMainPage())
+            var rebuilt = rebuild || !_currentPageLocator.IsTabbedPageTheMainPage();
+            if (rebuilt)
             {
                 // TabRoot and the tab it opens on get the parameters without the deep link; the
                 // deep link goes once, below, to the tab it names.
@@ -144,7 +145,13 @@ namespace QuaveRa.App.Member.Shared.Services.Navigation
                     await tab.PopToRootAsync(false);
                 }
 
-                _eventAggregator.GetEvent<DeepLinkToTabEvent>().Publish(navParams);
+                // A tab that TabRoot has just opened on was navigated to already: it is handed the deep link only
+                // where the link goes on from it (to a sub tab or to pages after it).
+                if (!rebuilt || navParams.ContainsKey(TabKey)
+                    || (navParams.TryGetValue(NavigationStackKey, out PageNavigationStack stack) && TabPageOf(stack.Pages.LastOrDefault()) != tabPage))
+                {
+                    _eventAggregator.GetEvent<DeepLinkToTabEvent>().Publish(navParams);
+                }
             }
             else
             {
