@@ -319,7 +319,16 @@ namespace QuaveRa.App.Member.Shared.Views
 
         protected Task DefaultBackAsync() => OnNavigateBackRequest();
 
-        protected Task DefaultCloseAsync() => OnNavigateBackModalRequest();
+        /// <summary>
+        /// Closes the page whichever way it was opened: the modal page it is on, else back from the stack it was pushed on.
+        /// </summary>
+        protected async Task DefaultCloseAsync()
+        {
+            if (!(await OnNavigateBackModalRequest()).Success)
+            {
+                await OnNavigateBackRequest();
+            }
+        }
 
         /// <summary>
         /// Used when a host page lends its navigation service; null returns to the view model's

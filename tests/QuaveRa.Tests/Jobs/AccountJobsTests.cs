@@ -7,9 +7,13 @@ using QuaveRa.App.Common.Ioc;
 using QuaveRa.App.Common.Providers.AppWideSettings;
 using QuaveRa.App.Member.Automation.Providers;
 using QuaveRa.App.Member.Shared.AppUpgrade.Pages;
+using QuaveRa.App.Member.Shared.Developer.DeveloperMenuPage;
+using QuaveRa.App.Member.Shared.Developer.Popups;
 using QuaveRa.App.Member.Shared.Models.ListItems;
 using QuaveRa.App.Member.Shared.PopupDialog;
+using QuaveRa.App.Member.Shared.PersonalTraining.TestPages;
 using QuaveRa.App.Member.Shared.Services.Authentication;
+using QuaveRa.App.Member.Shared.Views;
 using QuaveRa.App.Member.Shared.Views.Member.Account.PersonalDetails;
 using QuaveRa.App.Member.Shared.Views.Navigation.Browser;
 using QuaveRa.App.Member.Shared.Views.Onboarding.BlankSurvey;
@@ -168,6 +172,26 @@ namespace QuaveRa.Tests.Jobs
             Assert.DoesNotContain(HostPlatform.Screen.Describe().Last().Texts, t => t.Contains("!!"));
             var signedIn = await ContainerProvider.Container.Resolve<ITokenValidationService>().HasAuthTokenAsync();
             Assert.False(signedIn);
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+
+        [Fact]
+        public async Task Job35_the_developer_menus_pushed_test_pages_close_back_to_the_menu()
+        {
+            await using var steps = await AppSteps.StartSignedInAsync();
+            await AppSteps.SkipSurveyToHomeAsync();
+            var account = await AppSteps.OpenAccountTabAsync();
+            await AppSteps.TapAccountMenuItemAsync(account, AutomationIdProvider.DeveloperMenu);
+            var menu = (DeveloperMenuPageViewModel)(await AppSteps.WaitForPageAsync<DeveloperMenuPage>(p => ((DeveloperMenuPageViewModel)p.Page.BindingContext).Menus != null)).Page.BindingContext;
+
+            foreach (var text in new[] { "Snackbars", "Personal trainer details Page" })
+            {
+                await AppSteps.TapAsync(() => menu.ItemSelectedCommand.Execute(menu.Menus.SelectMany(m => m).First(i => i.Text == text)));
+                await AppSteps.WaitForPageAsync<Page>(p => p.Page is SnackbarTestPage || p.Page is PersonalTrainerProfileTestPage);
+                await AppSteps.TapAsync<ViewModelBase>(vm => vm.CloseCommand.Execute(null));
+                await AppSteps.WaitForPageAsync<DeveloperMenuPage>();
+            }
+
             Assert.Empty(steps.App.UnhandledExceptions);
         }
 
