@@ -245,7 +245,7 @@ namespace QuaveRa.Stubs.ApiServer
                     options.Add("TerminateMembership");
                     if (m.Status == "Active" && level.UpgradeOption != null) options.Add(level.UpgradeOption);
                     if (level.MaxBuddies > 0 && m.Buddies.Count > 0) options.Add("BuddyCan");
-                    if (level.MaxBuddies > m.Buddies.Count) options.Add("BuddyCanCreate");
+                    if (level.MaxBuddies > 0 && m.Buddies.Count == 0) options.Add("BuddyCanCreate");
                     break;
             }
             options.AddRange(m.Membership.Options);

@@ -6,6 +6,8 @@ using QuaveRa.App.Common.Configs;
 using QuaveRa.App.Common.Ioc;
 using QuaveRa.App.Common.Providers.AppWideSettings;
 using QuaveRa.App.Member.Automation.Providers;
+using QuaveRa.App.Member.Shared.Developer.DeveloperMenuPage;
+using QuaveRa.App.Member.Shared.Developer.HomeTiles;
 using QuaveRa.App.Member.Shared.AppUpgrade.Pages;
 using QuaveRa.App.Member.Shared.Models.ListItems;
 using QuaveRa.App.Member.Shared.PopupDialog;
@@ -27,7 +29,7 @@ using Xunit;
 
 namespace QuaveRa.Tests.Jobs
 {
-    /// <summary>Jobs 1, 3, 4, 5, 6, 30 and 34 (brand, join, guest, upgrade, blocked, personal details, log out); job 2 is Start/SignInTests.</summary>
+    /// <summary>Jobs 1, 3, 4, 5, 6, 30, 34 and 35 (brand, join, guest, upgrade, blocked, personal details, log out, developer menu); job 2 is Start/SignInTests.</summary>
     [Collection(AppOnHostCollection.Name)]
     public class AccountJobsTests
     {
@@ -168,6 +170,22 @@ namespace QuaveRa.Tests.Jobs
             Assert.DoesNotContain(HostPlatform.Screen.Describe().Last().Texts, t => t.Contains("!!"));
             var signedIn = await ContainerProvider.Container.Resolve<ITokenValidationService>().HasAuthTokenAsync();
             Assert.False(signedIn);
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+
+        [Fact]
+        public async Task Job35_the_developer_menu_displays_all_home_tiles()
+        {
+            await using var steps = await AppSteps.StartAsync();
+            await steps.SignInAsync("alex.morgan@example.com", "12345678");
+
+            var account = await AppSteps.OpenAccountAsync();
+            await AppSteps.TapAccountMenuItemAsync(account, AutomationIdProvider.DeveloperMenu);
+            var menu = (DeveloperMenuPageViewModel)(await AppSteps.ShownAsync<DeveloperMenuPage>()).BindingContext;
+            var displayAllTiles = await AppSteps.UntilAsync(() => menu.Menus?.SelectMany(m => m).FirstOrDefault(i => i.Text == "Display All Tiles"), i => i != null);
+            await AppSteps.TapAsync(() => menu.ItemSelectedCommand.Execute(displayAllTiles));
+
+            await AppSteps.WaitForPageAsync<HomeTilesTestPage>(p => p.Texts.Contains("Positive High Notification with URL") && p.Texts.Contains("Gym attendance - Refreshing"));
             Assert.Empty(steps.App.UnhandledExceptions);
         }
 

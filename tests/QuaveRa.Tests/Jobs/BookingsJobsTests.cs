@@ -124,9 +124,12 @@ namespace QuaveRa.Tests.Jobs
             var favourites = (ActivitySearchFavouritesPageViewModel)favouritesScreen.Last().Page.BindingContext;
             var recent = await AppSteps.UntilAsync(() => favourites.RecentFilters?.SingleOrDefault(), r => r != null);
             Assert.Contains(recent.Filter.Gyms, gym => gym.Name == "London Victoria");
+            // Each row shows its search's description.
+            await AppSteps.WaitForPageAsync<ActivitySearchFavouritesPage>(p => p.Texts.Contains("London Victoria"));
             await HostPlatform.MainThread.InvokeAsync(() => favourites.SaveRecentSearchAsFavouriteCommand.Execute(recent));
             var saved = await AppSteps.UntilAsync(() => favourites.FavoriteFilters?.SingleOrDefault(), f => f != null);
             Assert.Empty(favourites.RecentFilters);
+            await AppSteps.WaitForPageAsync<ActivitySearchFavouritesPage>(p => p.Texts.Contains("London Victoria") && !p.Texts.Contains("You have no favourite searches yet."));
 
             await HostPlatform.MainThread.InvokeAsync(() => favourites.NavigateToClassSearchCommand.Execute(saved));
             await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is BookingsTabPage, AppSteps.Wait);

@@ -169,8 +169,11 @@ namespace QuaveRa.Tests.Jobs
             await using var steps = await AppSteps.StartSignedInAsync();
             var home = await AppSteps.SkipSurveyToHomeAsync();
             await AppSteps.TapAsync(() => home.SelectTabCommand.Execute(HomeTabIdProvider.YourGym));
-            var gymName = steps.State.GymById(steps.State.MemberByEmail(Alex).HomeGymId).Name;
-            var gym = await AppSteps.WaitForPageAsync<HomeTabPage>(p => p.Texts.Contains("How busy is the gym?") && p.Texts.Contains(gymName) && p.Texts.Contains("Opening hours"));
+            var homeGym = steps.State.GymById(steps.State.MemberByEmail(Alex).HomeGymId);
+            var gymName = homeGym.Name;
+            var gym = await AppSteps.WaitForPageAsync<HomeTabPage>(p => p.Texts.Contains("How busy is the gym?") && p.Texts.Contains(gymName) && p.Texts.Contains("Opening hours")
+                                                                        && p.Texts.Contains($"Capacity {homeGym.Capacity}") && p.Texts.Any(t => t.EndsWith("people in the gym", StringComparison.Ordinal)));
+            Assert.DoesNotContain("No data", gym.Texts);
 
             // The gym switcher: search "manch", tick Manchester Piccadilly, save.
             var selector = await AppSteps.UntilAsync(() => AppSteps.Descendants(gym.Page).OfType<GymSelectorTile>().FirstOrDefault()?.BindingContext as GymSelectorTileViewModel, t => t?.SelectedGym != null);

@@ -141,6 +141,8 @@ namespace QuaveRa.Tests.Jobs
             var buddyPage = await WaitForPageAsync<BringABuddyPage, BringABuddyPageViewModel>();
             var buddy = await AppSteps.UntilAsync(() => buddyPage.BringABuddyItemsList?.OfType<ActionButtonListItem>().SingleOrDefault(), item => item != null);
             Assert.Equal("Remove buddy", buddy.ActionButtonText);
+            var seededBuddy = Seeded(steps, "alex.morgan@example.com").Buddies.Single();
+            Assert.Equal($"{seededBuddy.FirstName} {seededBuddy.LastName}", buddy.Description);
             Assert.Equal(3, buddyPage.BringABuddyItemsList.Count);
             await AssertNoMissingTextsAsync();
 

@@ -298,7 +298,7 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.GymBusyness
             }
 
             // The backing fields are written here instead of the properties, so the UI changes
-            // only when RefreshUI copies them across on the UI thread.
+            // only when RefreshUI announces them on the UI thread.
             _currentGymDataState = Enums.PeopleInGymStates.Refreshing;
             _chartEntries = new List<ChartEntry>();
             _gymClosed = false;
@@ -565,8 +565,8 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.GymBusyness
             HistoricDataAvailable = _chartEntries?.Any() ?? false;
             // When there are no history entries, the grey placeholder chart is used instead.
             GymAttendanceChart = HistoricDataAvailable ? GetConfiguredBarChart(_chartEntries, _maxAttendance) : GetDefaultAttendanceChart();
-            CurrentGymDataState = _currentGymDataState;
-            GymClosed = _gymClosed;
+            OnPropertyChanged(nameof(CurrentGymDataState));
+            OnPropertyChanged(nameof(GymClosed));
 
             RefreshGymBusynessAccessibility();
         }
