@@ -48,13 +48,13 @@ namespace QuaveRa.Tests.Jobs
             var you = await AppSteps.UntilAsync(() => home.TilesYou.Select(t => t.View.Name).ToList(), tiles => tiles.Contains("MemberBenefitsTile"));
             var gym = await AppSteps.UntilAsync(() => home.TilesYourGym.Select(t => t.View.Name).ToList(), tiles => tiles.Contains("FeedbackTile"));
 
-            // Alex: active, premium, home gym London Victoria, a booking tomorrow, visits this month, one buddy allowed.
+            // Alex: active, premium, home gym London Victoria, a booking tomorrow, visits this month, a buddy already (so no invite tile).
             Assert.Equal(new[] { "AppUpgradeNotificationTile", "GlobalNotificationTile", "AchievementBadgeTile", "TrainingTile", "DigitalClassesTile",
-                                 "IndividualWorkoutsTile", "BookingsTile", "GymActivityTile", "BringABuddyTile", "MemberBenefitsTile" }, you);
+                                 "IndividualWorkoutsTile", "BookingsTile", "GymActivityTile", "MemberBenefitsTile" }, you);
             Assert.Equal(new[] { "GymSelectorTile", "GymInfoTile", "GymBusynessTile", "EquipmentGuidesTile", "PersonalTrainerTile",
                                  "PersonalTrainingTile", "PinRevealTile", "FeedbackTile" }, gym);
             var texts = (await AppSteps.WaitForPageAsync<HomeTabPage>(p => p.Texts.Contains("Member benefits"))).Texts.ToList();
-            Assert.True(texts.IndexOf(steps.State.Seed.GlobalMessage["message"].ToString()) < texts.IndexOf("Bring a buddy"));
+            Assert.True(texts.IndexOf(steps.State.Seed.GlobalMessage["message"].ToString()) < texts.IndexOf("Member benefits"));
             Assert.Empty(steps.App.UnhandledExceptions);
         }
 
