@@ -6,6 +6,7 @@ using QuaveRa.App.Common.Configs;
 using QuaveRa.App.Common.Ioc;
 using QuaveRa.App.Common.Providers.AppWideSettings;
 using QuaveRa.App.Member.Automation.Providers;
+using QuaveRa.App.Member.Shared.Developer.HomeTiles;
 using QuaveRa.App.Member.Shared.AppUpgrade.Pages;
 using QuaveRa.App.Member.Shared.Developer.DeveloperMenuPage;
 using QuaveRa.App.Member.Shared.Developer.Popups;
@@ -31,7 +32,7 @@ using Xunit;
 
 namespace QuaveRa.Tests.Jobs
 {
-    /// <summary>Jobs 1, 3, 4, 5, 6, 30 and 34 (brand, join, guest, upgrade, blocked, personal details, log out); job 2 is Start/SignInTests.</summary>
+    /// <summary>Jobs 1, 3, 4, 5, 6, 30, 34 and 35 (brand, join, guest, upgrade, blocked, personal details, log out, developer menu); job 2 is Start/SignInTests.</summary>
     [Collection(AppOnHostCollection.Name)]
     public class AccountJobsTests
     {
@@ -176,7 +177,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job35_the_developer_menus_pushed_test_pages_close_back_to_the_menu()
+        public async Task Job35_the_developer_menus_pushed_test_pages_close_back_to_the_menu_and_it_displays_all_home_tiles()
         {
             await using var steps = await AppSteps.StartSignedInAsync();
             await AppSteps.SkipSurveyToHomeAsync();
@@ -192,6 +193,8 @@ namespace QuaveRa.Tests.Jobs
                 await AppSteps.WaitForPageAsync<DeveloperMenuPage>();
             }
 
+            await AppSteps.TapAsync(() => menu.ItemSelectedCommand.Execute(menu.Menus.SelectMany(m => m).First(i => i.Text == "Display All Tiles")));
+            await AppSteps.WaitForPageAsync<HomeTilesTestPage>(p => p.Texts.Contains("Positive High Notification with URL") && p.Texts.Contains("Gym attendance - Refreshing"));
             Assert.Empty(steps.App.UnhandledExceptions);
         }
 

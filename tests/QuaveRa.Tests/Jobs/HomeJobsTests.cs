@@ -50,15 +50,15 @@ namespace QuaveRa.Tests.Jobs
             var you = await AppSteps.UntilAsync(() => home.TilesYou.Select(t => t.View.Name).ToList(), tiles => tiles.Contains("MemberBenefitsTile") && tiles.Contains("BrazeMemberTile"));
             var gym = await AppSteps.UntilAsync(() => home.TilesYourGym.Select(t => t.View.Name).ToList(), tiles => tiles.Contains("FeedbackTile") && tiles.Contains("BrazeGymTile"));
 
-            // Alex: active, premium, home gym London Victoria, a booking tomorrow, visits this month, one buddy allowed;
+            // Alex: active, premium, home gym London Victoria, a booking tomorrow, visits this month, a buddy already (so no invite tile);
             // the seeded content cards name the Braze notification, member (Alex's own) and gym tiles.
             Assert.Equal(new[] { "BrazeNotificationTile", "AppUpgradeNotificationTile", "GlobalNotificationTile", "AchievementBadgeTile", "TrainingTile", "DigitalClassesTile",
-                                 "IndividualWorkoutsTile", "BookingsTile", "GymActivityTile", "BrazeMemberTile", "BringABuddyTile", "MemberBenefitsTile" }, you);
+                                 "IndividualWorkoutsTile", "BookingsTile", "GymActivityTile", "BrazeMemberTile", "MemberBenefitsTile" }, you);
             Assert.Equal(new[] { "GymSelectorTile", "GymInfoTile", "GymBusynessTile", "BrazeGymTile", "EquipmentGuidesTile", "PersonalTrainerTile",
                                  "PersonalTrainingTile", "PinRevealTile", "FeedbackTile" }, gym);
             var referral = steps.State.Seed.ContentCards.Single(c => c.Id == "card-notification-referral").Description;
             var texts = (await AppSteps.WaitForPageAsync<HomeTabPage>(p => p.Texts.Contains("Member benefits") && p.Texts.Contains(referral))).Texts.ToList();
-            Assert.True(texts.IndexOf(steps.State.Seed.GlobalMessage["message"].ToString()) < texts.IndexOf("Bring a buddy"));
+            Assert.True(texts.IndexOf(steps.State.Seed.GlobalMessage["message"].ToString()) < texts.IndexOf("Member benefits"));
             Assert.Empty(steps.App.UnhandledExceptions);
         }
 
@@ -173,8 +173,11 @@ namespace QuaveRa.Tests.Jobs
             await using var steps = await AppSteps.StartSignedInAsync();
             var home = await AppSteps.SkipSurveyToHomeAsync();
             await AppSteps.TapAsync(() => home.SelectTabCommand.Execute(HomeTabIdProvider.YourGym));
-            var gymName = steps.State.GymById(steps.State.MemberByEmail(Alex).HomeGymId).Name;
-            var gym = await AppSteps.WaitForPageAsync<HomeTabPage>(p => p.Texts.Contains("How busy is the gym?") && p.Texts.Contains(gymName) && p.Texts.Contains("Opening hours"));
+            var homeGym = steps.State.GymById(steps.State.MemberByEmail(Alex).HomeGymId);
+            var gymName = homeGym.Name;
+            var gym = await AppSteps.WaitForPageAsync<HomeTabPage>(p => p.Texts.Contains("How busy is the gym?") && p.Texts.Contains(gymName) && p.Texts.Contains("Opening hours")
+                                                                        && p.Texts.Contains($"Capacity {homeGym.Capacity}") && p.Texts.Any(t => t.EndsWith("people in the gym", StringComparison.Ordinal)));
+            Assert.DoesNotContain("No data", gym.Texts);
 
             // The gym switcher: search "manch", tick Manchester Piccadilly, save.
             var selector = await AppSteps.UntilAsync(() => AppSteps.Descendants(gym.Page).OfType<GymSelectorTile>().FirstOrDefault()?.BindingContext as GymSelectorTileViewModel, t => t?.SelectedGym != null);
