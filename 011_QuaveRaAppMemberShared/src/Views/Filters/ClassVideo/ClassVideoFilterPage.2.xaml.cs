@@ -14,6 +14,9 @@ namespace QuaveRa.App.Member.Shared.Views.Filters.ClassVideo
     {
         private const string TextCategory = "ClassVideoFilterPageText";
 
+        private PgScrollView MainScrollView;
+        private TitleView TitleBar;
+
         /// <summary>
         /// Builds the page in code. Children are added before SetValue(PageContentProperty), so the
         /// whole tree exists when it becomes the page content.

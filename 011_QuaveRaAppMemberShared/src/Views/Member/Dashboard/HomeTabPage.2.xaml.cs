@@ -26,11 +26,6 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard
         private PgStackLayout YourHealthContainer;
         private PgStackLayout YourGymContainer;
 
-        public HomeTabPage()
-        {
-            InitializeComponent();
-        }
-
         private void InitializeComponent()
         {
             HomeTab = this;
@@ -41,7 +36,7 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard
             resources.Add("QrCodeScrollDistance", 0.33);
             var tileContainer = new Style(typeof(PgStackLayout));
             tileContainer.Setters.Add(new Setter { Property = View.MarginProperty, Value = new Thickness(0d) });
-            tileContainer.Setters.Add(new Setter { Property = Layout.PaddingProperty, Value = new Thickness(0d, 0d, 0d, 88d) });
+            tileContainer.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(0d, 0d, 0d, 88d) });
             tileContainer.Setters.Add(new Setter { Property = PgStackLayout.StyleSpacingProperty, Value = (double?)0d });
             tileContainer.Setters.Add(new Setter { Property = CompressedLayout.IsHeadlessProperty, Value = true });
             resources.Add("TileContainer", tileContainer);
@@ -183,7 +178,7 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard
                 return localValue;
             }
 
-            return Application.Current.Resources[key];
+            return Application.Current.Resources.TryGetValue(key, out var value) ? value : Application.Current.Resources[key];
         }
 
         private static string Translate(string key)

@@ -17,6 +17,8 @@ namespace QuaveRa.App.Member.Shared.Views.Bookings.Activities.Detail
         /// </summary>
         private const string TextCategory = "ClassDetailsPageText";
 
+        private PgScrollView ScrollView;
+
         private void InitializeComponent()
         {
             var bookingButtonTextConverter = new ContainerProvider<BookingButtonTextConverter>();
@@ -200,7 +202,7 @@ namespace QuaveRa.App.Member.Shared.Views.Bookings.Activities.Detail
         {
             // Throws KeyNotFoundException for a missing key and InvalidCastException on a type
             // mismatch.
-            return (T)Application.Current.Resources[key];
+            return (T)(Application.Current.Resources.TryGetValue(key, out var value) ? value : Application.Current.Resources[key]);
         }
 
         private static string Translate(string key)

@@ -3,6 +3,7 @@ using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Views.Bookings.Activities.Detail
 {
+    [XamlFilePath( "Views/Bookings/Activities/Detail/ActivityDetailsPage.xaml" )]
     public partial class ActivityDetailsPage : PgContentPage
     {
         /// <summary>

@@ -6,12 +6,19 @@ using QuaveRa.App.Member.Shared.Enums;
 using QuaveRa.App.Member.Shared.MarkupExtensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
+using Xamarin.Forms.Xaml;
 
 namespace QuaveRa.App.Member.Shared.Views.Welcome.Login.ContentViews
 {
     public partial class LoginView : ContentView
     {
         private const string TextCategory = "LoginViewText";
+
+        private PgLoginEntry EmailAddress;
+        private PgLoginEntry MemberPin;
+        private PgLoginEntry MemberPassword;
+        private PgBusyButton LoginButton;
+        private PgButton Button;
 
         /// <summary>
         /// Builds the view in code. The PIN and password entries both bind Passcode.Value, and
