@@ -37,7 +37,6 @@ namespace Prism
             platformInitializer?.RegisterTypes(_containerExtension);
             RegisterTypes(_containerExtension);
             NavigationService = _containerExtension.Resolve<INavigationService>();
-            ModalPopped += (sender, args) => PageNavigationService.OnModalPopped(args.Modal);
             OnInitialized();
         }
 

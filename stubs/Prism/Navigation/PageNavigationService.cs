@@ -133,7 +133,7 @@ namespace Prism.Navigation
 
                     leaving = ShownPage(modal);
                     removed = new List<Page> { modal };
-                    await PopOwnModalAsync(AppNavigation, animated);
+                    await AppNavigation.PopModalAsync(animated);
                 }
 
                 PageHooks.OnNavigatedFrom(leaving, backParameters);
@@ -255,7 +255,7 @@ namespace Prism.Navigation
             while (navigation != null && navigation.ModalStack.Count > 0)
             {
                 closed.Add(navigation.ModalStack.Last());
-                await PopOwnModalAsync(navigation, false);
+                await navigation.PopModalAsync(false);
             }
 
             if (application.MainPage != null)
@@ -266,40 +266,6 @@ namespace Prism.Navigation
             application.MainPage = page;
             PageHooks.OnNavigatedFrom(left, parameters);
             PageHooks.Destroy(closed);
-        }
-
-        /// <summary>Modal pages popped by this service now; other pops are the system's (see OnModalPopped).</summary>
-        private static readonly HashSet<Page> OwnPops = new HashSet<Page>();
-
-        private static async Task PopOwnModalAsync(INavigation navigation, bool animated)
-        {
-            var modal = navigation.ModalStack.Last();
-            OwnPops.Add(modal);
-            try
-            {
-                await navigation.PopModalAsync(animated);
-            }
-            finally
-            {
-                OwnPops.Remove(modal);
-            }
-        }
-
-        /// <summary>
-        /// As Prism does for a modal page closed without it (the system's back, or a plain PopModalAsync): the page
-        /// is navigated from and destroyed, and the page it uncovers is navigated back to. Popups are left to their plugin.
-        /// </summary>
-        internal static void OnModalPopped(Page modal)
-        {
-            if (OwnPops.Contains(modal) || IsPopup(modal.GetType()))
-            {
-                return;
-            }
-
-            var back = new NavigationParameters { Mode = NavigationMode.Back };
-            PageHooks.OnNavigatedFrom(modal, back);
-            PageHooks.OnNavigatedTo(VisiblePage(), back);
-            PageHooks.Destroy(new[] { modal });
         }
 
         private Page ModalRootOf(Page page)
