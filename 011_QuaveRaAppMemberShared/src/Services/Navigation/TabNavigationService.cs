@@ -16,9 +16,9 @@ namespace QuaveRa.App.Member.Shared.Services.Navigation
 {
     /// <summary>
     /// Navigates to the pages that are tabs of TabRoot. When TabRoot is not the main page it
-    /// becomes the root first; the pages shown modally over it close; then the tab is selected,
-    /// or, when it is already selected, the tab's view model is handed the parameters through
-    /// DeepLinkToTabEvent.
+    /// becomes the root first; the pages shown modally over it close, the tab they covered active
+    /// again; then the tab is selected, or, when it is already selected, the tab's view model is
+    /// handed the parameters through DeepLinkToTabEvent.
     /// </summary>
     public class TabNavigationService : ITabNavigationService
     {
@@ -139,11 +139,20 @@ namespace QuaveRa.App.Member.Shared.Services.Navigation
             }
 
             // The pages shown modally over TabRoot close first (with any popup above them), so the
-            // tab ends on screen.
+            // tab ends on screen, active again as a page uncovered by going back is.
             var navigation = Application.Current?.MainPage?.Navigation;
-            while (navigation?.ModalStack.Any(page => !(page is PopupPage)) == true)
+            if (navigation?.ModalStack.Any(page => !(page is PopupPage)) == true)
             {
-                await navigation.PopModalAsync(false);
+                while (navigation.ModalStack.Any(page => !(page is PopupPage)))
+                {
+                    await navigation.PopModalAsync(false);
+                }
+
+                var shownTab = (Application.Current.MainPage as TabbedPage)?.CurrentPage;
+                if (((shownTab as NavigationPage)?.CurrentPage ?? shownTab)?.BindingContext is Prism.IActiveAware uncovered)
+                {
+                    uncovered.IsActive = true;
+                }
             }
 
             if (IsSelectedTab(tabPage))
