@@ -20,6 +20,7 @@ using QuaveRa.App.Member.Shared.Views.Filters.IndividualWorkouts;
 using QuaveRa.App.Member.Shared.Views.IndividualWorkouts;
 using QuaveRa.App.Member.Shared.Views.Training;
 using QuaveRa.App.Member.Shared.Views.TrainingPlans.AboutYou;
+using QuaveRa.App.Member.Shared.Views.TrainingPlans.SetGoal;
 using QuaveRa.App.Member.Shared.Views.TrainingPlans.SetFrequency;
 using QuaveRa.App.Member.Shared.Views.TrainingPlans.Settings;
 using QuaveRa.App.Member.Shared.Views.TrainingPlans.SubTab;
@@ -147,6 +148,23 @@ namespace QuaveRa.Tests.Jobs
             await AppSteps.TapAsync(() => frequency.ConfirmCommand.Execute(null));
         }
 
+        /// <summary>On the About you page: the first answer to each question, then Next.</summary>
+        private static async Task AnswerAboutYouAsync()
+        {
+            var aboutYou = (TrainingAboutYouPageViewModel)(await AppSteps.ShownAsync<TrainingAboutYouPage>()).BindingContext;
+            await AppSteps.TapAsync(() =>
+            {
+                foreach (var question in aboutYou.Answers)
+                {
+                    question.ToList().ForEach(a => a.IsSelected = false);
+                    question[0].IsSelected = true;
+                }
+
+                aboutYou.ItemSelectedCommand.Execute(null);
+                aboutYou.NextCommand.Execute(null);
+            });
+        }
+
         /// <summary>Opens the plan's settings from the In the gym sub-tab once they have loaded.</summary>
         private static async Task<TrainingPlansSettingsPageViewModel> OpenPlanSettingsAsync(TrainingPlansSubTabViewModel inGym)
         {
@@ -162,7 +180,7 @@ namespace QuaveRa.Tests.Jobs
                 && inGym.PlanModel.WeeklyPlans?.Count > 0 && inGym.PlanModel.WeeklyPlans.All(w => w.Workouts.Count == workoutsAWeek), ok => ok);
 
         [Fact]
-        public async Task Job20_a_member_creates_a_training_plan_sees_the_chosen_workouts_a_week_changes_the_frequency_and_removes_the_plan()
+        public async Task Job20_a_member_creates_a_training_plan_sees_the_chosen_workouts_a_week_changes_the_frequency_and_the_goal_and_removes_the_plan()
         {
             await using var steps = await AppSteps.StartOnHomeAsync();
             var tab = await steps.OpenTabAsync<TrainingTabPage>();
@@ -170,18 +188,7 @@ namespace QuaveRa.Tests.Jobs
             var goals = await AppSteps.UntilAsync(() => inGym.CreatePlanModel.Goals, g => g?.Count > 0);
 
             await AppSteps.TapAsync(() => inGym.CreatePlanModel.SelectGoalCommand.Execute(goals[0].Id));
-            var aboutYou = (TrainingAboutYouPageViewModel)(await AppSteps.ShownAsync<TrainingAboutYouPage>()).BindingContext;
-            await AppSteps.TapAsync(() =>
-            {
-                foreach (var question in aboutYou.Answers)
-                {
-                    question.ToList().ForEach(a => a.IsSelected = false);
-                    question[0].IsSelected = true;
-                }
-
-                aboutYou.ItemSelectedCommand.Execute(null);
-                aboutYou.NextCommand.Execute(null);
-            });
+            await AnswerAboutYouAsync();
             await ConfirmFrequencyAsync(0);
             await WeeksShownAsync(inGym, 1);
             var member = steps.State.MemberByEmail("alex.morgan@example.com");
@@ -194,6 +201,19 @@ namespace QuaveRa.Tests.Jobs
             await ConfirmFrequencyAsync(2);
             await WeeksShownAsync(inGym, 3);
             Assert.Equal("3", (string)member.PlanSettings["frequencyId"]);
+
+            // Update: another goal, confirmed, then the questions and the frequency again: the new plan has that goal.
+            settings = await OpenPlanSettingsAsync(inGym);
+            await AppSteps.TapAsync(() => settings.UpdateCommand.Execute(null));
+            var setGoal = (TrainingSetGoalPageViewModel)(await AppSteps.ShownAsync<TrainingSetGoalPage>()).BindingContext;
+            var otherGoal = (await AppSteps.UntilAsync(() => setGoal.CreatePlanModel.Goals, g => g?.Count > 0))[0];
+            await AppSteps.TapAsync(() => setGoal.CreatePlanModel.SelectGoalCommand.Execute(otherGoal.Id));
+            await AppSteps.ShownAsync<PopupDialogPage>();
+            await AppSteps.TapAsync<PopupDialogPageViewModel>(vm => vm.ActionCommand.Execute(null));
+            await AnswerAboutYouAsync();
+            await ConfirmFrequencyAsync(2);
+            await AppSteps.UntilAsync(() => HostPlatform.Screen.CurrentPage is TrainingTabPage && inGym.PlanModel.SelectedGoal?.Id == otherGoal.Id, ok => ok);
+            Assert.Equal(otherGoal.Id, (string)member.PlanSettings["goalId"]);
 
             settings = await OpenPlanSettingsAsync(inGym);
             Assert.Contains("3 times a week", HostPlatform.Screen.Describe().Last().Texts);
