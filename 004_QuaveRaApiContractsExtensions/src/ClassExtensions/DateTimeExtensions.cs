@@ -12,7 +12,7 @@ namespace QuaveRa.Api.Contracts.Extensions.ClassExtensions
         /// </summary>
         public static ZonedDateTime ToZonedDateTime(this DateTime source, string timeZoneId)
         {
-            return new ZonedDateTime(Instant.FromDateTimeUtc(source), GetValidTimeZone(timeZoneId));
+            return new ZonedDateTime(Instant.FromDateTimeUtc(DateTime.SpecifyKind(source, DateTimeKind.Utc)), GetValidTimeZone(timeZoneId));
         }
 
         public static IsoDayOfWeek ToIsoDayOfWeek(this DayOfWeek dayOfWeek)
