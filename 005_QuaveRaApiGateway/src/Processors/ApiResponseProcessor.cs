@@ -35,7 +35,7 @@ namespace QuaveRa.Api.Gateway.Processors
                     throw new BadRequestException(error400Response.Message);
                 case HttpStatusCode.NotFound:
                     var error404Response = await GetDataFromResponse<ErrorResponse>(response);
-                    throw new NotFoundException(error404Response.Message);
+                    throw new NotFoundException(error404Response.Message, error404Response.ErrorCode);
                 case HttpStatusCode.BadGateway:
                     var error502Response = await GetDataFromResponse<ErrorResponse>(response);
                     throw new BadGatewayException(error502Response.Message, error502Response.ErrorCode);
