@@ -39,12 +39,14 @@ namespace QuaveRa.Api.Gateway.V2.Clients
 
         private void PrepareRequest(System.Net.Http.HttpClient client, System.Net.Http.HttpRequestMessage request, System.Text.StringBuilder urlBuilder)
         {
-            Nito.AsyncEx.AsyncContext.Run(() => _requestPreprocessor.PrepareRequestAsync(client, request, urlBuilder));
+            if (_requestPreprocessor != null)
+                Nito.AsyncEx.AsyncContext.Run(() => _requestPreprocessor.PrepareRequestAsync(client, request, urlBuilder));
         }
 
         private void ProcessResponse(System.Net.Http.HttpClient client, System.Net.Http.HttpResponseMessage response)
         {
-            Nito.AsyncEx.AsyncContext.Run(() => _responseProcessor.ProcessResponseAsync(client, response));
+            if (_responseProcessor != null)
+                Nito.AsyncEx.AsyncContext.Run(() => _responseProcessor.ProcessResponseAsync(client, response));
         }
         /// <returns>Success</returns>
         /// <exception cref="SwaggerException">A server side error occurred.</exception>
