@@ -59,9 +59,9 @@ namespace QuaveRa.App.Common.Caching
             }
             catch (Exception)
             {
-                // Any failure, in the fetch or in the cache, yields default: null or zero. Callers
-                // cannot tell a failure from a stored default.
-                return default;
+                // Any failure, in the fetch or in the cache, is passed on to the caller, so it
+                // cannot be mistaken for a stored default.
+                throw;
             }
         }
 
