@@ -96,7 +96,7 @@ namespace QuaveRa.App.Common.Controls
             switch (_calculationPassNumber)
             {
                 case 1:
-                    var textToMeasure = MeasurementText != "" ? MeasurementText : Text;
+                    var textToMeasure = !string.IsNullOrEmpty(MeasurementText) ? MeasurementText : Text;
 
                     CalculateSizeBasedOnText(info, textToMeasure);
                     // The counter must advance before InvalidateMeasure, because OnMeasure reads
