@@ -111,6 +111,8 @@ namespace QuaveRa.App.Common.Controls
             }
         }
 
+        private int cdnLoadVersion;
+
         public static readonly BindableProperty CDNSourceProperty =
             BindableProperty.Create(nameof(CDNSource), typeof(string), typeof(PgImage), "*", BindingMode.OneWay, null, CDNSourcePropertyChanged);
 
@@ -136,6 +138,7 @@ namespace QuaveRa.App.Common.Controls
         /// </summary>
         private void OnCDNSourceChanged()
         {
+            Interlocked.Increment(ref cdnLoadVersion);
             if (Uri.TryCreate(CDNSource, UriKind.Absolute, out var absoluteUrlValue)
                 && (absoluteUrlValue.Scheme == Uri.UriSchemeHttp
                     || absoluteUrlValue.Scheme == Uri.UriSchemeHttps))
@@ -166,12 +169,18 @@ namespace QuaveRa.App.Common.Controls
         /// </summary>
         private Task TryLoadCDNImage(Uri uri)
         {
+            var loadVersion = Volatile.Read(ref cdnLoadVersion);
             return Task.Run(async () =>
             {
                 var isSuccess = false;
                 try
                 {
                     var cacheStream = await LoadImageAsync(uri);
+                    if (loadVersion != Volatile.Read(ref cdnLoadVersion))
+                    {
+                        return;
+                    }
+
                     isSuccess = await SetImageSourceOnUIThread(cacheStream?.FilePath);
                     if (!isSuccess)
                     {
@@ -183,15 +192,21 @@ namespace QuaveRa.App.Common.Controls
                     var errorImage = this.CDNErrorImage ?? this.CDNFallbackImage;
                     if (errorImage != null)
                     {
-                        await SetImageSourceOnUIThread(errorImage);
+                        await Device.InvokeOnMainThreadAsync(() =>
+                        {
+                            if (loadVersion == Volatile.Read(ref cdnLoadVersion))
+                            {
+                                Source = errorImage;
+                            }
+                        });
                     }
                 }
             });
         }
 
         /// <summary>
-        /// Returns false without touching Source unless the path names an existing file. This also
-        /// applies to the error image.
+        /// Returns false without touching Source unless the path names an existing file. The error
+        /// image is set elsewhere.
         /// </summary>
         private async Task<bool> SetImageSourceOnUIThread(string path)
         {
