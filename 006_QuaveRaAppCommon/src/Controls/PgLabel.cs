@@ -114,7 +114,7 @@ namespace QuaveRa.App.Common.Controls
 
         private static void StyleTextPropertyChanged(BindableObject bindable, object oldvalue, object newvalue)
         {
-            if (newvalue is string styleText)
+            if (newvalue == null || newvalue is string)
             {
                 UpdateFormattedText(bindable as PgLabel);
             }
