@@ -162,7 +162,7 @@ namespace QuaveRa.App.Common.Controls
 
         protected virtual void Dispose(bool disposing)
         {
-            if (disposing)
+            if (disposing && _singleTap != null)
             {
                 GestureRecognizers.Remove(_singleTap);
                 _singleTap.Tapped -= Link_Clicked;
