@@ -278,9 +278,10 @@ namespace QuaveRa.App.Common.Controls.PgMilestoneProgressBar
 				StrokeWidth = BarStrokeWidth,
 				StrokeCap = SKStrokeCap.Round
 			};
-			// The path object is kept across paints. Each paint adds a MoveTo to the start edge
-			// (the right edge for right-to-left cultures, otherwise the left) at mid-height. It
-			// then strokes the path before the LineTo for the current progress is appended.
+			// The path object is kept across paints but emptied at the start of each. It then gets a
+			// MoveTo to the start edge (the right edge for right-to-left cultures, otherwise the left)
+			// at mid-height and is stroked before the LineTo for the current progress is appended.
+			ForegroundProgressBarPathProgress.Reset();
 			ForegroundProgressBarPathProgress.MoveTo(CultureInfo.CurrentUICulture.TextInfo.IsRightToLeft ? e.Info.Width : 0, (float)(e.Info.Height / 2));
 
 			e.Surface.Canvas.DrawPath(ForegroundProgressBarPathProgress, foregroundBarPaint);
