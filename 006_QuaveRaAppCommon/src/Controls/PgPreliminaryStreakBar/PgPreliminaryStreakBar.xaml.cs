@@ -174,9 +174,9 @@ namespace QuaveRa.App.Common.Controls.PgPreliminaryStreakBar
 
         /// <summary>
         /// Each paint first clears the canvas, then draws the line only if a property change armed
-        /// ShouldDrawTheControl, and disarms it afterwards. So any repaint not preceded by a
-        /// property change, such as a resize or a later system invalidation, leaves the canvas
-        /// blank.
+        /// ShouldDrawTheControl, and keeps it armed afterwards while the data stays valid. So a
+        /// repaint not preceded by a property change, such as a resize or a later system
+        /// invalidation, still draws the bar.
         /// </summary>
         private void CanvasViewBar_OnPaintSurface(object sender, SkiaSharp.Views.Forms.SKPaintSurfaceEventArgs e)
         {
@@ -192,9 +192,8 @@ namespace QuaveRa.App.Common.Controls.PgPreliminaryStreakBar
             if (ShouldDrawTheControl)
             {
                 DrawLineOnCanvas(e, outline);
-                // Reset after drawing, so the next draw needs another property change with valid
-                // data.
-                ShouldDrawTheControl = false;
+                // Stay armed after drawing while the data is valid, so later repaints draw again.
+                ShouldDrawTheControl = IsDataValid(this);
             }
         }
 
