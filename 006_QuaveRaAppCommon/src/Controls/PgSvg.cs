@@ -214,7 +214,7 @@ namespace QuaveRa.App.Common.Controls
                 #region SKSvg
                 // The effective direction includes a direction inherited from parent elements, not
                 // only this view's own FlowDirection.
-                var isRtl = ((IVisualElementController)this).EffectiveFlowDirection == EffectiveFlowDirection.RightToLeft;
+                var isRtl = (((IVisualElementController)this).EffectiveFlowDirection & EffectiveFlowDirection.RightToLeft) == EffectiveFlowDirection.RightToLeft;
 
                 //Load the SVG image
                 var svg = new SKSvg();
