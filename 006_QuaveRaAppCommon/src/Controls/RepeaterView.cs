@@ -13,7 +13,7 @@ namespace QuaveRa.App.Common.Controls
             Spacing = 0;
         }
 
-        public static readonly BindableProperty ItemTemplateProperty = BindableProperty.Create(nameof(ItemTemplate), typeof(DataTemplate), typeof(RepeaterView));
+        public static readonly BindableProperty ItemTemplateProperty = BindableProperty.Create(nameof(ItemTemplate), typeof(DataTemplate), typeof(RepeaterView), propertyChanged: (bindable, oldValue, newValue) => RepeaterView.ItemsChanged(bindable, null, (bindable as RepeaterView)?.ItemsSource));
         public DataTemplate ItemTemplate
         {
             get => (DataTemplate)GetValue(ItemTemplateProperty);
@@ -94,7 +94,7 @@ namespace QuaveRa.App.Common.Controls
             if (port == null)
                 return;
 
-            // Rebuilds only when a different collection instance is assigned, because the callback
+            // Rebuilds only when a different collection instance or template is assigned, because the callback
             // fires on replacement; adding or removing items inside the same collection leaves the
             // rows unchanged. Clearing first also empties the view when the collection becomes
             // null.
@@ -107,7 +107,9 @@ namespace QuaveRa.App.Common.Controls
             var val = 0;
             foreach (var item in newCollection)
             {
-                port.Children.Add(port.ViewFor(item, val++));
+                var view = port.ViewFor(item, val++);
+                if (view != null)
+                    port.Children.Add(view);
             }
         }
     }
