@@ -157,9 +157,9 @@ namespace QuaveRa.App.Common.Services
 
         private static void TrackErrorStaticInternal(Exception ex, Dictionary<string, string> properties)
         {
-            // Adds to the caller's dictionary in place; a null dictionary throws, and one already
-            // holding "ExternalId", "UserId" or "brand" throws on the duplicate key.
-            properties = AddUserProperties(properties);
+            // Works on a copy of the caller's dictionary; a null dictionary is treated as empty,
+            // and user properties overwrite any "ExternalId", "UserId" or "brand" already there.
+            properties = AddUserProperties(new Dictionary<string, string>(properties ?? new Dictionary<string, string>()));
             Crashes.TrackError(ex, properties);
         }
 
@@ -184,13 +184,13 @@ namespace QuaveRa.App.Common.Services
             if (_commonFeatureSwitchService.EnableBrowserUrlTracking)
             {
                 var properties = new Dictionary<string, string>();
-                // User properties go in first, so a parameter with a matching capitalised key
-                // throws on Add.
-                properties = AddUserProperties(properties);
+                // User properties go in last, so they win over a parameter with a matching
+                // capitalised key.
                 
-                // Capitalises the first letter of each key: "gymId" becomes "GymId". An empty key
-                // or a null value throws.
-                parameters.ForEach(x => properties.Add($"{x.Key.First().ToString().ToUpper()}{x.Key.Substring(1)}", x.Value.ToString()));
+                // Capitalises the first letter of each key: "gymId" becomes "GymId". Empty keys
+                // are skipped and a null value is sent as null.
+                parameters.Where(x => !string.IsNullOrEmpty(x.Key)).ForEach(x => properties[$"{x.Key.First().ToString().ToUpper()}{x.Key.Substring(1)}"] = x.Value?.ToString());
+                properties = AddUserProperties(properties);
                 TrackEvent($"BrowserUrl - {url}", properties);
             }
         }
@@ -369,19 +369,19 @@ namespace QuaveRa.App.Common.Services
         }
 
         /// <summary>
-        /// Adds keys with Add, so calling this twice on one dictionary throws on the second call.
+        /// Sets keys by indexer, so existing entries with the same keys are overwritten.
         /// </summary>
         private static Dictionary<string, string> AddUserProperties(Dictionary<string, string> properties)
         {
             if (_userRegistrationData != null)
             {
-                properties.Add("ExternalId", _userRegistrationData.ExternalId.ToString());
-                properties.Add("UserId", _userRegistrationData.CompoundMemberId);
+                properties["ExternalId"] = _userRegistrationData.ExternalId.ToString();
+                properties["UserId"] = _userRegistrationData.CompoundMemberId;
             }
 
             if (_userSelectedGroupBrandProvider != null)
             {
-                properties.Add("brand", _userSelectedGroupBrandProvider.UserSelectedGroupBrand);
+                properties["brand"] = _userSelectedGroupBrandProvider.UserSelectedGroupBrand;
             }
 
             return properties;
@@ -390,8 +390,8 @@ namespace QuaveRa.App.Common.Services
         private static Dictionary<string, string> AddToProperties(Dictionary<string, string> properties, IDictionary<string, string> extraProperties)
         {
             // Keys are capitalised as in browser URL tracking; two keys differing only in their
-            // first letter's case collide and throw.
-            extraProperties.ForEach(x => properties.Add($"{x.Key.First().ToString().ToUpper()}{x.Key.Substring(1)}", x.Value.ToString()));
+            // first letter's case collide and the later one wins.
+            extraProperties.Where(x => !string.IsNullOrEmpty(x.Key)).ForEach(x => properties[$"{x.Key.First().ToString().ToUpper()}{x.Key.Substring(1)}"] = x.Value?.ToString());
             return properties;
         }
 
