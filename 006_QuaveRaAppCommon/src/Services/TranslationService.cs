@@ -7,6 +7,7 @@ using QuaveRa.App.Common.Contracts.Services;
 using QuaveRa.App.Common.Attributes;
 using QuaveRa.App.Common.Contracts.Models;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Text;
 
@@ -167,7 +168,10 @@ namespace QuaveRa.App.Common.Services
                 {
                     propertyInfo.SetValue(target, GetValue(key, attribute));
                 }
-                else if (autoProperty && defaultCategory != null)
+                else if (autoProperty && defaultCategory != null &&
+                         propertyInfo.PropertyType == typeof(string) &&
+                         propertyInfo.CanWrite &&
+                         propertyInfo.GetIndexParameters().Length == 0)
                 {
                     propertyInfo.SetValue(target, GetTranslation(key, defaultCategory));
                 }
@@ -197,7 +201,11 @@ namespace QuaveRa.App.Common.Services
                 {
                     fieldInfo.SetValue(target, GetValue(key, attribute));
                 }
-                else if (autoField && defaultCategory != null)
+                else if (autoField && defaultCategory != null &&
+                         fieldInfo.FieldType == typeof(string) &&
+                         !(fieldInfo.IsInitOnly && fieldInfo.IsStatic) &&
+                         !fieldInfo.IsLiteral &&
+                         !fieldInfo.IsDefined(typeof(CompilerGeneratedAttribute), false))
                 {
                     fieldInfo.SetValue(target, GetTranslation(key, defaultCategory));
                 }
@@ -235,15 +243,18 @@ namespace QuaveRa.App.Common.Services
         private ResourceManager GetResourceManager(string category)
         {
             // The cache is static and shared by all instances, and Dictionary is not thread safe,
-            // so concurrent first lookups of a category can race.
-            if (!ResourceManagers.ContainsKey(category))
+            // so every access to it is made under a lock.
+            lock (ResourceManagers)
             {
-                var resourceNamespace = _translationResourceInformationProvider.GetResourceNamespace(category);
-                var resourceManager = new ResourceManager(resourceNamespace.Namespace ?? string.Empty, resourceNamespace.Assembly);
-                ResourceManagers.Add(category, resourceManager);
-            }
+                if (!ResourceManagers.ContainsKey(category))
+                {
+                    var resourceNamespace = _translationResourceInformationProvider.GetResourceNamespace(category);
+                    var resourceManager = new ResourceManager(resourceNamespace.Namespace ?? string.Empty, resourceNamespace.Assembly);
+                    ResourceManagers.Add(category, resourceManager);
+                }
 
-            return ResourceManagers[category];
+                return ResourceManagers[category];
+            }
         }
     }
 }
