@@ -13,6 +13,7 @@ namespace QuaveRa.App.Common.Sources
         public override IConfigurationProvider Build(IConfigurationBuilder builder)
         {
             this.ResolveFileProvider();
+            this.EnsureDefaults(builder);
             return new NodaTimeJsonConfigurationProvider(this);
         }
     }
