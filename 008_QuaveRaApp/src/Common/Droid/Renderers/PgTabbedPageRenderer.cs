@@ -216,7 +216,7 @@ namespace QuaveRa.App.Common.Droid.Renderers
             // the tab switch as leaving its page.
             if (Element.CurrentPage is NavigationPage currentNavigationPage)
             {
-                (currentNavigationPage.CurrentPage.BindingContext as ViewModelBase).OnNavigatedFrom(new Prism.Navigation.NavigationParameters());
+                (currentNavigationPage.CurrentPage?.BindingContext as ViewModelBase)?.OnNavigatedFrom(new Prism.Navigation.NavigationParameters());
             }
 
             // The target tab is reset to its root before it becomes current, so it appears already
