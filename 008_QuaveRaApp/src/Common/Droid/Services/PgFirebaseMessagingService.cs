@@ -62,9 +62,15 @@ namespace QuaveRa.App.Common.Droid.Services
             if (message.Data.TryGetValue(paramNamesProvider.Extra, out var extra))
             {
                 // The extra value must be a flat JSON object of string values, otherwise
-                // deserialization throws.
-                var deserializeObject = JsonConvert.DeserializeObject<Dictionary<string, string>>(extra);
-                PushNotificationCustomParamsProvider.Instance.Save(deserializeObject);
+                // it is skipped.
+                try
+                {
+                    var deserializeObject = JsonConvert.DeserializeObject<Dictionary<string, string>>(extra);
+                    PushNotificationCustomParamsProvider.Instance.Save(deserializeObject);
+                }
+                catch (JsonException)
+                {
+                }
             }
             
             var notification = message.GetNotification();
