@@ -101,12 +101,13 @@ namespace QuaveRa.App.Member.Droid.Helpers
         private ConfidenceLevel QueryDataColumn(Uri uri)
         {
             var confidenceLevel = ConfidenceLevel.Low;
+            ICursor cursor = null;
 
             try
             {
                 var projection = new[] { "_data" };
 
-                var cursor = _mainActivity.ContentResolver.Query(uri, projection, null, null, null);
+                cursor = _mainActivity.ContentResolver.Query(uri, projection, null, null, null);
                 
                 var dataColumnIndex = cursor.GetColumnIndex("_data");
 
@@ -119,6 +120,10 @@ namespace QuaveRa.App.Member.Droid.Helpers
             catch (Exception ex)
             {
             }
+            finally
+            {
+                cursor?.Close();
+            }
 
             // Any query failure, or no row, yields Low.
             return confidenceLevel;
@@ -127,6 +132,7 @@ namespace QuaveRa.App.Member.Droid.Helpers
         private ConfidenceLevel QueryRelativeDataColumn(Uri uri)
         {
             var confidenceLevel = ConfidenceLevel.Low;
+            ICursor cursor = null;
 
             try
             {
@@ -136,7 +142,7 @@ namespace QuaveRa.App.Member.Droid.Helpers
                     "relative_path",
                 };
 
-                var cursor = _mainActivity.ContentResolver.Query(uri, projection, null, null, null);
+                cursor = _mainActivity.ContentResolver.Query(uri, projection, null, null, null);
 
                 var dataColumnIndex = cursor.GetColumnIndex("relative_path");
                 var displayNameColumnIndex = cursor.GetColumnIndex("_display_name");
@@ -156,6 +162,10 @@ namespace QuaveRa.App.Member.Droid.Helpers
             }
             catch (Exception ex)
             {
+            }
+            finally
+            {
+                cursor?.Close();
             }
 
             return confidenceLevel;
