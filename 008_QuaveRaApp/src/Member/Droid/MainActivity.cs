@@ -174,15 +174,15 @@ namespace QuaveRa.App.Member.Droid
             }
             else if (Xamarin.Forms.Application.Current.MainPage.Navigation.ModalStack.Count > 0 )
             { 
-                // Index 0 is the bottom of the modal stack, not the top. With nested modals, the
-                // first one pushed is asked to handle the back press.
-                currentPage =  Xamarin.Forms.Application.Current.MainPage.Navigation.ModalStack[0]; 
+                // The last entry is the top of the modal stack. With nested modals, the most
+                // recently pushed one is asked to handle the back press.
+                currentPage =  Xamarin.Forms.Application.Current.MainPage.Navigation.ModalStack.Last(); 
             }
             else if ( Xamarin.Forms.Application.Current.MainPage.Navigation.NavigationStack.Count > 0)
             { 
-                // The root of the navigation stack is used here too, so pages pushed on top of it
-                // are not asked.
-                currentPage = Xamarin.Forms.Application.Current.MainPage.Navigation.NavigationStack[0]; 
+                // The top of the navigation stack is used here too, so the visible page is
+                // asked.
+                currentPage = Xamarin.Forms.Application.Current.MainPage.Navigation.NavigationStack.Last(); 
             }
             else
             {
