@@ -17,6 +17,7 @@ namespace QuaveRa.App.Member.Droid.Renderers
     public class PgCustomOrientationPageRenderer : PageRenderer
     {
         private WindowManagerFlags _originalFlags;
+        private bool _originalFlagsSaved;
         private ScreenOrientation _screenOrientation;
         private AndroidScreenOrientation _previousOrientation = AndroidScreenOrientation.Unspecified;
 
@@ -69,7 +70,11 @@ namespace QuaveRa.App.Member.Droid.Renderers
             attributes.CopyFrom(androidWindow.Attributes);
             // Flags are saved before Fullscreen is added, so ShowStatusBar can put them back
             // exactly.
-            _originalFlags = attributes.Flags;
+            if (!_originalFlagsSaved)
+            {
+                _originalFlags = attributes.Flags;
+                _originalFlagsSaved = true;
+            }
             attributes.Flags |= WindowManagerFlags.Fullscreen;
             androidWindow.Attributes = attributes;
         }
@@ -82,6 +87,7 @@ namespace QuaveRa.App.Member.Droid.Renderers
             // Assumes HideStatusBar ran first; otherwise the flags default to none and every
             // window flag is cleared.
             attributes.Flags = _originalFlags;
+            _originalFlagsSaved = false;
             androidWindow.Attributes = attributes;
         }
 
