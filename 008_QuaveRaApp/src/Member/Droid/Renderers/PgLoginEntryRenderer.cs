@@ -19,8 +19,9 @@ namespace QuaveRa.App.Member.Droid.Renderers
 
         protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // base.OnElementPropertyChanged is not called here, so the stock property handling
-            // does not run for this renderer.
+            // base.OnElementPropertyChanged runs first, so the stock property handling
+            // still applies for this renderer.
+            base.OnElementPropertyChanged(sender, e);
             if (Element is PgLoginEntry customEntry)
             {
                 AndroidColor androidColor = customEntry.UnderlineColor.ToAndroid();
