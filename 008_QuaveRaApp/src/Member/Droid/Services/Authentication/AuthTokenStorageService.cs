@@ -31,8 +31,8 @@ namespace QuaveRa.App.Member.Droid.Services.Authentication
             _sharedPreferences = sharedPreferencesProvider.SharedPreferences;
             _encryptedPreferencesEditor = new Lazy<ISharedPreferencesEditor>(() => _encryptedSharedPreferences.Edit());
             _sharedPreferencesEditor = new Lazy<ISharedPreferencesEditor>(() => _sharedPreferences.Edit());
-            // Runs in the background. An exception before SetResult leaves every token call
-            // waiting forever.
+            // Runs in the background. An exception during migration still releases every token
+            // call.
             Task.Run(MigrateTokensFromLegacyStorageAsync);
         }
 
@@ -81,28 +81,33 @@ namespace QuaveRa.App.Member.Droid.Services.Authentication
 
         private async Task MigrateTokensFromLegacyStorageAsync()
         {
-            // The flag lives in plain preferences and is set only after both tokens have been
-            // moved.
-            var migrated = _sharedPreferences.GetBoolean(HasMigratedTokensFromLegacyStorage, false);
-            if (migrated == false)
+            try
             {
-                var authToken = await GetTokenFromLegacyStorageAsync(WellKnownCacheNames.AuthenticationToken);
-                // Legacy data is cleared before it is rewritten, so a crash between the two steps
-                // loses that token.
-                await ClearTokenFromLegacyStorageAsync(WellKnownCacheNames.AuthenticationToken);
-                SetAuthTokenInternal(authToken);
+                // The flag lives in plain preferences and is set only after both tokens have been
+                // moved.
+                var migrated = _sharedPreferences.GetBoolean(HasMigratedTokensFromLegacyStorage, false);
+                if (migrated == false)
+                {
+                    var authToken = await GetTokenFromLegacyStorageAsync(WellKnownCacheNames.AuthenticationToken);
+                    // Legacy data is cleared before it is rewritten, so a crash between the two steps
+                    // loses that token.
+                    await ClearTokenFromLegacyStorageAsync(WellKnownCacheNames.AuthenticationToken);
+                    SetAuthTokenInternal(authToken);
 
-                var refreshToken = await GetTokenFromLegacyStorageAsync(WellKnownCacheNames.RefreshToken);
-                await ClearTokenFromLegacyStorageAsync(WellKnownCacheNames.RefreshToken);
-                SetRefreshTokenInternal(refreshToken);
-                
-                _sharedPreferencesEditor.Value.PutBoolean(HasMigratedTokensFromLegacyStorage, true);
-                _sharedPreferencesEditor.Value.Apply();
+                    var refreshToken = await GetTokenFromLegacyStorageAsync(WellKnownCacheNames.RefreshToken);
+                    await ClearTokenFromLegacyStorageAsync(WellKnownCacheNames.RefreshToken);
+                    SetRefreshTokenInternal(refreshToken);
+                    
+                    _sharedPreferencesEditor.Value.PutBoolean(HasMigratedTokensFromLegacyStorage, true);
+                    _sharedPreferencesEditor.Value.Apply();
+                }
             }
-
-            // Completes on both paths, including when migration has already been done, which
-            // releases all waiting calls.
-            _migrationTaskCompletionSource.SetResult(true);
+            finally
+            {
+                // Completes on every path, including when migration has already been done or
+                // has failed, which releases all waiting calls.
+                _migrationTaskCompletionSource.SetResult(true);
+            }
         }
 
         private async Task<string> GetTokenFromLegacyStorageAsync(string tokenKey)
