@@ -46,9 +46,8 @@ namespace QuaveRa.App.Member.Shared.Achievements.Streaks.Rules
             }
 
             var streak = await _streakManager.GetStreakAsync();
-            // Only a preliminary streak that has no ExpiresIn value and is not the first
-            // preliminary streak qualifies.
-            if (streak is PreliminaryStreak preliminaryStreak && !preliminaryStreak.ExpiresIn.HasValue && !preliminaryStreak.IsFirstPreliminaryStreak)
+            // Only a preliminary streak that has no ExpiresIn value qualifies.
+            if (streak is PreliminaryStreak preliminaryStreak && !preliminaryStreak.ExpiresIn.HasValue)
             {
                 var previouslyShownPreliminaryPopups = await _memberSettingsProvider.GetSettingAsync(x => x.PreliminaryStreakPopupShown);
 
