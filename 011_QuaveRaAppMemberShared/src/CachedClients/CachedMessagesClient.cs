@@ -4,6 +4,7 @@ using AutoMapper;
 using QuaveRa.Api.Contracts.V2;
 using QuaveRa.App.Member.Shared.AppModels.Messages;
 using QuaveRa.App.Member.Shared.Cache.Old.Assistants;
+using QuaveRa.App.Member.Shared.Cache.Old.Models;
 using QuaveRa.App.Member.Shared.CachedClients.Contracts;
 using QuaveRa.App.Member.Shared.Services.Caching;
 using QuaveRa.App.Member.Shared.WellKnown;
@@ -14,7 +15,8 @@ namespace QuaveRa.App.Member.Shared.CachedClients
 {
     /// <summary>
     /// Wraps the messages gateway client; the global and gym messages are cached under their method
-    /// names, while the upgrade message is fetched fresh on every call.
+    /// names (the gym message also under its gym id), while the upgrade message is fetched fresh on
+    /// every call.
     /// </summary>
     public sealed class CachedMessagesClient : BaseCachedClient , ICachedMessagesClient
     {
@@ -97,9 +99,10 @@ namespace QuaveRa.App.Member.Shared.CachedClients
         /// <param name="cancellationToken">The cancellation token to use.</param>
         public Task<Message> GetGymMessageAsync(int gymId, CancellationToken? cancellationToken = null)
         {
-            // The key does not include gymId, so a message cached for one gym is returned for any
-            // other gym until the entry expires or is invalidated.
-            return GetMappedDataFromCache<MessageData, Message>(nameof(GetGymMessageAsync),
+            // The key includes gymId, so each gym's message is cached separately until the entry
+            // expires or is invalidated.
+            var cacheKey = GetCacheKey(nameof(GetGymMessageAsync), gymId.ToString());
+            return GetMappedDataFromCache<MessageData, Message>(cacheKey,
                                                                 WellKnownCacheProfiles.Messages.GetGymMessage,
                                                                 async () => await _messagesClient.GetGymMessageAsync(gymId, cancellationToken ?? CancellationToken.None));
         }
@@ -111,7 +114,7 @@ namespace QuaveRa.App.Member.Shared.CachedClients
         {
             // Only the local cache manager is cleared here, whereas the membership client also
             // clears the memory cache through the offline cache assistant.
-            await _localCacheManager.InvalidateAsync(nameof(GetGymMessageAsync));
+            await _localCacheManager.InvalidateAllObjectsAsync<CacheEnvelope<Message>>();
             await _localCacheManager.InvalidateAsync(nameof(GetGlobalMessageAsync));
         }
 
