@@ -20,8 +20,8 @@ namespace QuaveRa.App.Member.Shared.CachedClients
 {
     /// <summary>
     /// Reads go through the offline cache keyed by method name, so every overload of one read
-    /// shares a single cache entry. The two GetMemberVideosViewedAsync reads share a key whatever
-    /// the targets.
+    /// shares a single cache entry. GetMemberVideosViewedAsync with targets reads the API directly,
+    /// so only the read without targets uses the cache entry.
     /// </summary>
     public sealed class CachedVideosClient : BaseCachedClient, ICachedVideosClient
     {
@@ -134,9 +134,11 @@ namespace QuaveRa.App.Member.Shared.CachedClients
             GetMemberVideosViewedAsync(targets, CancellationToken.None);
 
         public Task<List<VideoMemberVideoViewedData>> GetMemberVideosViewedAsync(IEnumerable<string> targets, CancellationToken cancellationToken) =>
-            _offlineCacheAssistant.GetFromCacheConnectionSafe(ApiName,
-                nameof(GetMemberVideosViewedAsync),
-                MemberVideoCacheProfile,
-                async () => await _videosClient.GetMemberVideosViewedAsync(targets, cancellationToken));
+            targets == null
+                ? _offlineCacheAssistant.GetFromCacheConnectionSafe(ApiName,
+                    nameof(GetMemberVideosViewedAsync),
+                    MemberVideoCacheProfile,
+                    async () => await _videosClient.GetMemberVideosViewedAsync(targets, cancellationToken))
+                : _videosClient.GetMemberVideosViewedAsync(targets, cancellationToken);
     }
 }
