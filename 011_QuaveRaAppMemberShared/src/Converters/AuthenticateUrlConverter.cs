@@ -13,7 +13,7 @@ namespace QuaveRa.App.Member.Shared.Converters
             if (value is string url)
             {
                 var builder = new UriBuilder(url);
-                builder.Query = string.IsNullOrEmpty(builder.Query) ? AuthenticationQueryParam : builder.Query + '&' + AuthenticationQueryParam;
+                builder.Query = string.IsNullOrEmpty(builder.Query) ? AuthenticationQueryParam : builder.Query.TrimStart('?') + '&' + AuthenticationQueryParam;
                 return builder.Uri;
             }
 
