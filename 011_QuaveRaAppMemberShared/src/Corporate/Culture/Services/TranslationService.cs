@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Resources;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading.Tasks;
 using QuaveRa.App.Common.Attributes;
@@ -156,7 +157,7 @@ namespace QuaveRa.App.Member.Shared.Corporate.Culture.Services
                     continue;
                 }
 
-                if (defaultAutoProperty && defaultCategory != null)
+                if (defaultAutoProperty && defaultCategory != null && property.PropertyType == typeof(string))
                 {
                     property.SetValue(target, GetTranslation(propertyName, defaultCategory));
                 }
@@ -199,7 +200,7 @@ namespace QuaveRa.App.Member.Shared.Corporate.Culture.Services
                     continue;
                 }
 
-                if (defaultAutoField && defaultCategory != null)
+                if (defaultAutoField && defaultCategory != null && field.FieldType == typeof(string) && !field.IsDefined(typeof(CompilerGeneratedAttribute), false))
                 {
                     field.SetValue(target, GetTranslation(fieldKey, defaultCategory));
                 }
