@@ -69,7 +69,7 @@ namespace QuaveRa.App.Member.Shared.Helpers.Activity
 
             // Subtracts local wall-clock times, so an offset change between now and the start is
             // not counted in the difference.
-            var timeDifferenceIsoDuration = start.LocalDateTime - now.LocalDateTime;
+            var timeDifferenceIsoDuration = Period.Between(now.LocalDateTime, start.LocalDateTime, PeriodUnits.AllTimeUnits);
 
             var timeDifference = timeDifferenceIsoDuration.ToDuration();
 
