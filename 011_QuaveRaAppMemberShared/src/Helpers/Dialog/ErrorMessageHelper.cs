@@ -47,17 +47,17 @@ namespace QuaveRa.App.Member.Shared.Helpers.Dialog
             if (error.InnerErrors?.Any() is true)
             {
                 string innerKey = error.InnerErrors.First().Key;
-                translatedMessage = GetTranslatedErrorMessage(innerKey);
+                translatedMessage = GetTranslatedErrorMessage(innerKey, true, args);
             }
 
             if (string.IsNullOrEmpty(translatedMessage))
             {
                 // ignoreError is false here, so a missing MessageId translation throws
                 // ErrorHandlerException instead of formatting an empty message.
-                translatedMessage = GetTranslatedErrorMessage(error.MessageId, false);
+                translatedMessage = GetTranslatedErrorMessage(error.MessageId, false, args);
             }
 
-            return string.Format(translatedMessage, args);
+            return translatedMessage;
         }
 
         public string GetTranslatedErrorMessage(string key, bool ignoreError = true, params object[] args)
