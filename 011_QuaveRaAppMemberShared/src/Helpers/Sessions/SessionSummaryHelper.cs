@@ -112,11 +112,10 @@ namespace QuaveRa.App.Member.Shared.Helpers.Sessions
 
         public SessionSummary CalculateCurrentMonthSessionSummaries(IList<Session> sessions)
         {
-            // Only the month number is compared, so sessions from the same month in any year are
-            // counted.
-            var monthSessions = sessions?.Where(x => x.StartTime.Month == _nodaDateProvider.Today.Month).ToList();
-            // A null session list yields a null monthSessions, which CalculateSessionSummary then
-            // enumerates.
+            // Month and year are both compared, so only sessions from the current calendar month
+            // are counted.
+            var monthSessions = sessions?.Where(x => x.StartTime.Month == _nodaDateProvider.Today.Month && x.StartTime.Year == _nodaDateProvider.Today.Year).ToList() ?? new List<Session>();
+            // A null session list yields an empty monthSessions, so the summary reports zeros.
             var sessionsSummary = CalculateSessionSummary(monthSessions);
 
             return sessionsSummary;
@@ -133,9 +132,9 @@ namespace QuaveRa.App.Member.Shared.Helpers.Sessions
             };
 
             summary.WorkoutTimeDescription = _dateFormatter.FormatFromKey("HourAndMinutesB", summary.WorkoutTime);
-            // Hours is the hours component, not total hours, so a duration over a day drops the
-            // whole days from this text.
-            summary.WorkoutTimeDescriptionAccessible = _translationService.GetTranslation("WorkoutTileAccessibilityDescription", "SessionSummaryText", summary.WorkoutTime.Hours, summary.WorkoutTime.Minutes);
+            // Whole hours are taken from total hours, so a duration over a day keeps the whole
+            // days in this text.
+            summary.WorkoutTimeDescriptionAccessible = _translationService.GetTranslation("WorkoutTileAccessibilityDescription", "SessionSummaryText", (int)summary.WorkoutTime.TotalHours, summary.WorkoutTime.Minutes);
 
             return summary;
         }
