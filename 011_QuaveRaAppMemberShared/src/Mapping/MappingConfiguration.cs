@@ -132,7 +132,7 @@ namespace QuaveRa.App.Member.Shared.Mapping
         /// </summary>
         private WorkoutDifficulty ConvertFitnessLevel(string level)
         {
-            switch (level.ToLower())
+            switch (level?.ToLower())
             {
                 case "beginner":
                     return WorkoutDifficulty.Beginner;
