@@ -27,9 +27,10 @@ namespace QuaveRa.App.Member.Shared.Providers.Dates
         public LocalDate GetStartDateOfCurrentWeek()
         {
             ILocalizedDayOfWeek firstDayOfWeek = _daysOfWeekFactory.GetOrderedDaysOfWeek().First();
-            // The start of the week moves by the enum difference between the first ordered day and
-            // today. Example: a first day of 1 and today at 3 gives today minus 2 days.
-            LocalDate weekStart = Today.PlusDays((int)firstDayOfWeek.DayOfWeek - (int)Today.DayOfWeek);
+            // The start of the week is the latest first ordered day on or before today. Example: a
+            // first day of 1 and today at 3 gives today minus 2 days; a first day of 0 (Sunday)
+            // and today at 7 (Sunday) gives today.
+            LocalDate weekStart = Today.PlusDays(-(((int)Today.DayOfWeek - (int)firstDayOfWeek.DayOfWeek + 7) % 7));
             return weekStart;
         }
     }
