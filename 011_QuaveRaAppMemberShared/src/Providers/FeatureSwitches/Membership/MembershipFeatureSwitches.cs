@@ -19,9 +19,6 @@ namespace QuaveRa.App.Member.Shared.Providers.FeatureSwitches.Membership
         public MembershipBlockFeatureSwitches(IDynamicConfigService dynamicConfigService, IFeatureSwitchDefaults featureSwitchDefaults)
             : base(dynamicConfigService, featureSwitchDefaults)
         {
-            // This constructor also runs the synchronous population, unlike most sibling groups
-            // here.
-            PopulateFeatureSwitchValues();
         }
 
         #endregion
