@@ -76,6 +76,7 @@ namespace QuaveRa.App.Member.Shared.Services.ActivityFilters
             int? maxDaysForPlaceholders = null)
         {
             var groupedClassActivity = results.GroupBy(a => a.ScheduledActivity.StartDateTime.Date)
+                .OrderBy(g => g.Key)
                 .Select(g => new GroupedActivitiesByDay(g.OrderBy(a => a.ScheduledActivity.StartDateTime.TimeOfDay).ToList()) { Day = g.Key })
                 .ToList();
 
