@@ -28,6 +28,8 @@ namespace QuaveRa.App.Member.Shared.Services.ActivityFilters
         /// </summary>
         private List<SavedActivitySearchFilter> _filters;
 
+        private bool _filtersAreInduction;
+
         protected FilterServiceBase(IPersistentCacheManager cacheManager, ICachedMemberClient memberClient)
         {
             _cacheManager = cacheManager;
@@ -73,10 +75,13 @@ namespace QuaveRa.App.Member.Shared.Services.ActivityFilters
         /// </returns>
         public async Task<bool> SaveFilterAsync(SavedActivitySearchFilter filterToSave, bool isBookingInduction = false)
         {
-            // The first load always reads the regular key, even when isBookingInduction is true.
-            if (_filters == null)
+            // The list is loaded from the key that matches isBookingInduction when none is held
+            // yet or the held one belongs to the other key.
+            if (_filters == null || _filtersAreInduction != isBookingInduction)
             {
-                _filters = await GetAllSavedFiltersAsync();
+                _filters = null;
+                _filters = await GetAllSavedFiltersAsync(isBookingInduction);
+                _filtersAreInduction = isBookingInduction;
             }
 
             // Only the newest entry is checked, so a filter that matches an older entry is still
@@ -113,6 +118,7 @@ namespace QuaveRa.App.Member.Shared.Services.ActivityFilters
             {
                 filterToSave
             };
+            _filtersAreInduction = isBookingInduction;
 
             var key = isBookingInduction
                           ? await BuildInductionFilterCacheKey()
@@ -131,9 +137,11 @@ namespace QuaveRa.App.Member.Shared.Services.ActivityFilters
 
         public async Task RemoveFilterAsync(SavedActivitySearchFilter filterToRemove)
         {
-            if (_filters == null)
+            if (_filters == null || _filtersAreInduction)
             {
+                _filters = null;
                 _filters = await GetAllSavedFiltersAsync();
+                _filtersAreInduction = false;
             }
 
             // Filters are matched by Id, so every entry that shares the Id is removed.
@@ -196,6 +204,7 @@ namespace QuaveRa.App.Member.Shared.Services.ActivityFilters
         public async Task<bool> ClearTempAndPersistentFiltersAsync(bool isBookingInduction = false)
         {
             ClearTempFilters();
+            _filtersAreInduction = isBookingInduction;
             var key = isBookingInduction
                           ? await BuildInductionFilterCacheKey()
                           : await BuildFilterCacheKey();
