@@ -35,7 +35,7 @@ namespace QuaveRa.Tests.Resources
                 "BookingsTabPage", "ActivityDetailsPage", "DigitalClassesPage", "TrainingTabPage", "TrainingPlansExercisePage",
                 "IndividualWorkoutsPage", "SessionsTabPage", "PersonalTrainerDetailsPage", "StreaksMilestonePage", "FeedbackPage", "MemberGymListPage",
             };
-            var started = await ViewTestHelpers.StartOnWelcomePageAsync();
+            await using var started = await ViewTestHelpers.StartOnWelcomePageAsync();
             var pageTypes = typeof(QuaveRa.App.Member.Shared.App).Assembly.GetTypes().Where(type => typeof(Page).IsAssignableFrom(type)).ToList();
 
             var failures = await HostPlatform.MainThread.InvokeAsync(() => pageNames
@@ -55,13 +55,13 @@ namespace QuaveRa.Tests.Resources
                 .ToList());
 
             Assert.Empty(failures);
-            Assert.Empty(started.UnhandledExceptions);
+            Assert.Empty(started.App.UnhandledExceptions);
         }
 
         [Fact]
         public async Task The_shipped_json_configs_are_read_by_the_apps_providers()
         {
-            var started = await ViewTestHelpers.StartOnWelcomePageAsync();
+            await using var started = await ViewTestHelpers.StartOnWelcomePageAsync();
             var container = ContainerProvider.Container;
             var (dashboard, welcome, premium) = await HostPlatform.MainThread.InvokeAsync(() => (
                 container.Resolve<IDashboardConfigProvider>(),
@@ -83,7 +83,7 @@ namespace QuaveRa.Tests.Resources
 
             // Binding fails on a key of the shipped feature file that the defaults do not hold.
             Assert.NotNull(container.Resolve<IFeatureSwitchDefaultsBuilder>().Build());
-            Assert.Empty(started.UnhandledExceptions);
+            Assert.Empty(started.App.UnhandledExceptions);
         }
     }
 }

@@ -72,15 +72,13 @@ namespace QuaveRa.Tests.Start
         public async Task A_new_user_goes_from_the_loading_page_to_the_welcome_page()
         {
             var appeared = new List<string>();
-            var started = await StartedApp.StartAsync(app => app.PageAppearing += (sender, page) => appeared.Add(page.GetType().Name));
-
-            await AppSteps.PickDefaultBrandAsync();
+            await using var steps = await AppSteps.StartAsync(beforeLoad: app => app.PageAppearing += (sender, page) => appeared.Add(page.GetType().Name));
             var screen = await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is WelcomePage, TimeSpan.FromSeconds(60));
 
             Assert.Equal("InitialLoadPage", appeared.First());
             var welcome = screen.Last();
             Assert.Contains("Log in", welcome.Texts);
-            Assert.Empty(started.UnhandledExceptions);
+            Assert.Empty(steps.App.UnhandledExceptions);
         }
     }
 }

@@ -39,7 +39,7 @@ namespace QuaveRa.Tests.Start
         public ServerState State => Server.Services.GetRequiredService<ServerState>();
 
         /// <summary>Starts the server (seed text edited by editSeed) and the app; waits for the page the app first settles on.</summary>
-        public static async Task<AppSteps> StartAsync(Func<string, string> editSeed = null, Func<Page, bool> firstPage = null)
+        public static async Task<AppSteps> StartAsync(Func<string, string> editSeed = null, Func<Page, bool> firstPage = null, Action<Application> beforeLoad = null)
         {
             string seedPath = null;
             if (editSeed != null)
@@ -56,7 +56,7 @@ namespace QuaveRa.Tests.Start
                 Environment.SetEnvironmentVariable(name, server.Urls.Single());
             }
 
-            steps.App = await StartedApp.StartAsync();
+            steps.App = await StartedApp.StartAsync(beforeLoad);
             firstPage ??= page => page is WelcomePage;
             if (!firstPage(await ShownAsync<Page>(page => firstPage(page) || page is BrandSelectorPage)))
             {

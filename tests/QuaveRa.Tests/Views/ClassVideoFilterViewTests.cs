@@ -31,7 +31,7 @@ namespace QuaveRa.Tests.Views
         [Fact]
         public async Task The_class_video_filter_counts_the_videos_each_choice_leaves_and_cancel_keeps_the_earlier_filter()
         {
-            var started = await ViewTestHelpers.StartOnWelcomePageAsync();
+            await using var started = await ViewTestHelpers.StartOnWelcomePageAsync();
             var videos = new List<VideoDataUI>
             {
                 Video("a", WorkoutDifficulty.Beginner, true, 10, "Sam"),
@@ -77,7 +77,7 @@ namespace QuaveRa.Tests.Views
             Assert.Equal(new[] { "Kim", "Sam" }, counts.instructors);
             // Closing without confirming puts the filter back as it was: every video passes.
             Assert.Equal(4, filterService.Apply(videos).Count());
-            Assert.Empty(started.UnhandledExceptions);
+            Assert.Empty(started.App.UnhandledExceptions);
         }
     }
 }

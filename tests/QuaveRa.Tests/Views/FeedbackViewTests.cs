@@ -14,7 +14,7 @@ namespace QuaveRa.Tests.Views
         [Fact]
         public async Task Feedback_is_given_on_a_picked_topic_and_a_rating_of_one_or_two_stars_needs_a_message()
         {
-            var started = await ViewTestHelpers.StartOnWelcomePageAsync();
+            await using var started = await ViewTestHelpers.StartOnWelcomePageAsync();
 
             var categoryPage = await ViewTestHelpers.OpenModalAsync<FeedbackCategoryPage>("PgNavigationPage/FeedbackCategoryPage");
             var topics = await ViewTestHelpers.OnMainThreadAsync(() =>
@@ -50,7 +50,7 @@ namespace QuaveRa.Tests.Views
             Assert.False(canSend.lowWithoutMessage);
             Assert.True(canSend.lowWithMessage);
             Assert.True(canSend.highWithoutMessage);
-            Assert.Empty(started.UnhandledExceptions);
+            Assert.Empty(started.App.UnhandledExceptions);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace QuaveRa.Tests.Views
         [Fact]
         public async Task Log_in_on_the_welcome_page_opens_the_sign_in_form_which_signs_in_only_once_both_fields_are_filled()
         {
-            var started = await ViewTestHelpers.StartOnWelcomePageAsync();
+            await using var started = await ViewTestHelpers.StartOnWelcomePageAsync();
 
             await ViewTestHelpers.OnMainThreadAsync(() =>
                 ((WelcomePageViewModel)HostPlatform.Screen.CurrentPage.BindingContext).LoginCommand.Execute(null));
@@ -47,7 +47,7 @@ namespace QuaveRa.Tests.Views
             Assert.True(canSignIn.withBoth);
             Assert.False(canSignIn.withEmailCleared);
             Assert.Equal("1234", canSignIn.Value);
-            Assert.Empty(started.UnhandledExceptions);
+            Assert.Empty(started.App.UnhandledExceptions);
         }
     }
 }

@@ -16,12 +16,7 @@ namespace QuaveRa.Tests.Views
         public static readonly TimeSpan Wait = TimeSpan.FromSeconds(60);
 
         /// <summary>A new device (no sign-in) ends on the welcome page, the default brand picked on the selector.</summary>
-        public static async Task<StartedApp> StartOnWelcomePageAsync()
-        {
-            var started = await StartedApp.StartAsync();
-            await AppSteps.PickDefaultBrandAsync();
-            return started;
-        }
+        public static Task<AppSteps> StartOnWelcomePageAsync() => AppSteps.StartAsync();
 
         /// <summary>Opens a page modally through the view model of the page on top, and waits until it is shown.</summary>
         public static async Task<TPage> OpenModalAsync<TPage>(string path, NavigationParameters parameters = null)

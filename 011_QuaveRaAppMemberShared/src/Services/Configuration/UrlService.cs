@@ -62,16 +62,21 @@ namespace QuaveRa.App.Member.Shared.Services.Configuration
                     _semaphore.Release();
                 }
 
-                await LoadDataAsyncInternal(token);
-
-                await _semaphore.WaitAsync(token);
                 try
                 {
-                    _isLoading = false;
+                    await LoadDataAsyncInternal(token);
                 }
                 finally
                 {
-                    _semaphore.Release();
+                    await _semaphore.WaitAsync();
+                    try
+                    {
+                        _isLoading = false;
+                    }
+                    finally
+                    {
+                        _semaphore.Release();
+                    }
                 }
             }, token);
         }
