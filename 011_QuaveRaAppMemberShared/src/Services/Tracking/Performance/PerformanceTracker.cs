@@ -122,9 +122,8 @@ namespace QuaveRa.App.Member.Shared.Services.Tracking.Performance
 
         public Guid RecordApiCallStart(string endpointName, Guid? trackingId = null)
         {
-            // The trackingId argument is not passed on, so a new id is always generated for the
-            // call.
-            return RecordPageNavigationPartStart<ApiCallPerformance>(endpointName, PerformanceItemTypes.ApiCall);
+            // The trackingId argument is passed on; a new id is generated only when none is given.
+            return RecordPageNavigationPartStart<ApiCallPerformance>(endpointName, PerformanceItemTypes.ApiCall, trackingId);
         }
 
         public void AbortApiCall(Guid trackingId)
