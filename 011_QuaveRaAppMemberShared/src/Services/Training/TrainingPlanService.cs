@@ -57,7 +57,7 @@ namespace QuaveRa.App.Member.Shared.Services.Training
 
             var apiFrequencies = await _trainingPlansClient.GetTrainingPlanFrequenciesAsync();
             
-            var selectedFrequencyInfo = apiFrequencies.FirstOrDefault(f => f.Id == settings.FrequencyId);
+            var selectedFrequencyInfo = apiFrequencies.FirstOrDefault(f => f.Id == settings?.FrequencyId);
             // Falls back to 3 workouts a week when there are no settings or the stored frequency
             // id matches no known frequency.
             return await Task.FromResult(selectedFrequencyInfo?.Frequency ?? 3);
@@ -81,7 +81,7 @@ namespace QuaveRa.App.Member.Shared.Services.Training
         public async Task<TrainingPlanUI> GetTrainingPlanAsync(string memberPlanId)
         {
             var memberPlan = await _trainingPlansClient.GetTrainingPlanMemberPlanAsync(memberPlanId);
-            // A missing plan yields null; callers such as NextWorkOut then dereference the result.
+            // A missing plan yields null; callers such as NextWorkOut then also return null.
             var plan = await _trainingPlansClient.GetTrainingPlanPlanAsync(memberPlan.PlanId);
             if (plan == null)
             {
@@ -271,7 +271,7 @@ namespace QuaveRa.App.Member.Shared.Services.Training
             var plan = await GetTrainingPlanAsync(memberPlanId);
             // Workouts are re-sorted by position within each week, so this picks the first
             // incomplete workout in the schedule, not necessarily the one flagged IsNextUp.
-            return plan.WeeklyTrainingPlansUI
+            return plan?.WeeklyTrainingPlansUI
                 .SelectMany(week => week.Workouts.OrderBy(w => w.Position))
                 .FirstOrDefault(workout => !workout.Completed);
         }
