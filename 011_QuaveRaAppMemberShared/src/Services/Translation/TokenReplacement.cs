@@ -17,7 +17,7 @@ namespace QuaveRa.App.Member.Shared.Services.Translation
             _tokens = new Dictionary<string, string>
             {
                 ["{company}"] = WebUtility.HtmlDecode(appConfiguration.CompanyName),
-                ["{company:u}"] = WebUtility.HtmlDecode(appConfiguration.CompanyName.ToUpper()),
+                ["{company:u}"] = WebUtility.HtmlDecode(appConfiguration.CompanyName).ToUpper(),
                 ["{memberservices}"] = appConfiguration.MemberServicesPhoneNumber
             };
         }
