@@ -9,11 +9,11 @@ namespace QuaveRa.App.Member.Shared.Snackbars.ContentViews
         #region Members
 
         /// <summary>
-        /// The registered name "SnackbarColor" differs from the field name, but bindings and styles
-        /// find the property by that registered name, so the XAML path SnackbarColor still
-        /// resolves.
+        /// The registered name "SnackbarColor" differs from the field name; XAML looks up the
+        /// field SnackbarColorProperty, so that field refers to the same property.
         /// </summary>
         public static readonly BindableProperty SnackbarProperty = BindableProperty.Create("SnackbarColor", typeof(Color), typeof(SnackbarBase));
+        public static readonly BindableProperty SnackbarColorProperty = SnackbarProperty;
         public static readonly BindableProperty SnackbarTextProperty = BindableProperty.Create("SnackbarText", typeof(string), typeof(SnackbarBase));
         public static readonly BindableProperty TextColorProperty = BindableProperty.Create("TextColor", typeof(Color), typeof(SnackbarBase));
         /// <summary>
