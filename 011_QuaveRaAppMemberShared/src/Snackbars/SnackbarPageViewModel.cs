@@ -66,6 +66,7 @@ namespace QuaveRa.App.Member.Shared.Snackbars
             else
             {
 				HandledByPrismAsync(DefaultCloseAsync).Execute();
+				return Task.CompletedTask;
             }
 
             //Start the snackbar popup expiry timer
