@@ -32,7 +32,7 @@ namespace QuaveRa.App.Member.Shared.Triggers
                 16,
                 (uint) Duration,
                 Easing.Linear,
-                (d, c) => sender.IsVisible = d > 0);
+                (d, c) => sender.IsVisible = c || sender.Opacity > 0);
         }
     }
 }
