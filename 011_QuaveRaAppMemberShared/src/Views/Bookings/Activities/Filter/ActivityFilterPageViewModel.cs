@@ -598,7 +598,7 @@ namespace QuaveRa.App.Member.Shared.Views.Bookings.Activities.Filter
             var saveFilter = new SavedActivitySearchFilter { Filter = activeFilter };
             await _recentSavedFilterService.SaveFilterAsync(saveFilter, FromBookingInductionPage);
 
-            await _activeFilterService.ClearTempAndPersistentFiltersAsync(false);
+            await _activeFilterService.ClearTempAndPersistentFiltersAsync(FromBookingInductionPage);
             await _activeFilterService.SaveFilterAsync(saveFilter, FromBookingInductionPage);
         }
 
