@@ -433,7 +433,7 @@ namespace QuaveRa.App.Member.Shared.Views.ContentViews
 
                 // Looping replays the same order; the list is only reshuffled when Images is set
                 // again.
-                if (IsAnimating && Loop)
+                if (IsAnimating && Loop && (_currentImages?.Any() ?? false))
                 {
                     StartAnimation();
                 }
@@ -444,6 +444,8 @@ namespace QuaveRa.App.Member.Shared.Views.ContentViews
         // We simply use the first Image to display this and then thereafter we fade
         private void DisplayImageNow(ImageSource imageSource)
         {
+            // Stop any running cross-fade so its finish handler runs before the views are reset.
+            this.AbortAnimation(AnimationId);
             // Clearing this forces DisplayNextImage down the no-fade path.
             _primaryImage = null;
             DisplayNextImage(imageSource);
