@@ -158,10 +158,14 @@ public partial class PgTabControl : ContentView
     public void SetNewContent(TabItem tab = null)
     {
         // With no argument the current tab is shown again. If no tab is current, for example when
-        // no tab's feature switch is on, tab stays null and the event below throws.
+        // no tab's feature switch is on, nothing is changed.
         if (tab == null)
         {
             tab = this.CurrentTabItem;
+            if (tab == null)
+            {
+                return;
+            }
         }
 
         // The property setter already ignores an equal value. This check only avoids a redundant
@@ -265,13 +269,14 @@ public partial class PgTabControl : ContentView
 
             if (state == TabState.NavigatedTo || state == TabState.Reactivated)
             {
-                // A deep link whose Id matches a loaded tab only raises TabChanged for the bars.
-                // In that case SetNewContent is not called, so content and view model notification
-                // are not triggered here.
+                // A deep link whose Id matches a loaded tab makes that tab current. The bars are
+                // deactivated first, so the linked tab's bar always changes to selected and raises
+                // OnTabSelected once: its content is shown and its view model is notified once.
                 var tab = view.LoadedTabItems.FirstOrDefault(x => view.DeepLink != null && x.DeepLinkId == view.DeepLink.Id);
 
                 if (tab != null)
                 {
+                    view.TabDeactivated?.Invoke(view, EventArgs.Empty);
                     view.TabChanged?.Invoke(view, new TabChangedEventArgs { Id = tab.DeepLinkId });
                 }
                 else
@@ -295,6 +300,7 @@ public partial class PgTabControl : ContentView
     {
         this.CurrentTabItem = null;
         this.TabChanged = null;
+        this.TabBarContainer.Children.Clear();
         this.TabBarContainer.ColumnDefinitions.Clear();
         this.ContentContainer.Content = null;
     }
