@@ -814,9 +814,9 @@ namespace QuaveRa.App.Member.Shared.Views.HomeWorkout
                 return (WorkoutDifficulty) settings.LastSelectedHomeWorkoutDifficulties[SelectedCategory.Id];
             }
 
-            // Without a saved choice the first available difficulty is used. First throws if no
+            // Without a saved choice the first available difficulty is used, or None if no
             // videos give any difficulty.
-            return VideoDifficulties.First();
+            return VideoDifficulties.Count > 0 ? VideoDifficulties.First() : WorkoutDifficulty.None;
         }
 
 
