@@ -304,6 +304,11 @@ namespace QuaveRa.App.Member.Shared.Views.IndividualWorkouts
         private async Task UpdateCompletedWorkouts()
         {
             var workouts = await _individualWorkoutsService.GetWorkoutsForCategory(Category);
+            if (workouts == null)
+            {
+                return;
+            }
+
             foreach (var workout in workouts.Where(w => w.IsCompleted))
             {
                 // Matched by WorkoutId against the list on screen. Workouts missing from that list
@@ -395,6 +400,7 @@ namespace QuaveRa.App.Member.Shared.Views.IndividualWorkouts
                 {
                     IsInternetAvailable = false;
                     Workouts = new List<IndividualWorkoutSummary>();
+                    return;
                 }
 
                 Workouts = _individualWorkoutsFilterService.Apply(_allWorkouts).ToList();
