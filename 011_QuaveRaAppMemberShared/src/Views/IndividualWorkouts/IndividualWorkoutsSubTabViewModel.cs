@@ -136,6 +136,13 @@ namespace QuaveRa.App.Member.Shared.Views.IndividualWorkouts
                     IsInternetAvailable = false;
                 }
             }
+            catch
+            {
+                // A failed load drops the placeholders so no null tile stays on screen and a
+                // later reconnect can reload.
+                Categories = null;
+                throw;
+            }
             finally
             {
                 // Cleared even when loading throws, otherwise the select command would stay
