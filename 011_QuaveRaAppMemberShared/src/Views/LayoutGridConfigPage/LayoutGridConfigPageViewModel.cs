@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -67,14 +68,14 @@ public partial class LayoutGridConfigPageViewModel : ViewModelBase
     }
 
     /// <summary>
-    /// Parsed with the current culture, like the ToString that fills GridOpacityName, so the two
+    /// Parsed with the invariant culture, like the ToString that fills GridOpacityName, so the two
     /// stay consistent. A null or unparsable name falls back to fully opaque (1.0).
     /// </summary>
     public double GridOpacity
     {
         get
         {
-            if (double.TryParse(GridOpacityName, out var value))
+            if (double.TryParse(GridOpacityName, NumberStyles.Float, CultureInfo.InvariantCulture, out var value))
             {
                 return value;
             }
@@ -225,7 +226,7 @@ public partial class LayoutGridConfigPageViewModel : ViewModelBase
             // Each editable value shows its override when one exists, otherwise the grid default.
             MajorColorName = !PgLayoutGrid.MajorColorOverride.HasValue ? GetColorName(PgLayoutGrid.MajorColorDefault) : GetColorName(PgLayoutGrid.MajorColorOverride.Value);
             MinorColorName = !PgLayoutGrid.MinorColorOverride.HasValue ? GetColorName(PgLayoutGrid.MinorColorDefault) : GetColorName(PgLayoutGrid.MinorColorOverride.Value);
-            GridOpacityName = !PgLayoutGrid.GridOpacityOverride.HasValue ? PgLayoutGrid.GridOpacityDefault.ToString() : PgLayoutGrid.GridOpacityOverride.ToString();
+            GridOpacityName = !PgLayoutGrid.GridOpacityOverride.HasValue ? PgLayoutGrid.GridOpacityDefault.ToString(CultureInfo.InvariantCulture) : PgLayoutGrid.GridOpacityOverride.Value.ToString(CultureInfo.InvariantCulture);
             Disabled = PgLayoutGrid.Disabled ?? false;
         });
 
@@ -293,7 +294,7 @@ public partial class LayoutGridConfigPageViewModel : ViewModelBase
 
         MajorColorName = !PgLayoutGrid.MajorColorOverride.HasValue ? GetColorName(PgLayoutGrid.MajorColorDefault) : GetColorName(PgLayoutGrid.MajorColorOverride.Value);
         MinorColorName = !PgLayoutGrid.MinorColorOverride.HasValue ? GetColorName(PgLayoutGrid.MinorColorDefault) : GetColorName(PgLayoutGrid.MinorColorOverride.Value);
-        GridOpacityName = !PgLayoutGrid.GridOpacityOverride.HasValue ? PgLayoutGrid.GridOpacityDefault.ToString() : PgLayoutGrid.GridOpacityOverride.ToString();
+        GridOpacityName = !PgLayoutGrid.GridOpacityOverride.HasValue ? PgLayoutGrid.GridOpacityDefault.ToString(CultureInfo.InvariantCulture) : PgLayoutGrid.GridOpacityOverride.Value.ToString(CultureInfo.InvariantCulture);
         Disabled = PgLayoutGrid.Disabled ?? false;
     }
 }
