@@ -389,13 +389,16 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Account
 
         protected override async Task<bool> OnAccountResetAsync()
         {
-            // Only the data is reloaded here; the menu keeps the items it was built with.
+            // The data is reloaded here and the menu is rebuilt from it when the load succeeds.
             if (_initialLoadComplete)
             {
                 // As the initial load has been done, there may now be data from the new account
                 // but still cached from being the previous one, until the cache expiration elapses 
                 // refresh this pages data
-                await GetMemberAccountDetails();
+                if (await GetMemberAccountDetails())
+                {
+                    CreateMenu();
+                }
             }
 
             return true;
@@ -403,14 +406,16 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Account
 
         private async Task InternalRefresh()
         {
-            var memberAndMembershipLoadSuccessful = await GetMemberAccountDetails();
+            var loadTask = GetMemberAccountDetails();
+            var loadCancellationTokenSource = _cancellationTokenSource;
+            var memberAndMembershipLoadSuccessful = await loadTask;
 
             // We only want to display the menu if both member and membership have been retrieved
             if (memberAndMembershipLoadSuccessful)
             {
                 CreateMenu();
             }
-            else
+            else if (loadCancellationTokenSource == null || !loadCancellationTokenSource.IsCancellationRequested)
             {
                 await OnNavigateModalRequest("NoDataPage");
             }
@@ -701,7 +706,7 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Account
         /// <summary>
         /// Loads member and membership together. Returns false when either result is null or the
         /// token was cancelled, either by a newer call or because the page went inactive. The
-        /// caller shows NoDataPage on false.
+        /// caller shows NoDataPage on false unless the load was cancelled.
         /// </summary>
         private async Task<bool> GetMemberAccountDetails()
         {
@@ -856,7 +861,7 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Account
             {
                 // The dates come from the member's zone, but each day starts at midnight in the
                 // chat's own zone. Opening hours are therefore read in the chat zone's local time.
-                var dayTime = startTime.AtStartOfDayInZone(liveChat.TimeZone) + Duration.FromDays(i);
+                var dayTime = (startTime + Period.FromDays(i)).AtStartOfDayInZone(liveChat.TimeZone);
                 
                 foreach (var operationalHour in liveChat.OperationalHours)
                 {
