@@ -191,6 +191,11 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard
         //---------------------------------------------------------------------
         private void TileCollection_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
+            // A reset carries no old items, so it is queued with the container that shows the
+            // collection's tiles.
+            if (e.Action == NotifyCollectionChangedAction.Reset)
+                e = new TileResetEventArgs(GetCollectionContainer(sender));
+
             _changeQueue.Enqueue(e);
             ProcessChangeQueue();
         }
@@ -226,10 +231,28 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard
             switch (e.Action)
             {
                 case NotifyCollectionChangedAction.Replace:
-                    // A replace refreshes the existing tile's data and leaves its view in place.
-                    foreach (TileDetails details in e.NewItems)
+                    // A replace with the same details refreshes the existing tile's data and
+                    // leaves its view in place; different details replace the tile's view.
+                    for (var i = 0; i < e.NewItems.Count; i++)
                     {
-                        await UpdateAt(e.NewStartingIndex, details);
+                        var details = (TileDetails)e.NewItems[i];
+                        var oldDetails = e.OldItems?[i] as TileDetails;
+                        if (ReferenceEquals(details, oldDetails))
+                        {
+                            await UpdateAt(e.NewStartingIndex + i, details);
+                        }
+                        else
+                        {
+                            await RemoveAt(e.NewStartingIndex + i, oldDetails);
+                            await InsertAt(e.NewStartingIndex + i, details);
+                        }
+                    }
+
+                    break;
+                case NotifyCollectionChangedAction.Reset:
+                    if (e is TileResetEventArgs reset)
+                    {
+                        await ClearTiles(reset.Container);
                     }
 
                     break;
@@ -338,6 +361,42 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard
                 var view = await CreateView(details);
                 GetTileContainer(details).Children.Insert(index, view);
             });
+        }
+
+        //---------------------------------------------------------------------
+        private Task ClearTiles(PgStackLayout container)
+        {
+            return Device.InvokeOnMainThreadAsync(() =>
+            {
+                foreach (var child in container.Children.ToArray())
+                {
+                    if (child.BindingContext is ViewModelBase viewModel)
+                    {
+                        viewModel.Destroy();
+                    }
+                }
+
+                container.Children.Clear();
+            });
+        }
+
+        //---------------------------------------------------------------------
+        private PgStackLayout GetCollectionContainer(object collection)
+        {
+            if (ReferenceEquals(collection, YouTiles)) { return YouContainer; }
+            if (ReferenceEquals(collection, HealthTiles)) { return YourHealthContainer; }
+            return YourGymContainer;
+        }
+
+        //---------------------------------------------------------------------
+        private sealed class TileResetEventArgs : NotifyCollectionChangedEventArgs
+        {
+            public TileResetEventArgs(PgStackLayout container) : base(NotifyCollectionChangedAction.Reset)
+            {
+                Container = container;
+            }
+
+            public PgStackLayout Container { get; }
         }
 
         //---------------------------------------------------------------------
