@@ -51,9 +51,10 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.AppNotification
 
         internal override Task TileTappedAsync(object commandParameter)
         {
-            // Notification is null until a message has loaded, so a tap before then dereferences
-            // null; a blank Url means the tap does nothing.
-            return !string.IsNullOrWhiteSpace(Notification.Url) ? OnNavigateExternalRequestAsync(Notification.Url) : Task.CompletedTask;
+            // Notification is null until a message has loaded; a missing notice or a blank Url
+            // means the tap does nothing.
+            var url = Notification?.Url;
+            return !string.IsNullOrWhiteSpace(url) ? OnNavigateExternalRequestAsync(url) : Task.CompletedTask;
         }
     }
 }
