@@ -245,7 +245,8 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.GymBusyness
 
             SubscribeToEvent<RefreshTileEvent>(RefreshGymBusynessDataAsync);
 
-            // SetNoData also makes today the selected day for the initial state.
+            // Today is the selected day for the initial state.
+            _gymAttendanceCurrentDay = _dateProvider.GetCurrentBusinessDay().DayOfWeek;
             SetNoData();
 
             // The history flag starts as true, so the day filter is built before privileges are
@@ -386,7 +387,6 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.GymBusyness
         private void SetNoData()
         {
             _currentGymDataState = Enums.PeopleInGymStates.NoData;
-            _gymAttendanceCurrentDay = _dateProvider.GetCurrentBusinessDay().DayOfWeek;
         }
 
         private BarChart GetDefaultAttendanceChart()
@@ -638,7 +638,7 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.GymBusyness
 
             // All days are deselected first. If the parameter is not a FilterSelectionModel,
             // nothing stays selected and the selected day is unchanged.
-            Days.ForEach(d => d.IsSelected = false);
+            Days?.ForEach(d => d.IsSelected = false);
 
             if (commandParameter is FilterSelectionModel selectedDay)
             {
