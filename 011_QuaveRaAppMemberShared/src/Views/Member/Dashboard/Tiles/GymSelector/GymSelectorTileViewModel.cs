@@ -56,10 +56,12 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.GymSelector
 
         /// <summary>
         /// Reads SelectedGym and _member, both set by RefreshGymData; a tap before that load
-        /// finishes throws on the null dereference.
+        /// finishes is ignored.
         /// </summary>
         internal override async Task TileTappedAsync(object commandParameter)
         {
+            if (SelectedGym == null || _member == null) return;
+
             var navParams = new NavigationParameters
             {
                 { "gymAttendanceCurrentId", SelectedGym.Id },
