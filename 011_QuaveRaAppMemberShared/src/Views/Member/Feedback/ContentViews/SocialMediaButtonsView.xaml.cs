@@ -178,6 +178,13 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Feedback.ContentViews
             if (newvalue is bool isMessengerEnabled &&
                 bindable is SocialMediaButtonsView socialMediaButtonsView)
             {
+                if (socialMediaButtonsView.IsFacebookFeatureSwitchEnabled.HasValue)
+                {
+                    socialMediaButtonsView.HandleIsFacebookFeatureSwitchEnabledPropertyChanged(
+                        socialMediaButtonsView.IsFacebookFeatureSwitchEnabled);
+                    return;
+                }
+
                 socialMediaButtonsView.MessengerButton.IsVisible = isMessengerEnabled;
                 socialMediaButtonsView.FacebookButton.IsVisible = !isMessengerEnabled;
             }
@@ -279,6 +286,8 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Feedback.ContentViews
             // layout.
             if (IsFacebookFeatureEnabled(isFacebookFeatureSwitchEnabled))
             {
+                Grid.SetColumn(TwitterButton, 1);
+                Grid.SetColumnSpan(TwitterButton, 1);
                 if (IsMessengerEnabled)
                 {
                     ShowMessengerButton();
@@ -304,6 +313,7 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Feedback.ContentViews
         void ShowFacebookButton()
         {
             FacebookButton.IsVisible = true;
+            MessengerButton.IsVisible = false;
         }
 
         /// <summary>
