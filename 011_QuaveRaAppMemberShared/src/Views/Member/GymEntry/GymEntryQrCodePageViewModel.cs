@@ -192,6 +192,7 @@ namespace QuaveRa.App.Member.Shared.Views.Member.GymEntry
                 // loops never write the same bindings at once.
                 _timerCancellationTokenSource?.Cancel();
                 _timerCancellationTokenSource = new CancellationTokenSource();
+                _retries = 0;
 
                 // The source is passed along with the task, and the loop runs against this
                 // activation's token only.
