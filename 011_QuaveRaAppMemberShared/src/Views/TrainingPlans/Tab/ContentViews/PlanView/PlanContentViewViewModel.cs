@@ -89,10 +89,11 @@ namespace QuaveRa.App.Member.Shared.Views.TrainingPlans.Tab.ContentViews.PlanVie
 
 			if (trainingPlan != null)
 			{
-				// Titles for indexes 0 and 1 assume at least two weekly plans; a shorter list
-				// throws ArgumentOutOfRangeException.
-				trainingPlan.WeeklyTrainingPlansUI[0].Title = _thisWeek;
-				trainingPlan.WeeklyTrainingPlansUI[1].Title = _nextWeek;
+				// Titles for indexes 0 and 1 are set only for weekly plans that exist.
+				if (trainingPlan.WeeklyTrainingPlansUI.Count > 0)
+					trainingPlan.WeeklyTrainingPlansUI[0].Title = _thisWeek;
+				if (trainingPlan.WeeklyTrainingPlansUI.Count > 1)
+					trainingPlan.WeeklyTrainingPlansUI[1].Title = _nextWeek;
 
 				WeeklyPlans = trainingPlan.WeeklyTrainingPlansUI;
 
