@@ -48,6 +48,7 @@ namespace QuaveRa.App.Member.Shared.Views.Welcome.Login
             // maintenance message come from the sign-in page's resources.
             TranslationService.ResolveProperties(_loginServiceText, "LoginPageText", null);
             TranslationService.ResolveProperties(_loginServiceText.AuthenticationServiceText, "LoginPageText", null);
+            TranslationService.ResolveProperties(this, "LoginPageText", null);
 
             // Sign-in is enabled only after validation passes and while no request is running;
             // observing both properties re-evaluates CanExecute when either changes.
@@ -237,13 +238,14 @@ namespace QuaveRa.App.Member.Shared.Views.Welcome.Login
         }
 
         /// <summary>
-        /// Filled by the resource resolve in the constructor; null until then.
+        /// Filled by the resource resolve in the constructor; null until then. Protected, as the
+        /// resolve reads the fields of the subclass's type, which leaves out a base's private ones.
         /// </summary>
         [ResourceString(Category = "LoginPageText")]
-        private readonly string _emailValidationErrorMessage = null;
+        protected readonly string _emailValidationErrorMessage = null;
         [ResourceString(Category = "LoginPageText")]
-        private readonly string _passwordValidationErrorMessage = null;
+        protected readonly string _passwordValidationErrorMessage = null;
         [ResourceString(Category = "LoginPageText")]
-        private readonly string _pinValidationErrorMessage = null;
+        protected readonly string _pinValidationErrorMessage = null;
     }
 }
