@@ -31,7 +31,7 @@ namespace QuaveRa.Training.Api.Gateway.Clients
                 case HttpStatusCode.BadRequest:
                     throw new BadRequestException(errorResponse.Message);
                 case HttpStatusCode.NotFound:
-                    throw new NotFoundException(errorResponse.Message);
+                    throw new NotFoundException(errorResponse.Message, errorResponse.ErrorCode);
                 case HttpStatusCode.BadGateway:
                     throw new BadGatewayException(errorResponse.Message, errorResponse.ErrorCode);
                 case HttpStatusCode.InternalServerError:
