@@ -138,11 +138,11 @@ namespace QuaveRa.App.Member.Shared.Views.Filters.ContentViews
 
         static void FormattedTextPropertyChanged(BindableObject bindable, object oldvalue, object newvalue)
         {
-            // A null value is not forwarded, so the label keeps its previous formatted text.
-            if (newvalue is FormattedString formattedText)
+            // A null value is forwarded too, so the label's previous formatted text is cleared.
+            if (newvalue == null || newvalue is FormattedString)
             {
                 var self = (FilterMenuView)bindable;
-                self.MenuLabel.FormattedText = formattedText;
+                self.MenuLabel.FormattedText = (FormattedString)newvalue;
             }
         }
 
