@@ -42,7 +42,7 @@ namespace QuaveRa.App.Member.Shared.Services.Authentication
                 // with a four-letter marker keeps "?a=1".
                 var builder = new UriBuilder(uri)
                 {
-                    Query = query.Substring(0, query.Length - (AuthenticateUrlConverter.AuthenticationQueryParam.Length + 1))
+                    Query = query.Substring(0, query.Length - (AuthenticateUrlConverter.AuthenticationQueryParam.Length + 1)).TrimStart('?')
                 };
 
                 return builder.Uri;
