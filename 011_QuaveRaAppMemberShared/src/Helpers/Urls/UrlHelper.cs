@@ -139,9 +139,8 @@ namespace QuaveRa.App.Member.Shared.Helpers.Urls
 
             if (builder.Length > 0)
             {
-                // Adds the leading '?' and drops the trailing '&'. With no kept keys the query
-                // stays empty.
-                builder.Insert(0, '?');
+                // Drops the trailing '&'; UriBuilder adds the leading '?'. With no kept keys the
+                // query stays empty.
                 builder.Remove(builder.Length - 1, 1);
             }
 
