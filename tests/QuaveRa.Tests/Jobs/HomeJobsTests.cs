@@ -191,6 +191,11 @@ namespace QuaveRa.Tests.Jobs
 
             await AppSteps.WaitForPageAsync<HomeTabPage>(p => p.Texts.Contains("Manchester Piccadilly") && !p.Texts.Contains(gymName));
             Assert.Empty(steps.App.UnhandledExceptions);
+
+            // On the next start the picked gym's notice shows (the home gym has none).
+            await steps.RestartAsync();
+            var page = await AppSteps.UntilAsync(() => AppSteps.Descendants(HostPlatform.Screen.Application.MainPage).OfType<HomeTabPage>().SingleOrDefault(), p => p != null);
+            await AppSteps.UntilAsync(() => ((HomeTabPageViewModel)page.BindingContext).TilesYourGym.Select(t => t.View.Name).ToList(), tiles => tiles.Contains("GymNotificationTile"));
         }
 
         [Fact]
