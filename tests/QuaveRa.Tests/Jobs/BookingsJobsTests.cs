@@ -138,6 +138,36 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
+        public async Task Job14_a_recent_search_saved_as_a_favourite_after_an_induction_search_leaves_no_recent_search()
+        {
+            await using var steps = await AppSteps.StartOnHomeAsync("riley.new@example.com", "24682468");
+            var tab = await steps.OpenTabAsync<BookingsTabPage>();
+            var classes = await AppSteps.UntilAsync(
+                () => AppSteps.Descendants(tab).OfType<ActivitiesSubTabView>().FirstOrDefault()?.BindingContext as ActivitiesSubTabViewModel,
+                vm => vm?.SearchResults?.Any() == true);
+            await ConfirmFilterAsync(classes, pages => pages.LastOrDefault()?.Page is BookingsTabPage);
+
+            // Then an induction search, hiding unavailable sessions, from the home tile's induction page.
+            var home = await steps.OpenTabAsync<HomeTabPage>();
+            var tile = await AppSteps.UntilAsync(() => AppSteps.Descendants(home).OfType<OnboardingBookInductionTile>().FirstOrDefault(), t => t != null);
+            await AppSteps.TapAsync(() => ((OnboardingBookInductionTileViewModel)tile.BindingContext).TileTappedCommand.Execute(null));
+            var inductions = (InductionBookingsPageViewModel)(await AppSteps.ShownAsync<InductionBookingsPage>()).BindingContext;
+            await AppSteps.UntilAsync(() => inductions.SearchResults?.Any() == true, loaded => loaded);
+            await ConfirmFilterAsync(inductions, pages => pages.LastOrDefault()?.Page is InductionBookingsPage, hideUnavailable: true);
+
+            // Saved searches: the class search is the one recent search; saved as a favourite, it leaves none.
+            tab = await steps.OpenTabAsync<BookingsTabPage>();
+            await HostPlatform.MainThread.InvokeAsync(() => ((BookingsTabPageViewModel)tab.BindingContext).ShowFavouritesCommand.Execute());
+            var favouritesScreen = await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is ActivitySearchFavouritesPage, AppSteps.Wait);
+            var favourites = (ActivitySearchFavouritesPageViewModel)favouritesScreen.Last().Page.BindingContext;
+            var recent = await AppSteps.UntilAsync(() => favourites.RecentFilters?.SingleOrDefault(), r => r != null);
+            await HostPlatform.MainThread.InvokeAsync(() => favourites.SaveRecentSearchAsFavouriteCommand.Execute(recent));
+            await AppSteps.UntilAsync(() => favourites.FavoriteFilters?.SingleOrDefault(), f => f != null);
+            Assert.Empty(await AppSteps.UntilAsync(() => favourites.RecentFilters, r => r?.Contains(recent) == false));
+            Assert.Empty(steps.App.UnhandledExceptions);
+        }
+
+        [Fact]
         public async Task Job15_a_member_books_a_gym_slot_of_the_home_gym_and_finds_another_gyms_slots()
         {
             await using var steps = await AppSteps.StartOnHomeAsync();
@@ -290,6 +320,23 @@ namespace QuaveRa.Tests.Jobs
             }, t => t != null);
             Assert.False(tile.IsVisible);
             Assert.Empty(steps.App.UnhandledExceptions);
+        }
+
+        private static async Task ConfirmFilterAsync(ActivitiesSubTabViewModel classes, Func<IReadOnlyList<PageSnapshot>, bool> back, bool hideUnavailable = false)
+        {
+            await HostPlatform.MainThread.InvokeAsync(() => classes.ShowFilterCommand.Execute());
+            var filterScreen = await HostPlatform.Screen.WaitForAsync(pages => pages.LastOrDefault()?.Page is ActivityFilterPage, AppSteps.Wait);
+            var filter = (ActivityFilterPageViewModel)filterScreen.Last().Page.BindingContext;
+            await AppSteps.UntilAsync(() => filter.ConfirmCommand.CanExecute(), ready => ready);
+            if (hideUnavailable)
+            {
+                // The toggle: its binding sets the value, then runs the command.
+                await HostPlatform.MainThread.InvokeAsync(() => { filter.HideUnavailableActivities = true; filter.HideUnavailableCommand.Execute(); });
+                await AppSteps.UntilAsync(() => filter.ConfirmCommand.CanExecute(), ready => ready);
+            }
+
+            await HostPlatform.MainThread.InvokeAsync(() => filter.ConfirmCommand.Execute());
+            await HostPlatform.Screen.WaitForAsync(back, AppSteps.Wait);
         }
 
         private static async Task<ActivityDetailsPageViewModel> OpenDetailsAsync(System.Windows.Input.ICommand open, MemberScheduledActivity activity)
