@@ -1,7 +1,12 @@
+using System;
 using System.Collections.Generic;
+using NodaTime;
+using NodaTime.Extensions;
 using QuaveRa.App.Common.Configs;
 using QuaveRa.App.Common.Configs.DataModels.Achievements;
 using QuaveRa.App.Member.Shared.Achievements.Streaks.Calculators.Milestones;
+using QuaveRa.App.Member.Shared.Factories.DaysOfWeek;
+using QuaveRa.App.Member.Shared.Providers.Dates;
 using Xunit;
 
 namespace QuaveRa.Tests.Services
@@ -29,6 +34,18 @@ namespace QuaveRa.Tests.Services
         {
             Assert.Equal(milestone, Calculator.GetPreviousMilestone(weeks, out var isFirst));
             Assert.Equal(first, isFirst);
+        }
+
+        [Fact]
+        public void On_a_Sunday_a_streak_week_that_starts_on_Sunday_starts_that_day()
+        {
+            var today = SystemClock.Instance.InZone(DateTimeZoneProviders.Tzdb.GetSystemDefault()).GetCurrentDate();
+            var dates = new NodaDateProvider(
+                Fake<IAppConfiguration>.With(("DateTimeAdjustment", _ => Duration.FromDays(IsoDayOfWeek.Sunday - today.DayOfWeek))),
+                Fake<IDaysOfWeekFactory>.With(("GetOrderedDaysOfWeek", _ => new List<ILocalizedDayOfWeek> { new LocalizedDayOfWeek(DayOfWeek.Sunday, "Sunday") })));
+
+            Assert.Equal(IsoDayOfWeek.Sunday, dates.Today.DayOfWeek);
+            Assert.Equal(dates.Today, dates.GetStartDateOfCurrentWeek());
         }
     }
 }
