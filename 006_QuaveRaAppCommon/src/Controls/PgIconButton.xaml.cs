@@ -111,13 +111,15 @@ namespace QuaveRa.App.Common.Controls
                 typeof(PgIconButton));
 
         /// <summary>
-        /// Registered under the name of Source, not Image, so XAML and bindings must use "Source".
+        /// Registered under the name of Source, not Image; XAML looks up the field SourceProperty,
+        /// so that field refers to the same property.
         /// </summary>
         public static readonly BindableProperty ImageProperty =
             BindableProperty.Create(
                 nameof(Source),
                 typeof(string),
                 typeof(PgIconButton));
+        public static readonly BindableProperty SourceProperty = ImageProperty;
 
         /// <summary>
         /// Typed as string, so only text parameters reach SelectedCommand.
