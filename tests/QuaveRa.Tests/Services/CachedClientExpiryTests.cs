@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using Akavache;
@@ -11,13 +12,18 @@ using QuaveRa.App.Member.Shared.AppModels.Member;
 using QuaveRa.App.Member.Shared.AppModels.Shared;
 using QuaveRa.App.Member.Shared.Assistants;
 using QuaveRa.App.Member.Shared.Cache.Old.Assistants;
+using QuaveRa.App.Member.Shared.AppModels.Urls;
 using QuaveRa.App.Member.Shared.CachedClients;
+using QuaveRa.App.Member.Shared.Clients.Contracts;
 using QuaveRa.App.Member.Shared.ErrorHandlers.Api.Exceptions;
 using QuaveRa.App.Member.Shared.Helpers.Dialog;
 using QuaveRa.App.Member.Shared.Helpers.ServerMaintenance;
 using QuaveRa.App.Member.Shared.Mapping;
+using QuaveRa.App.Member.Shared.Factories;
 using QuaveRa.App.Member.Shared.Providers.Dates;
 using QuaveRa.App.Member.Shared.Services.Caching;
+using QuaveRa.App.Member.Shared.Services.Configuration;
+using QuaveRa.App.Member.Shared.Services.UI;
 using QuaveRa.App.Member.Shared.Services.Tracking.Performance;
 using Xunit;
 using ITrackingAppCenterService = QuaveRa.App.Common.Services.ITrackingAppCenterService;
@@ -132,6 +138,20 @@ namespace QuaveRa.Tests.Services
 
             Assert.Null(details);
             Assert.Equal(new[] { "UnavailableConnection" }, _toasts);
+        }
+
+        [Fact]
+        public async Task A_url_load_that_failed_does_not_stop_the_next_one()
+        {
+            var calls = 0;
+            Urls stored = null;
+            var client = Fake<IUrlClient>.With(("GetUrlsAsync", _ => ++calls == 1 ? Task.FromException<Urls>(new HttpRequestException("offline")) : Task.FromResult(new Urls())));
+            var service = new UrlService(Fake<IUrlClientFactory>.With(("UrlClient", _ => client)), Fake<IDelayService>.With(), Fake<IUrlsCache>.With(("set_Urls", args => stored = (Urls)args[0])));
+
+            await Assert.ThrowsAsync<HttpRequestException>(() => service.LoadDataAsync());
+            await service.LoadDataAsync();
+
+            Assert.NotNull(stored);
         }
     }
 }
