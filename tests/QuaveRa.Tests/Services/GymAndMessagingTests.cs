@@ -1,14 +1,19 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using NodaTime;
 using Prism.Events;
 using QuaveRa.App.Common.Contracts.Contracts;
 using QuaveRa.App.Member.Shared.AppModels.Gyms;
+using QuaveRa.App.Member.Shared.AppModels.GymSessions;
 using QuaveRa.App.Member.Shared.AppModels.Member;
 using QuaveRa.App.Member.Shared.CachedClients.Contracts;
 using QuaveRa.App.Member.Shared.Events;
+using QuaveRa.App.Member.Shared.Helpers.Sessions;
 using QuaveRa.App.Member.Shared.Models.Messaging;
+using QuaveRa.App.Member.Shared.Providers.Dates;
 using QuaveRa.App.Member.Shared.Providers.MemberSettings;
+using QuaveRa.App.Member.Shared.Services.Dates;
 using QuaveRa.App.Member.Shared.Services.Gyms;
 using QuaveRa.App.Member.Shared.Services.Messaging;
 using Xunit;
@@ -81,6 +86,20 @@ namespace QuaveRa.Tests.Services
             Assert.Equal(1, unreadBefore);
             Assert.False(messaging.HasUnreadInboxMessages);
             Assert.Equal(2, inboxChanges);
+        }
+
+        [Fact]
+        public void The_months_summary_counts_the_visits_of_this_month_and_not_of_the_same_month_a_year_ago()
+        {
+            var today = new LocalDate(2026, 12, 13);
+            var helper = new SessionSummaryHelper(Fake<INodaDateProvider>.With(("Today", _ => today)), Fake<QuaveRa.App.Common.Configs.IAppConfiguration>.With(), Fake<IDateFormatter>.With(), Fake<QuaveRa.App.Common.Services.ITranslationService>.With());
+            var visits = new List<Session>
+            {
+                new GymVisitSession { StartTime = today.AtMidnight(), Duration = Duration.FromHours(1) },
+                new GymVisitSession { StartTime = today.PlusYears(-1).AtMidnight(), Duration = Duration.FromHours(1) }
+            };
+
+            Assert.Equal(1, helper.CalculateCurrentMonthSessionSummaries(visits).GymVisits);
         }
     }
 }
