@@ -1,8 +1,0 @@
-using QuaveRa.App.Member.Shared.Views.ContentViews;
-
-namespace QuaveRa.App.Member.Shared.Developer.HomeTiles
-{
-    public partial class HomeTilesTestPage : PgContentPage
-    {
-    }
-}
