@@ -32,12 +32,12 @@ using Xunit;
 
 namespace QuaveRa.Tests.Jobs
 {
-    /// <summary>Jobs 1, 3, 4, 5, 6, 30, 34 and 35 (brand, join, guest, upgrade, blocked, personal details, log out, developer menu); job 2 is Start/SignInTests.</summary>
+    /// <summary>Brand, join, guest, upgrade, blocked, personal details, log out and the developer menu; signing in is in Start/SignInTests.</summary>
     [Collection(AppOnHostCollection.Name)]
     public class AccountJobsTests
     {
         [Fact]
-        public async Task Job1_a_new_user_picks_another_brand_on_the_selector_and_the_app_switches_to_it()
+        public async Task a_new_user_picks_another_brand_on_the_selector_and_the_app_switches_to_it()
         {
             // A new user goes from the promo page to the brand selector (GroupBrands.ShowBrandSelectorPage is on).
             await using var steps = await AppSteps.StartAsync(firstPage: page => page is BrandSelectorPage);
@@ -59,7 +59,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job3_join_on_the_welcome_page_opens_the_join_web_page()
+        public async Task join_on_the_welcome_page_opens_the_join_web_page()
         {
             await using var steps = await AppSteps.StartAsync();
 
@@ -74,7 +74,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job4_a_guest_signs_up_with_a_gym_near_their_postcode_and_the_server_holds_the_new_guest()
+        public async Task a_guest_signs_up_with_a_gym_near_their_postcode_and_the_server_holds_the_new_guest()
         {
             await using var steps = await AppSteps.StartAsync();
 
@@ -97,7 +97,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job5_an_unsupported_app_version_is_stopped_on_the_upgrade_page_which_opens_the_store()
+        public async Task an_unsupported_app_version_is_stopped_on_the_upgrade_page_which_opens_the_store()
         {
             await using var steps = await AppSteps.StartAsync(
                 seed => seed.Replace("\"minimumAppVersion\": \"1\"", "\"minimumAppVersion\": \"2\""),
@@ -114,7 +114,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job6_a_suspended_member_sees_the_blocked_page_and_its_action_signs_them_out()
+        public async Task a_suspended_member_sees_the_blocked_page_and_its_action_signs_them_out()
         {
             await using var steps = await AppSteps.StartAsync();
 
@@ -131,7 +131,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job30_a_guest_sees_their_details_and_deletes_their_account()
+        public async Task a_guest_sees_their_details_and_deletes_their_account()
         {
             await using var steps = await AppSteps.StartAsync();
             await steps.SignInAsync("drew.hill@example.com", "55667788");
@@ -159,7 +159,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job34_a_member_logs_out_from_the_account_tab_and_the_app_forgets_the_sign_in()
+        public async Task a_member_logs_out_from_the_account_tab_and_the_app_forgets_the_sign_in()
         {
             await using var steps = await AppSteps.StartAsync();
             await steps.SignInAsync("alex.morgan@example.com", "12345678");
@@ -177,7 +177,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job35_the_developer_menus_pushed_test_pages_close_back_to_the_menu_and_it_displays_all_home_tiles()
+        public async Task the_developer_menus_pushed_test_pages_close_back_to_the_menu_and_it_displays_all_home_tiles()
         {
             await using var steps = await AppSteps.StartSignedInAsync();
             await AppSteps.SkipSurveyToHomeAsync();
@@ -199,7 +199,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job3_a_former_member_restarts_after_logging_in_and_the_restart_page_opens_in_the_browser_page()
+        public async Task a_former_member_restarts_after_logging_in_and_the_restart_page_opens_in_the_browser_page()
         {
             await using var steps = await AppSteps.StartAsync(seed => seed.Replace("\"status\": \"Frozen\"", "\"status\": \"Cancelled\""));
 
@@ -221,7 +221,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job4_an_email_that_already_has_an_account_leads_to_the_email_in_use_page()
+        public async Task an_email_that_already_has_an_account_leads_to_the_email_in_use_page()
         {
             await using var steps = await AppSteps.StartAsync();
 

@@ -32,7 +32,7 @@ namespace QuaveRa.Tests.Jobs
     public class BookingsJobsTests
     {
         [Fact]
-        public async Task Job13_a_member_books_a_class_of_the_home_gym_joins_the_waiting_list_of_a_full_one_and_finds_another_gyms_classes()
+        public async Task a_member_books_a_class_of_the_home_gym_joins_the_waiting_list_of_a_full_one_and_finds_another_gyms_classes()
         {
             await using var steps = await AppSteps.StartOnHomeAsync();
             var tab = await steps.OpenTabAsync<BookingsTabPage>();
@@ -102,7 +102,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job14_an_applied_class_search_is_kept_as_recent_saved_as_a_favourite_and_run_again()
+        public async Task an_applied_class_search_is_kept_as_recent_saved_as_a_favourite_and_run_again()
         {
             await using var steps = await AppSteps.StartOnHomeAsync();
             var tab = await steps.OpenTabAsync<BookingsTabPage>();
@@ -138,7 +138,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job14_a_recent_search_saved_as_a_favourite_after_an_induction_search_leaves_no_recent_search()
+        public async Task a_recent_search_saved_as_a_favourite_after_an_induction_search_leaves_no_recent_search()
         {
             await using var steps = await AppSteps.StartOnHomeAsync("riley.new@example.com", "24682468");
             var tab = await steps.OpenTabAsync<BookingsTabPage>();
@@ -168,7 +168,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job15_a_member_books_a_gym_slot_of_the_home_gym_and_finds_another_gyms_slots()
+        public async Task a_member_books_a_gym_slot_of_the_home_gym_and_finds_another_gyms_slots()
         {
             await using var steps = await AppSteps.StartOnHomeAsync();
             var tab = await steps.OpenTabAsync<BookingsTabPage>();
@@ -203,7 +203,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job16_the_booked_sub_tab_shows_the_seeded_booking_and_cancelling_it_frees_the_space()
+        public async Task the_booked_sub_tab_shows_the_seeded_booking_and_cancelling_it_frees_the_space()
         {
             await using var steps = await AppSteps.StartOnHomeAsync();
             var tab = await steps.OpenTabAsync<BookingsTabPage>();
@@ -240,7 +240,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job24_the_activity_tab_lists_the_members_visits()
+        public async Task the_activity_tab_lists_the_members_visits()
         {
             await using var steps = await AppSteps.StartOnHomeAsync();
             var tab = await steps.OpenTabAsync<SessionsTabPage>();
@@ -254,7 +254,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job25_a_new_badge_pops_up_once_on_the_next_start_and_the_achievements_sub_tab_shows_the_visit_badges_earned()
+        public async Task a_new_badge_pops_up_once_on_the_next_start_and_the_achievements_sub_tab_shows_the_visit_badges_earned()
         {
             // Jamie (one visit) signs in and skips the survey; the app's process ends; Jamie opens it again on the phone.
             await using var steps = await AppSteps.StartOnHomeAsync("jamie.patel@example.com", "87654321");
@@ -281,7 +281,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job17_a_new_member_books_an_induction_from_the_home_tile()
+        public async Task a_new_member_books_an_induction_from_the_home_tile()
         {
             await using var steps = await AppSteps.StartOnHomeAsync("riley.new@example.com", "24682468");
             var home = await AppSteps.ShownAsync<HomeTabPage>();

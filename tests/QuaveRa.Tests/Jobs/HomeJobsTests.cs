@@ -43,7 +43,7 @@ namespace QuaveRa.Tests.Jobs
         private const string Alex = "alex.morgan@example.com";
 
         [Fact]
-        public async Task Job9_the_dashboard_shows_the_tiles_the_rules_allow_for_the_member_in_the_configured_order()
+        public async Task the_dashboard_shows_the_tiles_the_rules_allow_for_the_member_in_the_configured_order()
         {
             await using var steps = await AppSteps.StartSignedInAsync();
             var home = await AppSteps.SkipSurveyToHomeAsync();
@@ -63,7 +63,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job9_a_frozen_member_is_offered_to_unfreeze_and_no_upgrade_the_server_does_not_offer()
+        public async Task a_frozen_member_is_offered_to_unfreeze_and_no_upgrade_the_server_does_not_offer()
         {
             await using var steps = await AppSteps.StartSignedInAsync("jamie.patel@example.com", "87654321");
             var home = await AppSteps.SkipSurveyToHomeAsync();
@@ -76,7 +76,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job7_a_member_answers_the_onboarding_survey_and_the_server_and_the_profile_hold_the_answers()
+        public async Task a_member_answers_the_onboarding_survey_and_the_server_and_the_profile_hold_the_answers()
         {
             await using var steps = await AppSteps.StartSignedInAsync();
             var survey = (BlankSurveyPageViewModel)(await AppSteps.WaitForPageAsync<BlankSurveyPage>()).Page.BindingContext;
@@ -106,7 +106,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job8_app_preferences_open_from_the_account_menu_and_show_the_app_version()
+        public async Task app_preferences_open_from_the_account_menu_and_show_the_app_version()
         {
             await using var steps = await AppSteps.StartSignedInAsync();
             await AppSteps.SkipSurveyToHomeAsync();
@@ -122,7 +122,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job8_a_device_that_denied_push_is_prompted_again_on_the_session_that_reaches_the_configured_sessions_and_days()
+        public async Task a_device_that_denied_push_is_prompted_again_on_the_session_that_reaches_the_configured_sessions_and_days()
         {
             // An iPhone (the opt-in popup's platform) whose user denied push: two sessions logged on the two days before;
             // today's is the third, so 3 sessions on 3 days meet the settings' 3 sessions and 2 days.
@@ -152,7 +152,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job10_the_qr_button_opens_the_gym_entry_page_with_the_servers_temporary_code()
+        public async Task the_qr_button_opens_the_gym_entry_page_with_the_servers_temporary_code()
         {
             await using var steps = await AppSteps.StartSignedInAsync();
             var home = await AppSteps.SkipSurveyToHomeAsync();
@@ -168,7 +168,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job11_your_gym_shows_the_home_gym_and_how_busy_it_is_and_follows_the_gym_the_member_picks()
+        public async Task your_gym_shows_the_home_gym_and_how_busy_it_is_and_follows_the_gym_the_member_picks()
         {
             await using var steps = await AppSteps.StartSignedInAsync();
             var home = await AppSteps.SkipSurveyToHomeAsync();
@@ -199,7 +199,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job11_the_gym_list_finds_a_gym_by_name_and_opens_its_page()
+        public async Task the_gym_list_finds_a_gym_by_name_and_opens_its_page()
         {
             await using var steps = await AppSteps.StartSignedInAsync();
             var home = await AppSteps.SkipSurveyToHomeAsync();
@@ -220,7 +220,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job12_the_inbox_lists_the_members_cards_with_the_unread_count_and_an_opened_card_is_read_on_the_next_refresh()
+        public async Task the_inbox_lists_the_members_cards_with_the_unread_count_and_an_opened_card_is_read_on_the_next_refresh()
         {
             await using var steps = await AppSteps.StartSignedInAsync();
             var home = await AppSteps.SkipSurveyToHomeAsync();
@@ -251,7 +251,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job32_live_chat_opens_the_servers_live_chat_page()
+        public async Task live_chat_opens_the_servers_live_chat_page()
         {
             await using var steps = await AppSteps.StartSignedInAsync();
             await AppSteps.SkipSurveyToHomeAsync();
@@ -265,7 +265,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job32_whatsapp_opens_the_chat_on_the_web_when_the_app_is_not_installed()
+        public async Task whatsapp_opens_the_chat_on_the_web_when_the_app_is_not_installed()
         {
             await using var steps = await AppSteps.StartSignedInAsync();
             await AppSteps.SkipSurveyToHomeAsync();
@@ -278,7 +278,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job5_the_dashboard_suggests_the_upgrade_the_server_offers_and_a_tap_opens_the_store()
+        public async Task the_dashboard_suggests_the_upgrade_the_server_offers_and_a_tap_opens_the_store()
         {
             await using var steps = await AppSteps.StartSignedInAsync();
             await AppSteps.SkipSurveyToHomeAsync();
@@ -291,7 +291,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job33_member_benefits_open_the_web_page_the_server_serves()
+        public async Task member_benefits_open_the_web_page_the_server_serves()
         {
             await using var steps = await AppSteps.StartSignedInAsync();
             await AppSteps.SkipSurveyToHomeAsync();

@@ -53,7 +53,7 @@ namespace QuaveRa.Tests.Jobs
             => (TViewModel)(await AppSteps.ShownAsync<TPage>()).BindingContext;
 
         [Fact]
-        public async Task Job26_a_frozen_member_sees_the_membership_and_unfreezes_it_after_confirming()
+        public async Task a_frozen_member_sees_the_membership_and_unfreezes_it_after_confirming()
         {
             await using var steps = await SignInAsync("jamie.patel@example.com", "87654321");
             HostDevice.DialogAnswer = dialog => dialog.Kind == "Confirm" ? true : null;
@@ -85,7 +85,7 @@ namespace QuaveRa.Tests.Jobs
                 new WebNavigatedEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = url }, url, WebNavigationResult.Success)));
 
         [Fact]
-        public async Task Job27_a_standard_member_upgrades_on_the_web_and_sees_the_thank_you_page_when_the_journey_finishes()
+        public async Task a_standard_member_upgrades_on_the_web_and_sees_the_thank_you_page_when_the_journey_finishes()
         {
             Member jamie = null;
             await using var steps = await SignInAsync("jamie.patel@example.com", "87654321", member =>
@@ -114,7 +114,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job28_a_member_opens_leaving_from_the_membership_page_and_the_cancel_page_of_the_web_site()
+        public async Task a_member_opens_leaving_from_the_membership_page_and_the_cancel_page_of_the_web_site()
         {
             await using var steps = await SignInAsync("alex.morgan@example.com", "12345678");
 
@@ -133,7 +133,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job29_a_premium_member_removes_the_buddy_then_shares_an_invite_link()
+        public async Task a_premium_member_removes_the_buddy_then_shares_an_invite_link()
         {
             await using var steps = await SignInAsync("alex.morgan@example.com", "12345678");
 
@@ -185,7 +185,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job31_a_member_gives_a_one_star_rating_which_needs_a_message_and_the_server_stores_it()
+        public async Task a_member_gives_a_one_star_rating_which_needs_a_message_and_the_server_stores_it()
         {
             await using var steps = await SignInAsync("alex.morgan@example.com", "12345678");
 

@@ -57,7 +57,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job18_a_member_picks_an_on_demand_category_favourites_a_class_plays_it_and_the_server_counts_the_view()
+        public async Task a_member_picks_an_on_demand_category_favourites_a_class_plays_it_and_the_server_counts_the_view()
         {
             await using var steps = await AppSteps.StartOnHomeAsync();
             var tab = await steps.OpenTabAsync<TrainingTabPage>();
@@ -105,7 +105,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job19_a_member_opens_a_body_part_marks_a_workout_complete_and_the_server_holds_it()
+        public async Task a_member_opens_a_body_part_marks_a_workout_complete_and_the_server_holds_it()
         {
             await using var steps = await AppSteps.StartOnHomeAsync();
             var (_, list, shown) = await OpenFirstBodyPartAsync(steps);
@@ -180,7 +180,7 @@ namespace QuaveRa.Tests.Jobs
                 && inGym.PlanModel.WeeklyPlans?.Count > 0 && inGym.PlanModel.WeeklyPlans.All(w => w.Workouts.Count == workoutsAWeek), ok => ok);
 
         [Fact]
-        public async Task Job20_a_member_creates_a_training_plan_sees_the_chosen_workouts_a_week_changes_the_frequency_and_the_goal_and_removes_the_plan()
+        public async Task a_member_creates_a_training_plan_sees_the_chosen_workouts_a_week_changes_the_frequency_and_the_goal_and_removes_the_plan()
         {
             await using var steps = await AppSteps.StartOnHomeAsync();
             var tab = await steps.OpenTabAsync<TrainingTabPage>();
@@ -227,7 +227,7 @@ namespace QuaveRa.Tests.Jobs
         }
     
         [Fact]
-        public async Task Job21_a_member_favourites_a_workout_and_finds_it_among_the_favourites()
+        public async Task a_member_favourites_a_workout_and_finds_it_among_the_favourites()
         {
             await using var steps = await AppSteps.StartOnHomeAsync();
             var (tab, list, shown) = await OpenFirstBodyPartAsync(steps);
@@ -258,7 +258,7 @@ namespace QuaveRa.Tests.Jobs
             AppSteps.UntilAsync(() => AppSteps.Descendants(HostPlatform.Screen.CurrentPage).OfType<View>().Select(v => v.BindingContext).OfType<TViewModel>().FirstOrDefault(), vm => vm != null);
 
         [Fact]
-        public async Task Job22_a_member_opens_an_equipment_guide_and_plays_a_machine_video()
+        public async Task a_member_opens_an_equipment_guide_and_plays_a_machine_video()
         {
             await using var steps = await AppSteps.StartOnHomeAsync();
             var tile = await TileAsync<EquipmentGuidesTileViewModel>();
@@ -275,7 +275,7 @@ namespace QuaveRa.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job23_a_member_lists_the_personal_trainers_of_the_gym_opens_a_profile_and_asks_to_write_an_email()
+        public async Task a_member_lists_the_personal_trainers_of_the_gym_opens_a_profile_and_asks_to_write_an_email()
         {
             await using var steps = await AppSteps.StartOnHomeAsync();
             var tile = await TileAsync<PersonalTrainerTileViewModel>();
