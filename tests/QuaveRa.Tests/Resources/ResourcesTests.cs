@@ -22,7 +22,7 @@ namespace QuaveRa.Tests.Resources
     public class ResourcesTests
     {
         private static string ConfigFolder([CallerFilePath] string thisFile = null)
-            => Path.Combine(Path.GetDirectoryName(thisFile), "..", "..", "..", "012_QuaveRaAppMemberSharedBrand", "src", "Resources", "Config");
+            => Path.Combine(Path.GetDirectoryName(thisFile), "..", "..", "..", "QuaveRa.App.Member.Shared.Brand", "src", "Resources", "Config");
 
         /// <summary>A few registered pages per area: creating one runs its InitializeComponent, which throws on a
         /// missing StaticResource key or a type the XAML cannot create.</summary>
