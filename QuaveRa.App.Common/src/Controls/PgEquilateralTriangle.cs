@@ -14,8 +14,7 @@ namespace QuaveRa.App.Common.Controls
             var point1 = new SKPoint(imageInfo.Width / 2f, 0);
             var point2 = new SKPoint(imageInfo.Width, imageInfo.Height);
             var point3 = new SKPoint(0, imageInfo.Height);
-            var points = new List<SKPoint> {point1, point2, point3};
-            return points;
+            return new List<SKPoint> {point1, point2, point3};
         }
     }
 }

@@ -148,8 +148,7 @@ namespace QuaveRa.App.Common.Controls
             int red = (int)(color.R * 255);
             int green = (int)(color.G * 255);
             int blue = (int)(color.B * 255);
-            string st = string.Format("fill=\"rgb({0},{1},{2})\"", red, green, blue);
-            return st;
+            return string.Format("fill=\"rgb({0},{1},{2})\"", red, green, blue);
         }
     }
 }

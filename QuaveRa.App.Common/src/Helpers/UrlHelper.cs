@@ -11,8 +11,7 @@ namespace QuaveRa.App.Common.Helpers
             // Trailing slashes are ignored on both sides, so "/a/b/" ends with "b/".
             pathEnding = pathEnding.TrimEnd('/');
             var urlBuilder = new UriBuilder(url);
-            var result = urlBuilder.Path.TrimEnd('/').EndsWith(pathEnding);
-            return result;
+            return urlBuilder.Path.TrimEnd('/').EndsWith(pathEnding);
         }
 
         public bool UrlQueryContainsParameter(string url, string parameterName, string parameterValue, bool ignoreCase = true)

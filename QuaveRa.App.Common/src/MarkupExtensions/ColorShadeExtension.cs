@@ -41,8 +41,7 @@ namespace QuaveRa.App.Common.MarkupExtensions
             double g = Math.Round(OriginalColor.G * diff);
             double b = Math.Round(OriginalColor.B * diff);
             byte a = GetShadeAlpha(ShadeOpacity, OriginalColor.A);
-            Color newColor = Color.FromArgb(a, (int)r, (int)g, (int)b);
-            return newColor;
+            return Color.FromArgb(a, (int)r, (int)g, (int)b);
         }
 
         private Color GetColorTint(double lighterShadePercentage)
@@ -52,8 +51,7 @@ namespace QuaveRa.App.Common.MarkupExtensions
             int g = CalculateTintValue(OriginalColor.G, tintMultiplier);
             int b = CalculateTintValue(OriginalColor.B, tintMultiplier);
             byte a = GetShadeAlpha(ShadeOpacity, OriginalColor.A);
-            Color newColor = Color.FromArgb(a, r, g, b);
-            return newColor;
+            return Color.FromArgb(a, r, g, b);
         }
 
         private Color GetColorOpacity()
