@@ -254,8 +254,8 @@ namespace QuaveRa.App.Common.Controls
         /// </summary>
         private static void CDNSourcePropertyChanged(BindableObject bindable, object oldvalue, object newvalue)
         {
-            var controll = (PgImage)bindable;
-            controll.OnCDNSourceChanged();
+            var control = (PgImage)bindable;
+            control.OnCDNSourceChanged();
         }
     }
 }

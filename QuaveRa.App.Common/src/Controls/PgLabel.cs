@@ -48,8 +48,8 @@ namespace QuaveRa.App.Common.Controls
             {
                 var control = (PgLabel)bindable;
                 var displayInfo = DeviceDisplay.MainDisplayInfo;
-                var escalaTela = Device.Info.ScalingFactor;
-                control.FontSize = control.FontSize / escalaTela;
+                var scalingFactor = Device.Info.ScalingFactor;
+                control.FontSize = control.FontSize / scalingFactor;
             }
         }
 

@@ -104,10 +104,10 @@ namespace QuaveRa.App.Common.Controls
                 return;
 
             // Row index counts from 0 in enumeration order, which drives the alternating colours.
-            var val = 0;
+            var rowIndex = 0;
             foreach (var item in newCollection)
             {
-                var view = port.ViewFor(item, val++);
+                var view = port.ViewFor(item, rowIndex++);
                 if (view != null)
                     port.Children.Add(view);
             }

@@ -76,13 +76,13 @@ namespace QuaveRa.App.Common.Droid.Renderers
 
             try
             {
-                var view1 = e.NewElement as PgGradientColorStack;
-                if (view1 != null)
+                var gradientStack = e.NewElement as PgGradientColorStack;
+                if (gradientStack != null)
                 {
-                    StartColor = view1.StartColor;
-                    EndColor   = view1.EndColor;
-                    StartPoint = view1.StartPoint;
-                    EndPoint   = view1.EndPoint;
+                    StartColor = gradientStack.StartColor;
+                    EndColor   = gradientStack.EndColor;
+                    StartPoint = gradientStack.StartPoint;
+                    EndPoint   = gradientStack.EndPoint;
                 }
             }
             catch (Exception)
