@@ -325,7 +325,7 @@ namespace QuaveRa.App.Common.Controls.PgMilestoneProgressBar
 				{
 					// The animation handle is named and owned by the foreground canvas. Each tick
 					// sets the progress and repaints that canvas.
-					animation.Commit(view.CanvasViewForegroundProgressBar, "FillPercentage", length: 1000, easing: null, finished: (l, c) => {
+					animation.Commit(view.CanvasViewForegroundProgressBar, "FillPercentage", length: AnimationDuration, easing: null, finished: (l, c) => {
 						animation = null;
 					});
 					return false;
