@@ -4,8 +4,8 @@ using Com.Braze.UI.Inappmessage;
 [Application(Debuggable = false)]
 public class MainApplication : Application
 {
-    public MainApplication(System.IntPtr handle, Android.Runtime.JniHandleOwnership transer) 
-        : base(handle, transer)
+    public MainApplication(System.IntPtr handle, Android.Runtime.JniHandleOwnership transfer) 
+        : base(handle, transfer)
     {
     }
 
