@@ -30,8 +30,7 @@ namespace QuaveRa.App.Member.Shared.CachedClients
         protected string GetCacheKey(string methodName, params string[] parameters)
         {
             string parametersKey = string.Join("-", parameters);
-            string key = $"{methodName}-{parametersKey}";
-            return key;
+            return $"{methodName}-{parametersKey}";
         }
 
         /// <summary>

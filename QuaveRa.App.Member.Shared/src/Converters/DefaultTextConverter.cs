@@ -41,8 +41,7 @@ namespace QuaveRa.App.Member.Shared.Converters
             var category = tokens[0];
             var key = tokens[1];
 
-            var outputTranslation = _translationService.GetTranslation(key, category);
-            return outputTranslation;
+            return _translationService.GetTranslation(key, category);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -163,8 +163,7 @@ namespace QuaveRa.App.Member.Shared.Helpers.Sessions
 
         private string GetWeekDates(LocalDate startDate, LocalDate endDate)
         {
-            var weekDates = _dateFormatter.FormatFromKey("ShortDayMonthB", startDate, endDate);
-            return weekDates;
+            return _dateFormatter.FormatFromKey("ShortDayMonthB", startDate, endDate);
         }
     }
 }

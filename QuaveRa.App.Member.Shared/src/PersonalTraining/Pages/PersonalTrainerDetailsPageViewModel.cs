@@ -210,8 +210,7 @@ namespace QuaveRa.App.Member.Shared.PersonalTraining.Pages
 
         private string GetPtDetailsTranslations(string key, params object[] args)
         {
-            var result = TranslationService.GetTranslation(key, "PersonalTrainerDetailsPageText", args);
-            return result;
+            return TranslationService.GetTranslation(key, "PersonalTrainerDetailsPageText", args);
         }
 
     }
