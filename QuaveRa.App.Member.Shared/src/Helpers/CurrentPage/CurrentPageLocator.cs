@@ -8,7 +8,7 @@ namespace QuaveRa.App.Member.Shared.Helpers.CurrentPage
     {
         public bool IsCurrentPage(string pageName)
         {
-            var mainPage = GetCurrentPage(((Application) PrismApplicationBase.Current).MainPage);
+            var mainPage = GetCurrentPage(PrismApplicationBase.Current.MainPage);
 
             var isCurrentPage = mainPage.GetType().Name == pageName;
 
@@ -17,14 +17,14 @@ namespace QuaveRa.App.Member.Shared.Helpers.CurrentPage
 
         public bool IsTabbedPageTheMainPage()
         {
-            bool isTabbedPageMainPage = ((Application)PrismApplicationBase.Current).MainPage is TabbedPage;
+            bool isTabbedPageMainPage = PrismApplicationBase.Current.MainPage is TabbedPage;
 
             return isTabbedPageMainPage;
         }
 
         public string GetCurrentPage()
         {
-            var mainPage = GetCurrentPage(((Application)PrismApplicationBase.Current).MainPage);
+            var mainPage = GetCurrentPage(PrismApplicationBase.Current.MainPage);
 
             return mainPage.GetType().Name;
         }
@@ -39,7 +39,7 @@ namespace QuaveRa.App.Member.Shared.Helpers.CurrentPage
 
             // Modals are only checked on the main page, so a modal stack is not reached through a
             // nested page.
-            if (parentPage == ((Application)PrismApplicationBase.Current).MainPage &&
+            if (parentPage == PrismApplicationBase.Current.MainPage &&
                 parentPage.Navigation.ModalStack.Any())
             {
                 currentPage = GetCurrentPage(parentPage.Navigation.ModalStack.Last());
