@@ -13,7 +13,7 @@ namespace QuaveRa.App.Member.Shared.Factories.Popups
         private readonly ISessionCache _sessionCache;
         private readonly IAppStoreFeedbackService _appStoreFeedbackService;
 
-        public int Priority => 4;
+        public int Priority => WellKnownPopupPriorities.AppStoreFeedback;
 
         public AppStoreFeedbackPopupRequestRule(ISessionCache sessionCache, IAppStoreFeedbackService appStoreFeedbackService)
         {

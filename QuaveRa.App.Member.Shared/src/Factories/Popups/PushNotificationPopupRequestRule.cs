@@ -39,7 +39,7 @@ namespace QuaveRa.App.Member.Shared.Factories.Popups
         /// </summary>
         private MemberSettings _memberSettings;
 
-        public int Priority => 1;
+        public int Priority => WellKnownPopupPriorities.PushNotifications;
 
         public PushNotificationPopupRequestRule(ICommonFeatureSwitchService commonFeatureSwitchService,
             IDeviceService deviceService, IGlobalSettingsProvider globalSettingsProvider,

@@ -19,7 +19,7 @@ namespace QuaveRa.App.Member.Shared.Achievements.Badges.Rules
         private readonly IStreakManager _streakManager;
         private readonly IAchievementBadgeService _achievementBadgeService;
 
-        public int Priority => 3;
+        public int Priority => WellKnownPopupPriorities.Badges;
 
         public FirstVisitBadgePreliminaryStreakPopupRequestRule(
             IFeatureSwitchProvider featureSwitchProvider,

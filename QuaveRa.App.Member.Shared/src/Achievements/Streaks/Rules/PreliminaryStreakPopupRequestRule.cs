@@ -16,7 +16,7 @@ namespace QuaveRa.App.Member.Shared.Achievements.Streaks.Rules
     /// </summary>
     public class PreliminaryStreakPopupRequestRule : IPopupRequestRule
     {
-        public int Priority => 2;
+        public int Priority => WellKnownPopupPriorities.Streaks;
 
         private readonly IFeatureSwitchProvider _featureSwitchProvider;
         private readonly IStreakManager _streakManager;

@@ -17,7 +17,7 @@ namespace QuaveRa.App.Member.Shared.Achievements.Streaks.Rules
     /// </summary>
     public class StreakMilestonePopupRequestRule : IPopupRequestRule
     {
-        public int Priority => 2;
+        public int Priority => WellKnownPopupPriorities.Streaks;
 
         private readonly IFeatureSwitchProvider _featureSwitchProvider;
         private readonly IStreakManager _streakManager;
