@@ -7,6 +7,7 @@ using QuaveRa.App.Common.Services;
 using QuaveRa.App.Member.Shared.Helpers.Dialog;
 using QuaveRa.App.Member.Shared.Helpers.ServerMaintenance;
 using QuaveRa.App.Member.Shared.PopupDialog.Services;
+using QuaveRa.App.Member.Shared.Providers.Errors;
 using QuaveRa.App.Member.Shared.Services.ErrorLogging;
 
 namespace QuaveRa.App.Member.Shared.ErrorHandlers.Common
@@ -63,7 +64,7 @@ namespace QuaveRa.App.Member.Shared.ErrorHandlers.Common
         /// <summary>
         /// The highest value here, so it runs after more specific handlers as the catch-all.
         /// </summary>
-        public int Order => 1000;
+        public int Order => ErrorHandlerOrderProvider.DefaultOrder;
 
         /// <summary>
         /// Accepts any non-null exception.

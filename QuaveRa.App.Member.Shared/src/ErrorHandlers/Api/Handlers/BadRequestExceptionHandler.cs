@@ -5,6 +5,7 @@ using QuaveRa.App.Member.Shared.ErrorHandlers.Api.Exceptions;
 using QuaveRa.App.Member.Shared.ErrorHandlers.Common;
 using QuaveRa.App.Member.Shared.Helpers.Dialog;
 using QuaveRa.App.Member.Shared.PopupDialog.Services;
+using QuaveRa.App.Member.Shared.Providers.Errors;
 using QuaveRa.App.Member.Shared.Services.Dialog;
 namespace QuaveRa.App.Member.Shared.ErrorHandlers.Api.Handlers
 {
@@ -14,7 +15,7 @@ namespace QuaveRa.App.Member.Shared.ErrorHandlers.Api.Handlers
                                                     IPopupDialogService popupDialogService,
                                                     IDialogService dialogService)
             : base(errorMessageHelper, popupDialogService, dialogService) { }
-        public override int Order => 50;
+        public override int Order => ErrorHandlerOrderProvider.BadRequestOrder;
         /// <summary>
         /// Legacy exceptions have no Error, so their raw message is shown as it is. Others get the
         /// translated alert.

@@ -5,6 +5,7 @@ using QuaveRa.App.Member.Shared.ErrorHandlers.Api.Exceptions;
 using QuaveRa.App.Member.Shared.ErrorHandlers.Common;
 using QuaveRa.App.Member.Shared.Helpers.Dialog;
 using QuaveRa.App.Member.Shared.PopupDialog.Services;
+using QuaveRa.App.Member.Shared.Providers.Errors;
 using QuaveRa.App.Member.Shared.Services.Dialog;
 using QuaveRa.App.Member.Shared.Services.Login;
 namespace QuaveRa.App.Member.Shared.ErrorHandlers.Api.Handlers
@@ -12,7 +13,7 @@ namespace QuaveRa.App.Member.Shared.ErrorHandlers.Api.Handlers
     public class ForbiddenExceptionHandler : ErrorHandlerBase<ForbiddenException>
     {
         private readonly ILogoutService _logoutService;
-        public override int Order => 50;
+        public override int Order => ErrorHandlerOrderProvider.ForbiddenOrder;
         public ForbiddenExceptionHandler(IErrorMessageHelper errorMessageHelper,
                                                     IPopupDialogService popupDialogService,
                                                     ILogoutService logoutService,

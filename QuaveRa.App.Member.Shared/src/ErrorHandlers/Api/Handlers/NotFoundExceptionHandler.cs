@@ -7,6 +7,7 @@ using QuaveRa.App.Member.Shared.ErrorHandlers.Api.Exceptions;
 using QuaveRa.App.Member.Shared.ErrorHandlers.Common;
 using QuaveRa.App.Member.Shared.Helpers.Dialog;
 using QuaveRa.App.Member.Shared.PopupDialog.Services;
+using QuaveRa.App.Member.Shared.Providers.Errors;
 using QuaveRa.App.Member.Shared.Services.Dialog;
 namespace QuaveRa.App.Member.Shared.ErrorHandlers.Api.Handlers
 {
@@ -15,7 +16,7 @@ namespace QuaveRa.App.Member.Shared.ErrorHandlers.Api.Handlers
         private readonly IErrorLoggingService _errorLoggingService;
         private readonly IErrorTagKeyProvider _errorTagKeyProvider;
         private readonly IErrorTagValueProvider _errorTagValueProvider;
-        public override int Order => 50;
+        public override int Order => ErrorHandlerOrderProvider.NotFoundOrder;
         public NotFoundExceptionHandler(IErrorLoggingService errorLoggingService,
                                         IErrorTagKeyProvider errorTagKeyProvider,
                                         IErrorTagValueProvider errorTagValueProvider,

@@ -5,6 +5,7 @@ using QuaveRa.App.Member.Shared.ErrorHandlers.Api.Exceptions;
 using QuaveRa.App.Member.Shared.ErrorHandlers.Common;
 using QuaveRa.App.Member.Shared.Helpers.Dialog;
 using QuaveRa.App.Member.Shared.PopupDialog.Services;
+using QuaveRa.App.Member.Shared.Providers.Errors;
 using QuaveRa.App.Member.Shared.Services.Dialog;
 namespace QuaveRa.App.Member.Shared.ErrorHandlers.Api.Handlers
 {
@@ -19,7 +20,7 @@ namespace QuaveRa.App.Member.Shared.ErrorHandlers.Api.Handlers
         /// handlers. The check here includes subclasses such as MaintenanceException and
         /// ConnectionUnavailableException.
         /// </summary>
-        public override int Order => 0;
+        public override int Order => ErrorHandlerOrderProvider.OfflineOrder;
         public override Task<bool> CanHandleAsync(Exception ex) => Task.FromResult(ex is OfflineException);
         public override async Task<ErrorResult> HandleExceptionAsync(Exception ex)
         {

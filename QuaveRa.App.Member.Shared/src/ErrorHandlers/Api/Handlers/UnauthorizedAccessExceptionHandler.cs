@@ -4,6 +4,7 @@ using QuaveRa.App.Common.Services;
 using QuaveRa.App.Member.Shared.ErrorHandlers.Common;
 using QuaveRa.App.Member.Shared.Helpers.Dialog;
 using QuaveRa.App.Member.Shared.PopupDialog.Services;
+using QuaveRa.App.Member.Shared.Providers.Errors;
 using QuaveRa.App.Member.Shared.Services.Dialog;
 using QuaveRa.App.Member.Shared.Services.Login;
 namespace QuaveRa.App.Member.Shared.ErrorHandlers.Api.Handlers
@@ -19,7 +20,7 @@ namespace QuaveRa.App.Member.Shared.ErrorHandlers.Api.Handlers
         {
             _logoutService = logoutService;
         }
-        public override int Order => 200;
+        public override int Order => ErrorHandlerOrderProvider.UnauthorizedOrder;
         public override async Task<ErrorResult> HandleExceptionAsync(Exception ex)
         {
             if (ex != null)
