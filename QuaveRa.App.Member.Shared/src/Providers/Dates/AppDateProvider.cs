@@ -21,7 +21,7 @@ namespace QuaveRa.App.Member.Shared.Providers.Dates
 
             // "production" and "beta" are matched case-insensitively and always get a zero offset.
             // Every other environment, including a null one, uses DateTimeAdjustment from config.
-            _Adjustment = appConfig.Environment?.ToLowerInvariant() == "production" || appConfig.Environment?.ToLowerInvariant() == "beta"
+            _adjustment = appConfig.Environment?.ToLowerInvariant() == "production" || appConfig.Environment?.ToLowerInvariant() == "beta"
                 ? _durationPattern.Parse("0:00:00:00").Value
                 : appConfig.DateTimeAdjustment;
         }
@@ -32,14 +32,14 @@ namespace QuaveRa.App.Member.Shared.Providers.Dates
             {
                 // Example: an inner time of 10:00 UTC with an offset of "1:02:00:00" gives 12:00
                 // UTC on the following day.
-                return (Instant.FromDateTimeUtc(_dateProvider.UtcNow) + _Adjustment)
+                return (Instant.FromDateTimeUtc(_dateProvider.UtcNow) + _adjustment)
                     .ToDateTimeUtc();
             }
         }
 
         public DateTime GetCurrentBusinessDateTime()
         {
-            return (Instant.FromDateTimeUtc(_dateProvider.GetCurrentBusinessDateTime()) + _Adjustment)
+            return (Instant.FromDateTimeUtc(_dateProvider.GetCurrentBusinessDateTime()) + _adjustment)
                 .ToDateTimeUtc();
         }
 
@@ -47,19 +47,19 @@ namespace QuaveRa.App.Member.Shared.Providers.Dates
         {
             // The value is converted to UTC first, because Instant.FromDateTimeUtc requires a
             // DateTime whose Kind is Utc.
-            return (Instant.FromDateTimeUtc(_dateProvider.GetCurrentBusinessDay().ToUniversalTime()) + _Adjustment)
+            return (Instant.FromDateTimeUtc(_dateProvider.GetCurrentBusinessDay().ToUniversalTime()) + _adjustment)
                 .ToDateTimeUtc();
         }
         public LocalDate GetCurrentDate(DateTimeZone zone)
         {
             // Only whole days of the offset are applied to a date, truncated toward zero. An
             // offset of 1 day 23 hours adds 1 day, and 0 days 20 hours adds none.
-            return _dateProvider.GetCurrentDate(zone).Plus(Period.FromDays((int)_Adjustment.TotalDays));
+            return _dateProvider.GetCurrentDate(zone).Plus(Period.FromDays((int)_adjustment.TotalDays));
         }
 
         public Instant GetCurrentDateTimeInstant()
         {
-            return _dateProvider.GetCurrentDateTimeInstant() + _Adjustment;
+            return _dateProvider.GetCurrentDateTimeInstant() + _adjustment;
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace QuaveRa.App.Member.Shared.Providers.Dates
             return _dateProvider.GetCurrentDateTimeZone();
         }
 
-        private Duration _Adjustment;
+        private Duration _adjustment;
         /// <summary>
         /// The pattern is days:hours:minutes:seconds, with an optional sign. For example,
         /// "-1:00:00:00" moves the clock back one day.

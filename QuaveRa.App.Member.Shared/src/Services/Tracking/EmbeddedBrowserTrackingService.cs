@@ -24,7 +24,7 @@ namespace QuaveRa.App.Member.Shared.Services.Tracking
     public class EmbeddedBrowserTrackingService : IEmbeddedBrowserTrackingService
     {
         private readonly IDateProvider _dateProvider;
-        private readonly IPersistentCacheManager _persistentCacheManger;
+        private readonly IPersistentCacheManager _persistentCacheManager;
         private readonly ITrackingAppCenterService _trackingAppCenterService;
         private readonly IUrlHelper _urlHelper;
         private readonly IFeatureSwitchProvider _featureSwitchProvider;
@@ -32,14 +32,14 @@ namespace QuaveRa.App.Member.Shared.Services.Tracking
 
         public EmbeddedBrowserTrackingService(
             IDateProvider dateProvider,
-            IPersistentCacheManager persistentCacheManger,
+            IPersistentCacheManager persistentCacheManager,
             ITrackingAppCenterService trackingAppCenterService,
             IUrlHelper urlHelper,
             IFeatureSwitchProvider featureSwitchProvider,
             IUrlService urlService)
         {
             _dateProvider = dateProvider;
-            _persistentCacheManger = persistentCacheManger;
+            _persistentCacheManager = persistentCacheManager;
             _trackingAppCenterService = trackingAppCenterService;
             _urlHelper = urlHelper;
             _featureSwitchProvider = featureSwitchProvider;
@@ -83,7 +83,7 @@ namespace QuaveRa.App.Member.Shared.Services.Tracking
             };
 
             // The infinite profile keeps the session until PublishSessionAsync invalidates it.
-            await _persistentCacheManger
+            await _persistentCacheManager
                 .InsertObjectAsync(WellKnownCacheNames.BrowserSession, browserSession, CacheProfile.Infinite);
 
             return urlWithoutUtmCodes;
@@ -108,7 +108,7 @@ namespace QuaveRa.App.Member.Shared.Services.Tracking
                 // cached.
                 _trackingAppCenterService.TrackCustomEvent($"{TrackingCategory.WebJourneyCompleted}", GetEventProperties(browserSession));
 
-                await _persistentCacheManger
+                await _persistentCacheManager
                     .InvalidateObjectAsync<BrowserSession>(WellKnownCacheNames.BrowserSession);
             }
         }
@@ -119,7 +119,7 @@ namespace QuaveRa.App.Member.Shared.Services.Tracking
         /// </summary>
         private Task<BrowserSession> GetBrowserSessionAsync()
         {
-            return _persistentCacheManger
+            return _persistentCacheManager
                 .GetOrCreateObjectAsync<BrowserSession>(WellKnownCacheNames.BrowserSession, () => null, CacheProfile.Infinite);
         }
 

@@ -17,7 +17,7 @@ namespace QuaveRa.App.Member.Shared.Achievements.Badges.Services
     public class AchievementBadgeService : IAchievementBadgeService
     {
         private readonly IAchievementMetadataCache _achievementMetadataCache;
-        private readonly ICachedGymSessionsClient _gmySessionsClient;
+        private readonly ICachedGymSessionsClient _gymSessionsClient;
         private readonly IMemberSettingsProvider _memberSettingsProvider;
         private readonly ITrackingAppCenterService _trackingAppCenterService;
 
@@ -39,7 +39,7 @@ namespace QuaveRa.App.Member.Shared.Achievements.Badges.Services
             ITrackingAppCenterService trackingAppCenterService)
         {
             _achievementMetadataCache = achievementMetadataCache;
-            _gmySessionsClient = gymSessionsClient;
+            _gymSessionsClient = gymSessionsClient;
             _memberSettingsProvider = memberSettingsProvider;
             _trackingAppCenterService = trackingAppCenterService;
 
@@ -53,7 +53,7 @@ namespace QuaveRa.App.Member.Shared.Achievements.Badges.Services
         {
             // Only visits from the configured start date count toward badges.
             var gymSessions =
-                await _gmySessionsClient.GetMemberGymSessionsAsync(_fromDate, _toDate);
+                await _gymSessionsClient.GetMemberGymSessionsAsync(_fromDate, _toDate);
 
             var numberOfVisitsBadges = GetNumberOfVisitsBadges(gymSessions);
 

@@ -18,18 +18,18 @@ namespace QuaveRa.App.Member.Shared.Services.Tracking.UserEvents
     {
         private readonly IBrazeEventService _brazeEventService;
         private readonly ICacheAssistant _cacheAssistant;
-        private readonly IBrazeService _brazeServiceService;
+        private readonly IBrazeService _brazeService;
         private readonly IFeatureSwitchProvider _featureSwitchProvider;
 
         public UserEventService(
             IBrazeEventService brazeEventService,
             ICacheAssistant cacheAssistant,
-            IBrazeService brazeServiceService,
+            IBrazeService brazeService,
             IFeatureSwitchProvider featureSwitchProvider)
         {
             _brazeEventService = brazeEventService;
             _cacheAssistant = cacheAssistant;
-            _brazeServiceService = brazeServiceService;
+            _brazeService = brazeService;
             _featureSwitchProvider = featureSwitchProvider;
         }
 
@@ -89,7 +89,7 @@ namespace QuaveRa.App.Member.Shared.Services.Tracking.UserEvents
             if (string.IsNullOrWhiteSpace(value))
                 throw new ArgumentNullException("value can not be null or whitespace");
 
-            _brazeServiceService.SetCustomAttribute(attribute, value);
+            _brazeService.SetCustomAttribute(attribute, value);
         }
 
         /// <summary>
