@@ -68,9 +68,8 @@ namespace QuaveRa.App.Member.Shared.Views.Filters.ContentViews
             // parameter.
             if (newvalue != null)
             {
-                var commmandParameter = newvalue;
                 var view = (FilterItemView)bindable;
-                view.ItemTapRecognizer.CommandParameter = commmandParameter;
+                view.ItemTapRecognizer.CommandParameter = newvalue;
             }
         }
 

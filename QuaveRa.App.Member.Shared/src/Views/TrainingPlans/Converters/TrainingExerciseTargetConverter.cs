@@ -57,8 +57,7 @@ namespace QuaveRa.App.Member.Shared.Views.TrainingPlans.Converters
             if (setCount > 1)
             {
                 var text = GetTranslation("TrainingExerciseSets");
-                var setCountText = string.Format(text, setCount);
-                return setCountText;
+                return string.Format(text, setCount);
             }
 
             if (exercise.IsTimedExercise)
