@@ -259,7 +259,7 @@ namespace QuaveRa.App.Member.Shared.Views.Filters.IndividualWorkouts
 
         protected override void BuildFilter()
         {
-            var selectedDifficulies = GetSelected<WorkoutDifficulty>(Difficulty);
+            var selectedDifficulties = GetSelected<WorkoutDifficulty>(Difficulty);
             var selectedTaken = GetSelected<bool>(Taken);
 
             // Base filter
@@ -276,7 +276,7 @@ namespace QuaveRa.App.Member.Shared.Views.Filters.IndividualWorkouts
             // use them.
             var count = FilterService.AddFavourite(Favourite.IsSelected)
                 .AddTaken(selectedTaken)
-                .AddDifficulties(selectedDifficulies)
+                .AddDifficulties(selectedDifficulties)
                 .Apply(InitialItems)
                 .Count();
 
