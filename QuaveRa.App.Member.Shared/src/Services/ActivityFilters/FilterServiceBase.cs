@@ -75,14 +75,7 @@ namespace QuaveRa.App.Member.Shared.Services.ActivityFilters
         /// </returns>
         public async Task<bool> SaveFilterAsync(SavedActivitySearchFilter filterToSave, bool isBookingInduction = false)
         {
-            // The list is loaded from the key that matches isBookingInduction when none is held
-            // yet or the held one belongs to the other key.
-            if (_filters == null || _filtersAreInduction != isBookingInduction)
-            {
-                _filters = null;
-                _filters = await GetAllSavedFiltersAsync(isBookingInduction);
-                _filtersAreInduction = isBookingInduction;
-            }
+            await LoadFiltersAsync(isBookingInduction);
 
             // Only the newest entry is checked, so a filter that matches an older entry is still
             // added again at the front.
@@ -135,14 +128,24 @@ namespace QuaveRa.App.Member.Shared.Services.ActivityFilters
 
         protected abstract void PublishFilters(List<SavedActivitySearchFilter> filters);
 
-        public async Task RemoveFilterAsync(SavedActivitySearchFilter filterToRemove)
+        /// <summary>
+        /// Loads the list from the key that matches isBookingInduction when none is held yet or
+        /// the held one belongs to the other key. The held list is dropped first, so a cache miss
+        /// doesn't store it under this key.
+        /// </summary>
+        private async Task LoadFiltersAsync(bool isBookingInduction)
         {
-            if (_filters == null || _filtersAreInduction)
+            if (_filters == null || _filtersAreInduction != isBookingInduction)
             {
                 _filters = null;
-                _filters = await GetAllSavedFiltersAsync();
-                _filtersAreInduction = false;
+                _filters = await GetAllSavedFiltersAsync(isBookingInduction);
+                _filtersAreInduction = isBookingInduction;
             }
+        }
+
+        public async Task RemoveFilterAsync(SavedActivitySearchFilter filterToRemove)
+        {
+            await LoadFiltersAsync(false);
 
             // Filters are matched by Id, so every entry that shares the Id is removed.
             _filters = _filters.Where(currentFilter => filterToRemove.Id != currentFilter.Id).ToList();
