@@ -146,7 +146,7 @@ namespace QuaveRa.App.Common.Controls
         /// Bindable property for DisabledResourceId. 
         /// This is useful if for whatever reason you want to reuse a button, but perform a different action that requires the svg image to change.
         /// </summary>
-        private static readonly BindableProperty DisabledResourceIdProperty = BindableProperty.Create(
+        public static readonly BindableProperty DisabledResourceIdProperty = BindableProperty.Create(
         nameof(DisabledResourceId),
         typeof(string),
         typeof(PgSvgButton),
@@ -171,7 +171,7 @@ namespace QuaveRa.App.Common.Controls
         /// Bindable property for EnabledResourceId. 
         /// This is useful if for whatever reason you want to reuse a button, but perform a different action that requires the svg image to change.
         /// </summary>
-        private static readonly BindableProperty EnabledResourceIdProperty = BindableProperty.Create(
+        public static readonly BindableProperty EnabledResourceIdProperty = BindableProperty.Create(
         nameof(EnabledResourceId),
         typeof(string),
         typeof(PgSvgButton),
