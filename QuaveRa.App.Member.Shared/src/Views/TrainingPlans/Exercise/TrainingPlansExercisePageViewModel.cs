@@ -539,14 +539,15 @@ namespace QuaveRa.App.Member.Shared.Views.TrainingPlans.Exercise
             ExerciseName = exercise.Name;
             Instructions = exercise.Instructions;
             Breakdown = exercise.Breakdown;
+            Breakdown.Reset();
 
-            // Only timed breakdowns take their countdown length from the current item.
+            // Only timed breakdowns take their countdown length from the current item, which is
+            // the first one after the reset.
             if (IsTimedBreakdown)
             {
                 SetTimerFromCurrentItem();
             }
 
-            Breakdown.Reset();
             FeedbackState = TrainingPlanFeedbackState.Pending;
 
             SetupExerciseText();
