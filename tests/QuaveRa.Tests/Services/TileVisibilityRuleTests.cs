@@ -1,16 +1,24 @@
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using QuaveRa.Api.Contracts.V2;
 using QuaveRa.App.Member.Shared.AppModels.Gyms;
 using QuaveRa.App.Member.Shared.AppModels.Member;
 using QuaveRa.App.Member.Shared.CachedClients.Contracts;
+using QuaveRa.App.Common.Services;
 using QuaveRa.App.Member.Shared.Contracts.Dashboard;
+using QuaveRa.App.Member.Shared.Helpers.Navigation;
+using QuaveRa.App.Member.Shared.Models.Messaging;
 using QuaveRa.App.Member.Shared.Providers.DashboardTiles;
 using QuaveRa.App.Member.Shared.Providers.FeatureSwitches;
+using QuaveRa.App.Member.Shared.Providers.FeatureSwitches.Braze;
 using QuaveRa.App.Member.Shared.Providers.FeatureSwitches.Guest;
 using QuaveRa.App.Member.Shared.Providers.FeatureSwitches.Other;
 using QuaveRa.App.Member.Shared.Providers.FeatureSwitches.Training;
 using QuaveRa.App.Member.Shared.Rules.DashboardVisibilityRules;
+using QuaveRa.App.Member.Shared.Services.Messaging;
 using QuaveRa.App.Member.Shared.Services.Training;
+using QuaveRa.App.Member.Shared.Views;
+using QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.Workouts;
 using Xunit;
 
 namespace QuaveRa.Tests.Services
@@ -99,6 +107,19 @@ namespace QuaveRa.Tests.Services
 
             Assert.Equal(nextWorkout, nextDetails.IsVisible);
             Assert.Equal(training, trainingDetails.IsVisible);
+        }
+
+        [Fact]
+        public async Task The_workouts_tile_loads_its_tips_with_workouts_on_and_nutrition_off()
+        {
+            var tip = new ContentCardModel { Extras = new Dictionary<string, string> { ["Target"] = "DashboardHealthWorkouts" } };
+            var tile = new WorkoutsTileViewModel(Fake<IMessagingService>.With(("DashboardContent", _ => new IContentCard[] { tip })), Fake<IViewModelBaseServices>.With(
+                ("EventAggregator", _ => new Prism.Events.EventAggregator()), ("NavigationHelper", _ => Fake<INavigationHelper>.With()), ("TranslationService", _ => Fake<ITranslationService>.With()),
+                ("FeatureSwitchProvider", _ => Fake<IFeatureSwitchProvider>.With(("Braze", __ => Fake<IBrazeFeatureSwitches>.With(("ShowWorkoutsTile", ___ => true), ("ShowNutritionTile", ___ => false)))))));
+
+            await tile.LoadDataAsync();
+
+            Assert.Equal(new IContentCard[] { tip }, tile.Workouts);
         }
     }
 }

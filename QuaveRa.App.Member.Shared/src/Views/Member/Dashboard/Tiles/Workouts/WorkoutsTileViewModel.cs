@@ -45,7 +45,7 @@ namespace QuaveRa.App.Member.Shared.Views.Member.Dashboard.Tiles.Workouts {
         protected override Task OnRefreshDataAsync() => OnLoadDataAsync();
         protected override Task OnLoadDataAsync() {
             // With the switch off, Workouts keeps whatever an earlier load set.
-            if (!FeatureSwitchProvider.Braze.ShowNutritionTile) {
+            if (!FeatureSwitchProvider.Braze.ShowWorkoutsTile) {
                 return Task.CompletedTask;
             }
 
