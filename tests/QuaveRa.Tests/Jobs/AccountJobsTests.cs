@@ -201,7 +201,8 @@ namespace QuaveRa.Tests.Jobs
         [Fact]
         public async Task a_former_member_restarts_after_logging_in_and_the_restart_page_opens_in_the_browser_page()
         {
-            await using var steps = await AppSteps.StartAsync(seed => seed.Replace("\"status\": \"Frozen\"", "\"status\": \"Cancelled\""));
+            await using var steps = await AppSteps.StartAsync(seed => seed.Replace("\"status\": \"Frozen\"", "\"status\": \"Cancelled\"")
+                .Replace("join/restart\"\n", "join/restart?utm_source=app&ref=a%26b&preview&a=1&a=2\"\n"));
 
             await AppSteps.TapAsync<WelcomePageViewModel>(vm => vm.JoinCommand.Execute(null));
             await AppSteps.ShownAsync<JoinOrRestartPage>();
@@ -217,6 +218,9 @@ namespace QuaveRa.Tests.Jobs
             var browser = await AppSteps.ShownAsync<BrowserPage>();
             var url = await HostPlatform.MainThread.InvokeAsync(() => ((BrowserPageViewModel)browser.BindingContext).InitialUrlWithoutUtmCodes);
             Assert.EndsWith("/join/restart", new Uri(url).AbsolutePath);
+            var query = System.Web.HttpUtility.ParseQueryString(new Uri(url).Query);
+            Assert.Equal(new[] { "ref", null, "a" }, query.AllKeys);
+            Assert.Equal(new[] { "a&b", "preview", "1", "2" }, query.GetValues("ref").Concat(query.GetValues(null)).Concat(query.GetValues("a")));
             Assert.Empty(steps.App.UnhandledExceptions);
         }
 

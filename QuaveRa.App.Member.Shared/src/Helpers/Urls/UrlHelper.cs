@@ -54,9 +54,9 @@ namespace QuaveRa.App.Member.Shared.Helpers.Urls
             var queryParameters = HttpUtility.ParseQueryString(urlInstance.Query);
             var templateVariables = new UrlTemplateVariables();
 
-            // Every query parameter of the URL becomes a template variable, so the resolved
-            // template echoes the URL's own query values.
-            foreach (var key in queryParameters.AllKeys)
+            // Every named query parameter of the URL becomes a template variable, so the resolved
+            // template echoes the URL's own query values; a valueless one (null key) is skipped.
+            foreach (var key in queryParameters.AllKeys.Where(k => k != null))
             {
                 templateVariables.Add(key, queryParameters[key]);
             }
@@ -126,15 +126,18 @@ namespace QuaveRa.App.Member.Shared.Helpers.Urls
         public string RemoveAllQueryParameterWithPrefix(string url, string prefix)
         {
             var queryParameters = GetQueryParameters(url);
-            // Keys are compared case-insensitively. A null key from a valueless parameter would
-            // throw here.
-            var keysToKeep = queryParameters.AllKeys.Where(k => !k.StartsWith(prefix, global::System.StringComparison.InvariantCultureIgnoreCase));
+            // Keys are compared case-insensitively. The null key of valueless parameters is kept.
+            var keysToKeep = queryParameters.AllKeys.Where(k => k == null || !k.StartsWith(prefix, global::System.StringComparison.InvariantCultureIgnoreCase));
 
             var builder = new StringBuilder();
             foreach (var key in keysToKeep)
             {
-                // Values are appended decoded, without re-encoding.
-                builder.Append(key + "=" + queryParameters[key] + "&");
+                // Each value is appended encoded, once per value of a repeated key; a valueless
+                // parameter (null key) is written as its value alone.
+                foreach (var value in queryParameters.GetValues(key))
+                {
+                    builder.Append((key == null ? "" : global::System.Uri.EscapeDataString(key) + "=") + global::System.Uri.EscapeDataString(value) + "&");
+                }
             }
 
             if (builder.Length > 0)
