@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using QuaveRa.App.Member.Shared.AppModels.Bookings;
+using QuaveRa.App.Member.Shared.Enums.Bookings;
 using QuaveRa.App.Member.Shared.Views.Bookings.Activities;
 using QuaveRa.App.Member.Shared.Views.Bookings.Activities.Detail;
 using QuaveRa.App.Member.Shared.Views.Bookings.Activities.Filter;
@@ -58,8 +59,12 @@ namespace QuaveRa.Tests.Jobs
             await PressBookingButtonAsync(details);
             Assert.Equal("WaitingList", await ServerStatusAsync(steps, yoga));
 
-            // Filter → By gym: the member searches "manch", ticks Manchester Piccadilly, goes back and applies.
+            // Back on the list, refreshed after the booking, Yoga flow shows as waitlisted.
             await HostPlatform.MainThread.InvokeAsync(() => HostPlatform.Screen.CurrentPage.Navigation.PopAsync());
+            await AppSteps.UntilAsync(() => classes.SearchResults?.SelectMany(day => day).FirstOrDefault(a => a.ScheduledActivity?.Id == yoga.ScheduledActivity.Id)?.UIState,
+                state => state == ActivityUIState.WaitingList);
+
+            // Filter → By gym: the member searches "manch", ticks Manchester Piccadilly, goes back and applies.
             await HostPlatform.MainThread.InvokeAsync(() => classes.ShowFilterCommand.Execute());
             var filter = (ActivityFilterPageViewModel)(await AppSteps.ShownAsync<ActivityFilterPage>()).BindingContext;
             await AppSteps.UntilAsync(() => filter.ConfirmCommand.CanExecute(), ready => ready);

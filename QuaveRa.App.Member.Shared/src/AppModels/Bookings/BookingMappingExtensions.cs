@@ -26,11 +26,10 @@ namespace QuaveRa.App.Member.Shared.AppModels.Bookings
                     return ActivityUIState.Booked;
                 case BookingAction.Book:
                     return ActivityUIState.Available;
+                // A waiting list to join, or already being on it, shows as WaitingList.
                 case BookingAction.JoinWaitingList:
-                    return ActivityUIState.WaitingList;
-                // Being on the waiting list shows as Available, the same as Book.
                 case BookingAction.LeaveWaitingList:
-                    return ActivityUIState.Available;
+                    return ActivityUIState.WaitingList;
                 case BookingAction.Upgrade:
                     return ActivityUIState.Upgrade;
                 case BookingAction.Unavailable:
