@@ -202,7 +202,7 @@ namespace QuaveRa.Tests.Jobs
         public async Task a_former_member_restarts_after_logging_in_and_the_restart_page_opens_in_the_browser_page()
         {
             await using var steps = await AppSteps.StartAsync(seed => seed.Replace("\"status\": \"Frozen\"", "\"status\": \"Cancelled\"")
-                .Replace("join/restart\"\n", "join/restart?utm_source=app&ref=a%26b&preview&a=1&a=2\"\n"));
+                .Replace("\"Restart\": \"https://www.fitness-operator.example/%culture%/join/restart", "\"Restart\": \"https://www.fitness-operator.example/%culture%/join/restart?utm_source=app&ref=a%26b&preview&a=1&a=2"));
 
             await AppSteps.TapAsync<WelcomePageViewModel>(vm => vm.JoinCommand.Execute(null));
             await AppSteps.ShownAsync<JoinOrRestartPage>();
